@@ -1,0 +1,37 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class LC_Shard : MonoBehaviour 
+{
+	public Transform chara;
+	public AudioClip soundNewGoal;
+	public bool inRange = false;
+	
+	public void Update () 
+	{
+		bool weAre = true;
+		if(Vector3.Distance(chara.position, transform.position) < 15)
+		{
+			GUI_Game.gui_tooltip = "Power Brick Shard";
+			inRange = true;
+		}
+		
+		if(Vector3.Distance(chara.position, transform.position) > 15)
+			inRange = false;
+		
+		if(inRange == weAre && Input.GetButtonDown("Fire3"))
+		{
+			StartCoroutine(this.yay());
+		}
+	}
+	
+	public IEnumerator yay()
+	{
+		audio.PlayOneShot(soundNewGoal);
+		GUI_Game.legoCity = 1;
+		yield return new WaitForSeconds(1);
+		Destroy(gameObject);
+		Application.LoadLevel("USS LEGO Island");
+	}
+}

@@ -1,0 +1,51 @@
+using UnityEngine;
+using System.Collections;
+
+[System.Serializable]
+public class evilPojectile : MonoBehaviour
+{
+	public string named = "";
+	public bool isHeatseeking = true;
+	public int trackingTime = 3;
+	public int speed = 20;
+	public int rotationSpeed = 20;
+
+	private Transform chara;
+	private int timer = 0;
+	private bool didHit = false;
+
+	public void Start ()
+	{
+		var find = GameObject.FindWithTag("Player");
+		chara = find.transform;
+	}
+
+	public IEnumerator clock () {
+		yield return new WaitForSeconds(1);
+		timer += 1;
+	}
+
+	public void Update () {
+		Vector3 mC = new Vector3(0,0,speed);
+		mC *= Time.deltaTime;
+		StartCoroutine(clock());
+		if(timer <= trackingTime)
+		{
+			if(isHeatseeking == true)
+			{
+				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(chara.position - transform.position), Time.deltaTime * rotationSpeed);
+			}
+		}
+		transform.localPosition += mC;
+	}
+
+	public void OnControllerColliderHit (ControllerColliderHit hit) {
+		if(didHit)
+		{
+			return;
+		}
+		didHit = true;
+		GUI_Game.doPlayerDamage(0,named,47);
+		Destroy(gameObject);
+	}
+}
