@@ -1,10 +1,10 @@
 using UnityEngine;
 
 [System.Serializable]
-public class @var : MonoBehaviour
+public class Script_var : MonoBehaviour
 {
 
-public @var()
+public Script_var()
 {
 	return;
 }

@@ -8,7 +8,7 @@ private Transform chara;
 public GameObject debris;
 private bool inRange=false;
 private bool amIActive=false;
-private bool amIDead=false;
+public bool amIDead=false;
 private int energy=100;
 
 private bool trigger=false;

@@ -115,7 +115,7 @@ public class marsCityPolice : MonoBehaviour {
 	
 	public System.Collections.IEnumerator bookHim() {
 		var cam = Camera.main.gameObject;
-		var smthfollow = (Behaviour)cam.GetComponent(typeof(mouseorbit));
+		var smthfollow = (Behaviour)cam.GetComponent(typeof(legoIslandCam));
 		var mouseOrbit = (Behaviour)cam.GetComponent(typeof(SmoothFollow));
 		smthfollow.enabled = false;
 		mouseOrbit.enabled = false;

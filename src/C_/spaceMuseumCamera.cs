@@ -28,7 +28,7 @@ public class spaceMuseumCamera : MonoBehaviour {
 	}
 	
 	public System.Collections.IEnumerator moveCamera() {
-		var smthfollow = (Behaviour)mainCamera.GetComponent(typeof(mouseorbit));
+		var smthfollow = (Behaviour)mainCamera.GetComponent(typeof(legoIslandCam));
 		var mouseOrbit = (Behaviour)mainCamera.GetComponent(typeof(SmoothFollow));
 		smthfollow.enabled = false;
 		mouseOrbit.enabled = false;
@@ -41,7 +41,7 @@ public class spaceMuseumCamera : MonoBehaviour {
 	
 	public System.Collections.IEnumerator opera() {
 		yield return new WaitForSeconds (1.0F);
-		var smthfollow = (Behaviour)mainCamera.GetComponent(typeof(mouseorbit));
+		var smthfollow = (Behaviour)mainCamera.GetComponent(typeof(legoIslandCam));
 		var mouseOrbit = (Behaviour)mainCamera.GetComponent(typeof(SmoothFollow));
 		smthfollow.enabled = true;
 		mouseOrbit.enabled = true;

@@ -19,7 +19,7 @@ public class hideoutCameraDoor : MonoBehaviour
 		if(hit.gameObject.tag != "Player")
 			return;
 		
-		Behaviour script = mainCamera.GetComponent(typeof(mouseorbit)) as Behaviour;
+		Behaviour script = mainCamera.GetComponent(typeof(legoIslandCam)) as Behaviour;
 		Behaviour script2 = mainCamera.GetComponent(typeof(SmoothFollow)) as Behaviour;
 		
 		// go back outside
