@@ -15,6 +15,7 @@ public abstract class Play : IDisposable
 
 	protected Play()
 	{
+		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "li3-tests", "playerprefs.txt"));
 		Engine.Reset();
 		foreach (Type t in typeof(GUI_Game).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour))))
 		{
