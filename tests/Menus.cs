@@ -1,8 +1,26 @@
+using System.IO;
 using UnityEngine;
 using Xunit;
 
 public class Menus : Play
 {
+	[Fact]
+	public void SplashShowsItsPagesThenLoadsTheMainMenuOffline()
+	{
+		Put<gui_splash>();
+		Wait(1);
+		Assert.True(Shows("gameLogo") && Shows("funnyArray"));
+		Wait(5);
+		Assert.True(Shows("LEGO is a trademark"));
+		Wait(5);
+		Assert.True(Shows("Music from LEGO Island"));
+		Wait(5);
+		Assert.True(Shows("Textures created by"));
+		Assert.Null(loaded);
+		Wait(3);
+		Assert.Equal("Main Menu", loaded);
+	}
+
 	[Fact]
 	public void MainMenuOpensOnEnterAndLeadsToOptionsAndExit()
 	{
@@ -22,5 +40,65 @@ public class Menus : Play
 		Click("Exit Game");
 		Click("greenBrick");
 		Assert.Equal("Credits", loaded);
+	}
+
+	static void Story()
+	{
+		Put<GUI_Mainmenu>();
+		Press("return");
+		Click("Adventure Mode");
+	}
+
+	[Fact]
+	public void NewGameLoadsLegoIsland()
+	{
+		Story();
+		Click("New Game");
+		Assert.Equal("LEGO Island", loaded);
+	}
+
+	[Fact]
+	public void PasswordsLoadTheirLevelAndAWrongOneStays()
+	{
+		Story();
+		Click("Password");
+		GUI.Type("Swordfish");
+		Click("Enter");
+		Assert.Null(loaded);
+		Assert.True(Shows("Password") && Shows("Swordfish"));
+		GUI.Type("USS LI2");
+		Frames();
+		Press("return");
+		Assert.Equal("USS LEGO Island", loaded);
+		Assert.Equal(5, GUI_Game.totalProgress);
+		Assert.Equal(1, GUI_Game.legoCity);
+	}
+
+	[Fact]
+	public void TheHubSavesAndALaterRunLoadsTheGame()
+	{
+		if (File.Exists(prefs)) File.Delete(prefs);
+		Application.LoadLevel("USS LEGO Island");
+		Frames();
+		Host.Player();
+		new GameObject("Earth Decor");
+		new GameObject("Space Decor");
+		GUI_Game.totalProgress = 6;
+		GUI_Game.sandyBay = 1;
+		GUI_Game.points = 400;
+		GUI_Game.items[3] = "Pizza";
+		Put<hubstart>();
+		Frames(3);
+		Assert.Equal(40, GUI_Game.studs);
+
+		Restart();
+		Host.Player();
+		Story();
+		Click("Load Game");
+		Assert.Equal("USS LEGO Island", loaded);
+		Assert.Equal(6, GUI_Game.totalProgress);
+		Assert.Equal(1, GUI_Game.sandyBay);
+		Assert.Equal(40, GUI_Game.studs);
+		Assert.Equal("Pizza", GUI_Game.items[3]);
 	}
 }

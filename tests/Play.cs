@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -13,18 +14,41 @@ public abstract class Play : IDisposable
 	protected string loaded;
 	protected readonly GameObject player;
 
+	protected static readonly string prefs = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "li3-tests", "playerprefs.txt");
+
 	protected Play()
 	{
-		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", System.IO.Path.Combine(System.IO.Path.GetTempPath(), "li3-tests", "playerprefs.txt"));
-		Engine.Reset();
-		foreach (Type t in typeof(GUI_Game).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour))))
-		{
-			foreach (FieldInfo f in t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Where(f => !f.IsLiteral))
-				f.SetValue(null, f.FieldType.IsValueType ? Activator.CreateInstance(f.FieldType) : null);
-			if (t.TypeInitializer != null) t.TypeInitializer.Invoke(null, null);
-		}
+		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
+		Restart();
 		Application.LevelLoaded += Loaded;
 		player = Host.Player();
+	}
+
+	// A new run of the game: the scene ends and the scripts' static state is as at start-up
+	// (arrays copied afresh, one copy for an array that two fields share).
+	protected static void Restart()
+	{
+		Engine.Reset();
+		var copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+		foreach (var f in start) f.Key.SetValue(null, Fresh(f.Value, copies));
+	}
+
+	static readonly Dictionary<FieldInfo, object> start = Snapshot();
+
+	static Dictionary<FieldInfo, object> Snapshot()
+	{
+		var copies = new Dictionary<object, object>(ReferenceEqualityComparer.Instance);
+		return typeof(GUI_Game).Assembly.GetTypes().Where(t => t.IsSubclassOf(typeof(MonoBehaviour)))
+			.SelectMany(t => t.GetFields(BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic))
+			.Where(f => !f.IsLiteral && !f.IsInitOnly).ToDictionary(f => f, f => Fresh(f.GetValue(null), copies));
+	}
+
+	static object Fresh(object value, Dictionary<object, object> copies)
+	{
+		object copy;
+		if (!(value is Array)) return value;
+		if (!copies.TryGetValue(value, out copy)) copies[value] = copy = ((Array)value).Clone();
+		return copy;
 	}
 
 	void Loaded(string level) { loaded = level; }

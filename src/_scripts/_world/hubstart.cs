@@ -256,6 +256,7 @@ public class hubstart : MonoBehaviour {
 		PlayerPrefs.SetInt("Adventure Island", GUI_Game.adventureIsland);
 		PlayerPrefs.SetInt("Castle Island", GUI_Game.castleIsland);
 		PlayerPrefs.SetInt("BFLI", GUI_Game.legoIslandBattle);
+		PlayerPrefs.SetInt("Sandy Bay", GUI_Game.sandyBay);
 		PlayerPrefs.SetInt("Studs", GUI_Game.studs);
 		PlayerPrefs.SetString("Level", Application.loadedLevelName);		//add the current level name to the string
 		
