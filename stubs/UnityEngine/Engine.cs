@@ -62,6 +62,7 @@ namespace UnityEngine
 		{
 			Clear();
 			levelToLoad = null;
+			Application.loadedLevelName = "";
 			Time.time = 0;
 			Time.timeScale = 1;
 			Input.Reset();
