@@ -8,6 +8,7 @@ public class GUI_Game : MonoBehaviour {
 	public GUISkin Skin;
 	public float speed = 10;
 	public Vector3 moveDirection = Vector3.zero;	//The player's motion; other scripts (planetGravityCtrl) add to it.
+	private Vector3 walkDirection = Vector3.zero;
 
 	//HUD
 	public static string gui_tooltip = "";
@@ -65,17 +66,24 @@ public class GUI_Game : MonoBehaviour {
 			forceCharaChange = false;
 			chooseCharacter(System.Array.IndexOf(characters, selected_char_name) + 1);
 		}
-		if (charHealth[scn-1] <= 0){	//Out of health: try the level again.
+		if (charHealth[scn-1] <= 0){	//Out of health: try the level again, out of combat.
 			for (int i = 0; i < charHealth.Length; i++)
 				charHealth[i] = 100;
+			for (int e = 0; e < enemiesActivated.Length; e++)
+				enemiesActivated[e] = false;
+			combat = false;
+			enemiesActive = 0;
+			enemiesActiveGui = 0;
 			Application.LoadLevel(Application.loadedLevelName);
 		}
-		CharacterController controller = GetComponent<CharacterController>();
-		if (controller)
-			controller.Move(moveDirection * Time.deltaTime);
-		moveDirection = Vector3.zero;
+		moveDirection -= walkDirection;	//The walk is read again each frame; a fall (planetGravityCtrl) goes on until we land.
+		walkDirection = Vector3.zero;
 		if (ctrlOn && canMove && !dialogOpen)
-			moveDirection = transform.TransformDirection(new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"))) * speed;
+			walkDirection = transform.TransformDirection(new Vector3(Input.GetAxis("Horizontal"), 0, Input.GetAxis("Vertical"))) * speed;
+		moveDirection += walkDirection;
+		CharacterController controller = GetComponent<CharacterController>();
+		if (controller && (controller.Move(moveDirection * Time.deltaTime) & CollisionFlags.CollidedBelow) != 0)
+			moveDirection = walkDirection;
 	}
 
 	public void OnGUI () {
