@@ -36,7 +36,7 @@ public class evilPojectile : MonoBehaviour
 				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(chara.position - transform.position), Time.deltaTime * rotationSpeed);
 			}
 		}
-		transform.localPosition += mC;
+		transform.Translate(mC);
 	}
 
 	public void OnControllerColliderHit (ControllerColliderHit hit) {
