@@ -94,6 +94,7 @@ public class Jukebox : MonoBehaviour
 		{
 			audio.PlayOneShot(soundNo);
 			GUI_Game.dialogOpen = false;
+			Time.timeScale = 1;
 			GUI_Game.gui_tooltip = "You do not have enough studs!";
 			showGui = false;
 		}
