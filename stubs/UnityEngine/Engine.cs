@@ -230,6 +230,7 @@ namespace UnityEngine
 		internal static object Invoke(MonoBehaviour b, string methodName, object value)
 		{
 			MethodInfo m = Method(b.GetType(), methodName);
+			if (m == null) return null;
 			ParameterInfo[] p = m.GetParameters();
 			return m.Invoke(b, p.Length == 0 ? null : new[] { Boo.Lang.Runtime.RuntimeServices.Coerce(value, p[0].ParameterType) });
 		}

@@ -174,7 +174,12 @@ namespace UnityEngine
 
 		public Coroutine StartCoroutine(IEnumerator routine) { return Engine.Start(this, routine); }
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return Engine.Start(this, routine); }
-		public Coroutine StartCoroutine(string methodName, object value = null) { return Engine.Start(this, (IEnumerator)Engine.Invoke(this, methodName, value)); }
+		public Coroutine StartCoroutine(string methodName, object value = null)
+		{
+			var routine = Engine.Invoke(this, methodName, value) as IEnumerator;
+			if (routine == null) Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
+			return routine == null ? null : Engine.Start(this, routine);
+		}
 
 		public static void print(object message) { Debug.Log(message); }
 	}
