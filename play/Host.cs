@@ -30,11 +30,13 @@ public static class Host
 	public static MonoBehaviour Put(Type script, string name = null)
 	{
 		GameObject g = Blank(name ?? script.Name);
+		g.active = false;	// Awake and OnEnable come after the inspector fields are set, as when a scene loads.
 		g.AddComponent<MeshCollider>();
 		var b = (MonoBehaviour)g.AddComponent(script);
 		scripts.Add(b);
 		foreach (FieldInfo f in script.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 			if (f.GetValue(b) == null && (f.Attributes & FieldAttributes.NotSerialized) == 0) f.SetValue(b, Placeholder(f.FieldType, f.Name));
+		g.active = true;
 		return b;
 	}
 
