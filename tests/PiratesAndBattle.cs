@@ -1,0 +1,319 @@
+using System.Linq;
+using UnityEngine;
+using Xunit;
+
+public class PirateBay : Play
+{
+	[Fact]
+	public void PB1_StartChoosesASide()
+	{
+		Put<pirateBayStart>();
+		Frames();
+		Assert.True(Shows("Well, here we are, Pirate Bay."));
+		Click("[Continue]", 5);
+		Assert.True(Shows("Choose your side!"));
+		Click("pirateFlag");
+		Assert.True(Shows("NEW GOAL: Find the Pirate hangout!"));
+		Click("[Continue]");
+		Assert.Equal(("Pirate", "- Find the Pirate hangout!", "Pepper the Pirate", "Lady Sky", false, 1f),
+			(pirateBayStart.side, GUI_Game.goal1, GUI_Game.selected_char_name, GUI_Game.characters[1], GUI_Game.forceCharaChange, Time.timeScale));
+	}
+
+	// Each NPC takes one step of each side; the armada step wakes its battle.
+	void Steps(GameObject boss, params (string side, int from, int pages, string goal)[] steps)
+	{
+		boss.active = false;
+		foreach (var s in steps)
+		{
+			pirateBayStart.side = s.side;
+			pirateBayStart.pirateBayProgress = s.from;
+			Press("Fire3");
+			Click("[Continue]", s.pages);
+			Assert.Equal((s.from + 1, s.goal), (pirateBayStart.pirateBayProgress, GUI_Game.goal1));
+		}
+		Assert.True(boss.active && GUI_Game.points == 100 && !GUI_Game.dialogOpen);
+	}
+
+	[Fact]
+	public void PB2_Redbeard() { Steps(Put<pirateBayRedbeard>().bossObject, ("Pirate", 9, 6, "- Defeat the BricksterBot Navy!"), ("Navy", 4, 11, "- Report the good news to the Admiral!")); }
+
+	[Fact]
+	public void PB3_Broadside() { Steps(Put<pirateBayBroadside>().bossObject, ("Navy", 9, 6, "- Defeat the Brickster's Armada!"), ("Pirate", 4, 10, "- Report the good news to Captain Redbeard!")); }
+
+	[Fact]
+	public void PB4_TenBricksterBots()
+	{
+		pirateBayStart.pirateBayProgress = 2;
+		for (int i = 0; i < 10; i++)
+		{
+			var bot = Put<enemybhav>();
+			bot.whereAmI = "Pirate Bay";
+			bot.debris = null;
+			bot.gameObject.AddComponent<CharacterController>();
+			bot.transform.position = new Vector3(0, 0, 5);
+			Frames();
+			Assert.True(GUI_Game.combat && GUI_Game.enemiesActivated[1]);
+			bot.SendMessage("OnCollisionEnter", new Collision(new GameObject("100") { tag = "Projectile" }));
+			Frames();
+		}
+		Assert.Equal((3, "- Talk to Redbeard!", false), (pirateBayStart.pirateBayProgress, GUI_Game.goal1, GUI_Game.combat));
+	}
+
+	[Fact]
+	public void PB5_KingKahuka()
+	{
+		pirateBayStart.pirateBayProgress = 6;
+		pirateBayStart.side = "Navy";
+		var part = new GameObject("part");
+		part.transform.parent = new GameObject("Tikis").transform;
+		part.active = false;
+		var king = Put<pirateBayKingKahuka>();
+		king.transform.position = new Vector3(10, 0, 0);
+		Press("Fire3");
+		Assert.True(king.transform.forward.x < -0.99f);
+		Click("[Continue]", 7);
+		Assert.Equal((7, "- Find the statue parts: 0/10", true), (pirateBayStart.pirateBayProgress, GUI_Game.goal1, part.active));
+		pirateBayStart.pirateBayProgress = 8;
+		Press("Fire3");
+		Click("[Continue]", 5);
+		Assert.Equal((9, "- Talk to Admiral Broadside!", 100), (pirateBayStart.pirateBayProgress, GUI_Game.goal1, GUI_Game.points));
+	}
+
+	[Fact]
+	public void PB6_TenTikiParts()
+	{
+		pirateBayStart.pirateBayProgress = 7;
+		var parts = Enumerable.Range(0, 10).Select(i => Put<pirateBayTiki>()).ToArray();
+		for (int i = 0; i < 10; i++) parts[i].transform.position = new Vector3(100 * i, 0, 0);
+		for (int i = 0; i < 10; i++)
+		{
+			player.transform.position = parts[i].transform.position;
+			Press("Fire3");
+			Assert.Equal("- Find the statue parts: " + (i + 1) + "/10", GUI_Game.goal1);
+		}
+		Wait(3.1f);
+		Assert.Equal((8, "- Talk to King Kahunka!", true), (pirateBayStart.pirateBayProgress, GUI_Game.goal1, parts.All(p => !p)));
+	}
+
+	[Fact]
+	public void PB7_CannonBattle()
+	{
+		pirateBayStart.pirateBayProgress = 10;
+		var ball = new GameObject("Cannonball");
+		ball.AddComponent<Rigidbody>();
+		var gun = Put<pirateBayBossCannonPlayer>();
+		gun.cannonball = ball;
+		gun.transform.position = new Vector3(0, 0, 50);
+		var foes = Enumerable.Range(0, 7).Select(i => Put<pirateBayBossCannonEmen>()).ToArray();
+		foreach (var f in foes)
+		{
+			f.playerCannons = new[] { gun.gameObject };
+			f.cannonball = ball;
+			f.transform.position = new Vector3(0, 0, 300);
+		}
+		var helm = Put<pirateBayBossCtrl>();
+		helm.enemyCannonsArray = foes.Select(f => f.gameObject).ToArray();
+		helm.side = "Pirate";
+		helm.bossObject.active = false;
+		Press("Fire3");
+		Click("[Continue]", 3);
+		Assert.True(helm.bossObject.active && !GUI_Game.dialogOpen);
+		player.transform.position = gun.transform.position;
+		Press("Fire3");
+		Assert.Equal("Player Cannon", gun.name);
+		Input.SetAxis("Horizontal", 1);
+		Frames(10);
+		Input.SetAxis("Horizontal", 0);
+		Assert.NotEqual(Quaternion.identity, gun.transform.rotation);
+		Wait(5);
+		Assert.True(foes.All(f => f.transform.forward.z < -0.9f));
+		Press("space");
+		var shot = GameObject.Find("Cannonball Player");
+		Assert.True(shot && Shows("Reloading..."));
+		gun.SendMessage("OnCollisionEnter", new Collision(new GameObject("Cannonball Enemy")));
+		Frames();
+		Assert.True(Shows("Ouch!"));
+		foreach (var f in foes) f.SendMessage("OnCollisionEnter", new Collision(shot));
+		Wait(12.2f);
+		Assert.Equal((0, 11, "- Talk to Captain Redbeard!"), (pirateBayBossCtrl.enemyCannons, pirateBayStart.pirateBayProgress, GUI_Game.goal1));
+		Assert.InRange(GUI_Game.points, 150, 200);
+	}
+
+	[Fact]
+	public void PB8_ShipHome()
+	{
+		pirateBayStart.pirateBayProgress = 12;
+		GUI_Game.totalProgress = 5;
+		Put<pirateBayShip>();
+		Press("Fire3");
+		Assert.True(Shows("Are you sure you want to leave Pirate Bay and return to the SS LEGO Island?"));
+		Click("Yes");
+		Assert.Equal((1, 6, "USS LEGO Island"), (GUI_Game.pirateBay, GUI_Game.totalProgress, loaded));
+	}
+}
+
+public class BattleForLegoIsland : Play
+{
+	[Fact]
+	public void BF1_Briefing()
+	{
+		Put<bfliStart>();
+		Frames();
+		Assert.True(Shows("Here is your mission"));
+		Click("[Continue]", 5);
+		Assert.True(Shows("NEW GOAL: Defeat the Brickster's forces!"));
+		Click("[Continue]");
+		Assert.True(!GUI_Game.dialogOpen && Time.timeScale == 1 && !Shows("[Continue]"));
+	}
+
+	[Fact]
+	public void BF2_Airplane()
+	{
+		player.AddComponent<AudioListener>();
+		var plane = Put<bfliAirplane>("Player Airplane");
+		plane.gameObject.AddComponent<Rigidbody>();
+		plane.gameObject.AddComponent<AudioListener>();
+		plane.transform.position = new Vector3(0, 0, 5);
+		plane.speed = 1;
+		plane.missile = new GameObject("Missile");
+		var foe = Put<bfliStarfighters>();
+		foe.tag = "Enemy Fighter";
+		foe.transform.position = new Vector3(0, -50, 5);
+		foe.activationDistance = 0;
+		foe.enablePatrol = false;
+		new GameObject("uss arlington").AddComponent<Animation>();
+		Press("Fire3");
+		Assert.True(Shows("Missiles Left: 50") && !GUI_Game.showGui && plane.vehicleCamera.active);
+		Press("space");
+		Frames(5);
+		Assert.True(plane.transform.position.y > 0 && Shows("Lasers Locked! Fire!"));
+		float health = foe.health;
+		Press("mouse 1");
+		Frames(3);
+		foe.SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Missile(Clone)")));
+		Assert.True(foe.health <= health - 5 && Shows("Missiles Left: 49"));
+		for (int i = 0; i < 300 && !foe.amIDead; i++) Press("mouse 0");
+		Assert.True(foe.amIDead && bfliStart.planes == 1);
+		Press("g");
+		Assert.True(plane.shield.active && !bfliAirplane.weaponsOn);
+		bfliAirplane.clearForLanding = true;
+		Click("Land on LEGO Island");
+		Assert.Equal(("- Capture the Command Posts: 0/9", true, 4.1f), (GUI_Game.goal1, GUI_Game.showGui, player.transform.localScale.x));
+	}
+
+	[Fact]
+	public void BF3_SevenStarfighters()
+	{
+		new GameObject("Player Airplane");
+		var uss = new GameObject("uss arlington").AddComponent<Animation>();
+		var foes = Enumerable.Range(1, 7).Select(i => Put<bfliStarfighters>()).ToArray();
+		for (int i = 0; i < 7; i++)
+		{
+			foes[i].tag = "Enemy Fighter";
+			foes[i].enablePatrol = false;
+			foes[i].activationDistance = 0;
+			foes[i].transform.position = new Vector3(0, 0, 10 * i + 10);
+		}
+		Put<bfliJetsAllies>();
+		Frames();
+		float health = foes[0].health;
+		Wait(26);
+		Assert.True(foes[0].health < health);
+		var missile = Put<bfliMissiles>("Missile(Clone)");
+		missile.gameObject.AddComponent<Rigidbody>();
+		Frames();
+		foreach (var f in foes)
+			while (!f.amIDead) f.SendMessage("OnCollisionEnter", new Collision(missile.gameObject));
+		missile.SendMessage("OnCollisionEnter", new Collision(foes[0].gameObject));
+		Frames(2);
+		Assert.Equal("Missile Dead", missile.name);
+		Wait(3.1f);
+		Assert.Equal((1, true, "Default", true), (bfliStart.progress, bfliAirplane.clearForLanding, uss.playing, foes.All(f => !f)));
+	}
+
+	[Fact]
+	public void BF4_NineCommandPosts()
+	{
+		var folk = new GameObject("Folk");
+		folk.transform.parent = new GameObject("People").transform;
+		folk.active = false;
+		var enemies = new GameObject("Enemies");
+		var posts = Enumerable.Range(0, 9).Select(i => Put<bfliuplink>()).ToArray();
+		for (int i = 0; i < 9; i++)
+		{
+			posts[i].renderer.materials = Enumerable.Range(0, 8).Select(m => new Material()).ToArray();
+			posts[i].transform.position = new Vector3(200 * i, 0, 0);
+		}
+		for (int i = 0; i < 9; i++)
+		{
+			player.transform.position = posts[i].transform.position;
+			Frames(15);
+			Press("Fire3");
+			Assert.True(Shows("Capturing. Please wait 14 seconds."));
+		}
+		Wait(19);
+		Assert.Equal((9, 2, "- Talk to the Infomaniac.", true, false), (bfliStart.uplinks, bfliStart.progress, GUI_Game.goal1, folk.active, (bool)enemies));
+		Assert.Equal(posts[8].americanFlag, posts[8].renderer.materials[7].mainTexture);
+	}
+
+	[Fact]
+	public void BF5_Infomaniac()
+	{
+		bfliStart.progress = 2;
+		var info = Put<bfliInfomaniac>();
+		Press("Fire3");
+		Click("[Continue]", 12);
+		Assert.Equal((3, "- Go to Space Mountain.", "Sky Lane", "Luna Rom"), (bfliStart.progress, GUI_Game.goal1, GUI_Game.characters[1], GUI_Game.characters[2]));
+		Assert.True(!info.sky && !info.luna && Shows("Luna Rom"));
+	}
+
+	[Fact]
+	public void BF6_Silo()
+	{
+		bfliStart.progress = 3;
+		Put<bfliSilo>();
+		Press("Fire3");
+		Wait(2.1f);
+		Assert.Equal("Caverns", loaded);
+	}
+
+	[Fact]
+	public void BF7_Arlington()
+	{
+		bfliAirplane.health = 10;
+		bfliAirplane.missilesLeft = 0;
+		Put<bfliArlington>().airplane.position = new Vector3(0, 0, 50);
+		Wait(61);
+		Assert.Equal((150, 50), (bfliAirplane.health, bfliAirplane.missilesLeft));
+	}
+}
+
+public class Caverns : Play
+{
+	[Fact]
+	public void CV1_Start()
+	{
+		Put<cavernsStart>();
+		Click("[Continue]", 5);
+		Assert.Equal(("- Explore the caves!", false), (GUI_Game.goal1, GUI_Game.dialogOpen));
+	}
+
+	[Fact]
+	public void CV2_Door()
+	{
+		var door = Put<cavernsDoor>();
+		Press("Fire3");
+		Wait(3.1f);
+		Assert.Equal(("- Talk to Captain Click!", "Default"), (GUI_Game.goal1, door.animation.playing));
+	}
+
+	[Fact]
+	public void CV3_CaptainClick()
+	{
+		Put<cavernsCaptainClick>();
+		Press("Fire3");
+		Click("[Continue]", 17);
+		Wait(2.1f);
+		Assert.Equal("Cutscene Liftoff", loaded);
+	}
+}
