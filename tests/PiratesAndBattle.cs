@@ -40,22 +40,25 @@ public class PirateBay : Play
 	[Fact]
 	public void PB3_Broadside() { Steps(Put<pirateBayBroadside>().bossObject, ("Navy", 9, 6, "- Defeat the Brickster's Armada!"), ("Pirate", 4, 10, "- Report the good news to Captain Redbeard!")); }
 
+	// A BricksterBot comes in range, is admitted to combat, and a 100-damage projectile kills it.
+	static void KillBot()
+	{
+		var bot = Put<enemybhav>();
+		bot.whereAmI = "Pirate Bay";
+		bot.debris = null;
+		bot.gameObject.AddComponent<CharacterController>();
+		bot.transform.position = new Vector3(0, 0, 5);
+		Frames();
+		Assert.True(GUI_Game.combat && GUI_Game.enemiesActivated[1]);
+		bot.SendMessage("OnCollisionEnter", new Collision(new GameObject("100") { tag = "Projectile" }));
+		Frames();
+	}
+
 	[Fact]
 	public void PB4_TenBricksterBots()
 	{
 		pirateBayStart.pirateBayProgress = 2;
-		for (int i = 0; i < 10; i++)
-		{
-			var bot = Put<enemybhav>();
-			bot.whereAmI = "Pirate Bay";
-			bot.debris = null;
-			bot.gameObject.AddComponent<CharacterController>();
-			bot.transform.position = new Vector3(0, 0, 5);
-			Frames();
-			Assert.True(GUI_Game.combat && GUI_Game.enemiesActivated[1]);
-			bot.SendMessage("OnCollisionEnter", new Collision(new GameObject("100") { tag = "Projectile" }));
-			Frames();
-		}
+		for (int i = 0; i < 10; i++) KillBot();
 		Assert.Equal((3, "- Talk to Redbeard!", false), (pirateBayStart.pirateBayProgress, GUI_Game.goal1, GUI_Game.combat));
 	}
 
@@ -149,6 +152,30 @@ public class PirateBay : Play
 		Assert.True(Shows("Are you sure you want to leave Pirate Bay and return to the SS LEGO Island?"));
 		Click("Yes");
 		Assert.Equal((1, 6, "USS LEGO Island"), (GUI_Game.pirateBay, GUI_Game.totalProgress, loaded));
+	}
+	[Fact]
+	public void WrongSideOrTooEarlyLeavesTheStoryAsItIs()
+	{
+		pirateBayStart.side = "Navy";
+		for (int i = 0; i < 10; i++) KillBot();
+		Assert.Equal((9, 1), (pirateBayStart.bricksterBotsDefeated, pirateBayStart.pirateBayProgress));
+		Put<pirateBayRedbeard>();
+		Press("Fire3");
+		Assert.True(Shows("ARRRRG, we don't want your kind here. Go away!"));
+		Click("[Continue]");
+		Assert.Equal((1, 0, false), (pirateBayStart.pirateBayProgress, GUI_Game.points, GUI_Game.dialogOpen));
+		Put<pirateBayTiki>().transform.position = player.transform.position = new Vector3(0, 0, 500);
+		GUI_Game.occupied = true;
+		Press("Fire3");
+		Assert.Equal(("You cannot do this right now.", 0), (GUI_Game.gui_tooltip, pirateBayStart.tikiParts));
+		Put<pirateBayShip>().transform.position = player.transform.position = new Vector3(0, 0, 1000);
+		Press("Fire3");
+		Assert.True(Shows("Your progress will be lost"));
+		Click("No");
+		Assert.True(!Shows("Are you sure?") && !GUI_Game.dialogOpen && Time.timeScale == 1);
+		Press("Fire3");
+		Click("Yes");
+		Assert.Equal((0, 0, "USS LEGO Island"), (GUI_Game.pirateBay, GUI_Game.totalProgress, loaded));
 	}
 }
 
@@ -285,6 +312,26 @@ public class BattleForLegoIsland : Play
 		Put<bfliArlington>().airplane.position = new Vector3(0, 0, 50);
 		Wait(61);
 		Assert.Equal((150, 50), (bfliAirplane.health, bfliAirplane.missilesLeft));
+	}
+	[Fact]
+	public void RefusalsChangeNothing()
+	{
+		bfliStart.progress = 2;
+		bfliAirplane.missilesLeft = 0;
+		player.AddComponent<AudioListener>();
+		Put<bfliSilo>();
+		var post = Put<bfliuplink>();
+		post.renderer.materials = Enumerable.Range(0, 8).Select(m => new Material()).ToArray();
+		var plane = Put<bfliAirplane>();
+		plane.gameObject.AddComponent<Rigidbody>();
+		plane.gameObject.AddComponent<AudioListener>();
+		Frames();
+		Press("Fire3");
+		Wait(16);
+		Press("mouse 1");
+		Assert.Equal(("Cannot fire missile.", 0), (GUI_Game.gui_tooltip, bfliAirplane.missilesLeft));
+		Press("Fire3");
+		Assert.Equal(("You have already captured this command post!", 1, null), (GUI_Game.gui_tooltip, bfliStart.uplinks, loaded));
 	}
 }
 
