@@ -2,26 +2,7 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-// An enemy of this model near the player, under the given parent: admitted to combat, then shot down.
-public abstract class IslandCombat : Play
-{
-	protected static void Kill(string model, string where = "", Transform parent = null)
-	{
-		var e = new GameObject(model);
-		e.transform.position = new Vector3(5, 0, 0);
-		e.transform.parent = parent;
-		e.AddComponent<CharacterController>();
-		e.AddComponent<AudioSource>();
-		var b = e.AddComponent<enemybhav>();
-		b.model = model;
-		b.whereAmI = where;
-		Frames(2);
-		e.SendMessage("OnCollisionEnter", new Collision(new GameObject("999") { tag = "Projectile" }));
-		Frames(2);
-	}
-}
-
-public class AdventureIsland : IslandCombat
+public class AdventureIsland : Play
 {
 	static int Progress { get { return adventureIslandStart.adventureIslandProgress; } set { adventureIslandStart.adventureIslandProgress = value; } }
 
@@ -172,7 +153,7 @@ public class AdventureIsland : IslandCombat
 	}
 }
 
-public class SandyBay : IslandCombat
+public class SandyBay : Play
 {
 	static int Progress { get { return sandyBayStart.sandyBayProgress; } set { sandyBayStart.sandyBayProgress = value; } }
 

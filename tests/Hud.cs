@@ -68,16 +68,11 @@ public class Hud : Play
 	[Fact]
 	public void G3EnemyIsAdmittedHurtsAndDiesForStuds()
 	{
-		var bot = Put<enemybhav>("Bot");
-		bot.gameObject.AddComponent<CharacterController>();
-		bot.debris = null;
-		bot.transform.position = new Vector3(0, 0, 5);
-		Frames();
+		var bot = Enemy();
 		Assert.True(GUI_Game.combat && GUI_Game.enemiesActive == 1 && Shows("icon") && Shows("" + GUI_Game.enemyHealth[1]));
 		Wait(8);
 		Assert.True(GUI_Game.charHealth[0] < 100);
-		bot.SendMessage("OnCollisionEnter", new Collision(new GameObject("100") { tag = "Projectile" }));
-		Frames(2);
+		Shoot(bot);
 		Assert.True(!GUI_Game.combat && GUI_Game.enemiesActive == 0 && GUI_Game.studs > 0);
 		Assert.True(Shows("Enemy defeated. You collected " + GUI_Game.studs + " Studs."));
 	}

@@ -6,19 +6,6 @@ using CI = castleIslandStart;
 
 public class NinjaValley : Play
 {
-	// An enemy the player meets (admitted to a combat slot), then a "100" projectile hit kills it.
-	internal static enemybhav Kill(string model, string where = "", Transform parent = null)
-	{
-		var e = Put<enemybhav>();
-		e.model = model; e.whereAmI = where; e.debris = null;
-		e.gameObject.AddComponent<CharacterController>();
-		e.transform.parent = parent;
-		Frames();
-		e.SendMessage("OnCollisionEnter", new Collision(new GameObject("100") { tag = "Projectile" }));
-		Frames(3);
-		return e;
-	}
-
 	static void Talk(int pages) { Frames(); Press("Fire3"); Click("[Continue]", pages); }
 
 	[Fact]
@@ -202,9 +189,9 @@ public class CastleIsland : Play
 	{
 		CI.castleIslandProgress = 2;
 		var d = Put<castleIslandFrightKnightDialog>();
-		for (int i = 0; i < 6; i++) NinjaValley.Kill("Fright Knight", "", d.transform);
+		for (int i = 0; i < 6; i++) Kill("Fright Knight", "", d.transform);
 		Assert.Equal("- Defeat the Fright Knights: 6/7", G.goal1);
-		NinjaValley.Kill("Fright Knight", "", d.transform);
+		Kill("Fright Knight", "", d.transform);
 		Assert.True(Shows("Okay... now what?") && CI.castleIslandProgress == 3);
 		Click("[Continue]", 8);
 		Assert.True(G.goal1 == "- Rescue your friends!" && !G.dialogOpen);

@@ -40,18 +40,11 @@ public class PirateBay : Play
 	[Fact]
 	public void PB3_Broadside() { Steps(Put<pirateBayBroadside>().bossObject, ("Navy", 9, 6, "- Defeat the Brickster's Armada!"), ("Pirate", 4, 10, "- Report the good news to Captain Redbeard!")); }
 
-	// A BricksterBot comes in range, is admitted to combat, and a 100-damage projectile kills it.
 	static void KillBot()
 	{
-		var bot = Put<enemybhav>();
-		bot.whereAmI = "Pirate Bay";
-		bot.debris = null;
-		bot.gameObject.AddComponent<CharacterController>();
-		bot.transform.position = new Vector3(0, 0, 5);
-		Frames();
+		var bot = Enemy("", "Pirate Bay");
 		Assert.True(GUI_Game.combat && GUI_Game.enemiesActivated[1]);
-		bot.SendMessage("OnCollisionEnter", new Collision(new GameObject("100") { tag = "Projectile" }));
-		Frames();
+		Shoot(bot);
 	}
 
 	[Fact]

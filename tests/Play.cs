@@ -59,5 +59,28 @@ public abstract class Play : IDisposable
 	protected static void Wait(float seconds) { Frames((int)Math.Ceiling(seconds / Host.Frame)); }
 	protected static void Press(string name) { Input.Press(name); Frames(); }
 	protected static void Click(string caption, int times = 1) { for (int i = 0; i < times; i++) { GUI.Click(caption); Frames(2); } }
+	// An enemy of this model that the player meets: it is admitted to a combat slot in range.
+	protected static enemybhav Enemy(string model = "", string where = "", Transform parent = null)
+	{
+		var e = Put<enemybhav>();
+		e.model = model;
+		e.whereAmI = where;
+		e.debris = null;
+		e.gameObject.AddComponent<CharacterController>();
+		e.transform.parent = parent;
+		e.transform.position = new Vector3(0, 0, 5);
+		Frames();
+		return e;
+	}
+
+	// A projectile named by its damage, 100, hits the enemy; it dies by its own rules.
+	protected static void Shoot(Component enemy)
+	{
+		enemy.SendMessage("OnCollisionEnter", new Collision(new GameObject("100") { tag = "Projectile" }));
+		Frames(3);
+	}
+
+	protected static void Kill(string model, string where = "", Transform parent = null) { Shoot(Enemy(model, where, parent)); }
+
 	protected static bool Shows(string text) { return GUI.drawn.Any(d => d.Contains(text)); }
 }
