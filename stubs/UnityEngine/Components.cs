@@ -28,7 +28,6 @@ namespace UnityEngine
 		public Color color = Color.white;
 		public Texture mainTexture;
 		public Vector2 mainTextureOffset;
-		public Shader shader;
 		public void CopyPropertiesFromMaterial(Material m) { color = m.color; mainTexture = m.mainTexture; }
 	}
 
@@ -95,7 +94,6 @@ namespace UnityEngine
 		}
 	}
 
-	public class Light : Behaviour { }
 	public class ParticleEmitter : Component { public bool emit = true; }
 
 	public static class RenderSettings
@@ -138,7 +136,6 @@ namespace UnityEngine
 	{
 		public float radius { get; set; }
 		public float height { get; set; }
-		public bool isGrounded { get; private set; }
 		public CharacterController() { radius = 0.5f; height = 2; }
 		internal override Vector3 extents { get { return new Vector3(radius, height / 2, radius); } }
 
@@ -146,7 +143,7 @@ namespace UnityEngine
 		{
 			Vector3 p = transform.position + motion;
 			float foot = p.y - height / 2;
-			isGrounded = false;
+			bool grounded = false;
 			if (motion.y < 0)
 				foreach (Collider c in Physics.Colliders().Where(c => c != this && !c.isTrigger))
 				{
@@ -155,11 +152,11 @@ namespace UnityEngine
 					if (Math.Abs(d.x) <= e.x && Math.Abs(d.z) <= e.z && foot <= top && foot - motion.y >= top - 0.01f)
 					{
 						p.y = top + height / 2;
-						isGrounded = true;
+						grounded = true;
 					}
 				}
 			transform.position = p;
-			return isGrounded ? CollisionFlags.CollidedBelow : CollisionFlags.None;
+			return grounded ? CollisionFlags.CollidedBelow : CollisionFlags.None;
 		}
 	}
 
@@ -168,8 +165,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; private set; }
 		public Collision(GameObject other) { gameObject = other; }
-		public Collider collider { get { return gameObject.collider; } }
-		public Transform transform { get { return gameObject.transform; } }
 		public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
 	}
 
@@ -177,7 +172,6 @@ namespace UnityEngine
 	{
 		public GameObject gameObject { get; private set; }
 		public ControllerColliderHit(GameObject other) { gameObject = other; }
-		public Collider collider { get { return gameObject.collider; } }
 	}
 
 	public struct RaycastHit
@@ -185,7 +179,6 @@ namespace UnityEngine
 		public Vector3 point, normal;
 		public float distance;
 		public Collider collider;
-		public Transform transform { get { return collider ? collider.transform : null; } }
 	}
 
 	public static class Physics
@@ -194,8 +187,6 @@ namespace UnityEngine
 		{
 			return Engine.objects.Where(g => !g.destroyed && g.activeSelf).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.enabled).ToList();
 		}
-
-		public static bool Raycast(Vector3 origin, Vector3 direction, float distance) { RaycastHit hit; return Raycast(origin, direction, out hit, distance); }
 
 		// The nearest collider whose bounds the ray enters within distance; a collider holding the origin is not hit.
 		public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float distance)
