@@ -100,7 +100,7 @@ namespace UnityEngine
 		static void Write(string line) { if (line != last) Console.WriteLine(last = line); }
 		public static void Log(object message) { Write("" + message); }
 		public static void LogError(object message) { Write("Error: " + message); }
-		public static void LogException(Exception exception) { Write("Exception: " + exception.GetType().Name + ": " + exception.Message + exception.StackTrace.Split('\n').FirstOrDefault()); }
+		public static void LogException(Exception exception) { Write("Exception: " + exception.GetType().Name + ": " + exception.Message + (exception.StackTrace ?? "").Split('\n').FirstOrDefault()); }
 		public static void DrawLine(Vector3 start, Vector3 end, Color color) { }
 	}
 
