@@ -67,7 +67,7 @@ public static class Host
 		if (type == typeof(GUIStyle)) return new GUIStyle();
 		if (type == typeof(GameObject)) return Blank(name);
 		if (type == typeof(Transform)) return Blank(name).transform;
-		if (typeof(Component).IsAssignableFrom(type)) return Blank(name).GetComponent(type) ?? Blank(name).AddComponent(type);
+		if (typeof(Component).IsAssignableFrom(type)) { GameObject g = Blank(name); return g.GetComponent(type) ?? g.AddComponent(type); }
 		if (typeof(UnityEngine.Object).IsAssignableFrom(type)) { var o = (UnityEngine.Object)Activator.CreateInstance(type); o.name = name; return o; }
 		return null;
 	}
