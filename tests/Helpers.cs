@@ -32,7 +32,7 @@ public class Cameras : Play
 	}
 
 	[Fact]
-	public void LegoIslandCamOrbitsWithTheMouseFollowsInDialogsAndFogsUnderWater()
+	public void LegoIslandCamOrbitsZoomsFollowsInDialogsAndFogsUnderWater()
 	{
 		RenderSettings.fog = false;
 		var o = Camera.main.gameObject.AddComponent<legoIslandCam>();
@@ -47,6 +47,10 @@ public class Cameras : Play
 		Wait(10);
 		Assert.True(Near(o.transform.position, new Vector3(0, 55, -25), 1));
 		Assert.False(RenderSettings.fog);
+		for (int i = 0; i < 6; i++) Press("page down");
+		Assert.Equal(10, o.distance);
+		Press("page up");
+		Assert.Equal(13, o.distance);
 	}
 
 	[Fact]

@@ -135,7 +135,7 @@ public class Hub : Play
 	{
 		GUI_Game.studs = 10;
 		Put<hubcustomizeskateboard>();
-		Frames();
+		Wait(10);
 		Press("Fire3");
 		Assert.True(Shows("Customize Skateboard") && Shows("1.00") && Shows("0.00") && GUI_Game.dialogOpen);
 		GUI.Click("Customize!");

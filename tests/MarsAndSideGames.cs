@@ -37,14 +37,16 @@ public class Mars : Play
 	[Fact]
 	public void AstronautSkyFixesFiveSensors()
 	{
+		Put<marsStart>();
+		Frames(2);
+		Click("[Continue]", 6);
 		marsStart.progress = 2;
-		GUI_Game.characters[1] = "Astronaut Sky";
 		var sensors = Enumerable.Range(1, 5).Select(i => Put<marsSensors>()).ToArray();
 		for (int i = 0; i < 5; i++) sensors[i].transform.position = new Vector3(100 * (i + 1), 0, 0);
 		player.transform.position = sensors[0].transform.position;
 		Frames();
 		Press("Fire3");
-		Assert.Equal("", GUI_Game.goal1);
+		Assert.True(GUI_Game.goal1 == "- Find the Earth base!" && GUI_Game.selected_char_name == "Astronaut Pepper");
 		Click("Astronaut Sky");
 		foreach (var s in sensors.Concat(sensors.Take(1)))
 		{

@@ -76,6 +76,10 @@ public class marsStart : MonoBehaviour {
 				messageNumb = 1;
 				GUI_Game.goal1 = "- Find the Earth base!";
 				progress = 1;
+				GUI_Game.characters[0] = "Astronaut Pepper";
+				GUI_Game.characters[1] = "Astronaut Sky";
+				GUI_Game.selected_char_name = GUI_Game.characters[0];
+				GUI_Game.forceCharaChange = true;
 			}
 		}
 	}

@@ -20,7 +20,6 @@ public IEnumerator auxUpdate () {
 			}
 		if (Vector3.Distance(chara.position, transform.position) > 9) inRange = false;
 	yield return new WaitForSeconds(0.25f);
-	SendMessage("auxUpdate");
 	}
 }
 
@@ -71,7 +70,7 @@ public void OnGUI () {
 public IEnumerator Main () {
 	while(true)
 	{
-		StartCoroutine("auxUpdate");
+		yield return StartCoroutine("auxUpdate");
 		yield return null;
 	}
 	

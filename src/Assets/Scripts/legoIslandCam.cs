@@ -39,9 +39,9 @@ public class legoIslandCam : MonoBehaviour {
      public void LateUpdate () {
         if(!target)
         return;
-        if ( Input.GetKeyDown("page down") && !(distance < 10) && !(distance > 60) )
+        if ( Input.GetKeyDown("page down") && !(distance - 3 < 10) )
         distance-= 3;
-        if ( Input.GetKeyDown("page up") && !(distance < 10) && !(distance > 60)  )
+        if ( Input.GetKeyDown("page up") && !(distance + 3 > 60)  )
         distance+=3;
         if ( !GUI_Game.dialogOpen )
         {
