@@ -276,8 +276,11 @@ public class SandyBay : Play
 			Click("[Continue]");
 			Wait(2.1f);
 			Assert.True(GUI_Game.occupied && !GUI_Game.showGui && Shows("1:59"));
-			for (int i = 0; i < 4; i++) ctrl.checkpoints.First(g => g.active).SendMessage("OnCollisionEnter", new Collision(car.gameObject));
-			Frames();
+			for (int i = 0; i < 4; i++)
+			{
+				ctrl.checkpoints.First(g => g.active).SendMessage("OnCollisionEnter", new Collision(car.gameObject));
+				Frames();
+			}
 			Assert.True(Shows("Checkpoints: 4"));
 			if (leave) Click("Get off Vehicle"); else Wait(125);
 			Assert.True(leave ? Shows("You Fail It!") : Shows("Success!") && Shows("By driving through 4 checkpoints, you have earned 12 points."));

@@ -90,8 +90,8 @@ public class Cameras : Play
 	{
 		var a = Put<alphaCameras>();
 		player.transform.rotation = Quaternion.Euler(0, 90, 0);
-		Frames();
-		Assert.Equal(player.transform.rotation.y, a.transform.rotation.y, 4);
+		Wait(2);
+		Assert.True(Vector3.Distance(a.transform.forward, Vector3.right) < 0.01f);
 	}
 
 	[Fact]

@@ -145,13 +145,16 @@ public class Hub : Play
 		Assert.True(!GUI_Game.dialogOpen && !Shows("Customize!"));
 		GUI_Game.studs = 15;
 		Press("Fire3");
+		GUI.Slide(0.5f, 0, 1);
+		Frames();
 		GUI.Click("Customize!");
 		Frames();
-		Assert.True(GUI_Game.skateboardColor == Color.yellow && !GUI_Game.dialogOpen && GUI_Game.gui_tooltip == "Skateboard has been customized!");
+		Color chosen = new Color(0.5f, 0, 1, 1);
+		Assert.True(GUI_Game.skateboardColor == chosen && !GUI_Game.dialogOpen && GUI_Game.gui_tooltip == "Skateboard has been customized!");
 		var board = Put<skateboard>();
 		board.amBody = true;
 		Frames();
-		Assert.Equal(Color.yellow, board.renderer.material.color);
+		Assert.Equal(chosen, board.renderer.material.color);
 	}
 
 	[Fact]

@@ -136,7 +136,6 @@ public class Hud : Play
 		ground.transform.localScale = new Vector3(100, 1, 100);
 		var walker = new GameObject("Walker");
 		walker.transform.position = new Vector3(0, 1.5f, 0);
-		walker.AddComponent<CharacterController>();
 		walker.AddComponent<FPSWalker>();
 		Input.SetAxis("Horizontal", 1);
 		Frames(10);

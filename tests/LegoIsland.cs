@@ -148,8 +148,11 @@ public class LegoIsland : Play
 		Frames();
 		Assert.True(Shows("Customize") && Shows("Red") && Shows("Green") && Shows("Blue") && Shows("1.00"));
 		Assert.Equal(Color.white, t.renderer.materials[0].color);
+		GUI.Slide(0, 1, 0.5f);
+		Frames();
 		Click("Okay!");
-		Assert.True(t.renderer.materials[0].color == Color.red && t.renderer.materials[1].color == Color.red && !Shows("Customize"));
+		Color chosen = new Color(0, 1, 0.5f, 1);
+		Assert.True(t.renderer.materials[0].color == chosen && t.renderer.materials[1].color == chosen && !Shows("Customize"));
 	}
 }
 

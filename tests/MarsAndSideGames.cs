@@ -172,6 +172,9 @@ public class SideGames : Play
 		Click("-");
 		Assert.Equal(50, GUI_Game.studs);
 		Assert.Equal(2, xalaxGarage.xalaxCarSpeed);
+		GUI.Click("+", 2);
+		Frames(2);
+		Assert.True(Shows("Chasis: 3/10 Cost: 15") && Shows("Studs to spend: 40") && xalaxGarage.xalaxCarSpeed == 2);
 	}
 
 	[Fact]

@@ -78,6 +78,9 @@ public class Menus : Play
 	public void TheHubSavesAndALaterRunLoadsTheGame()
 	{
 		if (File.Exists(prefs)) File.Delete(prefs);
+		Story();
+		Click("Load Game");
+		Assert.True(loaded == null && Shows("Load Game"));
 		Application.LoadLevel("USS LEGO Island");
 		Frames();
 		Host.Player();

@@ -198,9 +198,11 @@ public class CastleIsland : Play
 	}
 
 	[Fact]
-	public void CI4_PrisonersPushBackThenFree()
+	public void CI4_PrisonersPushBackThenFreeAndCI5_TheWizardTeleports()
 	{
 		var p = Put<castleIslandPrisoners>();
+		var w = Put<castleIslandWizard>();
+		p.wizard = w.gameObject;
 		p.army.active = false;
 		Wait(3);
 		Assert.True(player.transform.position.z <= -70 && G.gui_tooltip == "There is something pushing you back...");
@@ -213,14 +215,10 @@ public class CastleIsland : Play
 		Click("[Continue]", 5);
 		Assert.Equal((4, "- RUUUUUUNNN!!!"), (CI.castleIslandProgress, G.goal1));
 		Assert.True(p.wizard.active && p.army.active && p == null);
-	}
-
-	[Fact]
-	public void CI5_Wizard()
-	{
-		CI.castleIslandProgress = 4;
-		var w = Put<castleIslandWizard>();
-		Talk(6);
+		Wait(0.3f);
+		Assert.Equal("Wizard", G.gui_tooltip);
+		Press("Fire3");
+		Click("[Continue]", 6);
 		Assert.Equal((5, "- Talk to the Knights of the Yellow Castle."), (CI.castleIslandProgress, G.goal1));
 		Assert.True(player.transform.position == new Vector3(200, 26, 1470) && w == null && w.army == null);
 	}

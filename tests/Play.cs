@@ -21,6 +21,7 @@ public abstract class Play : IDisposable
 		Environment.SetEnvironmentVariable("UNITY_PLAYERPREFS", prefs);
 		Restart();
 		Application.LevelLoaded += Loaded;
+		Application.loadedLevelName = "Test Scene";
 		player = Host.Player();
 	}
 

@@ -226,5 +226,9 @@ namespace UnityEngine
 	public class AddComponentMenu : Attribute { public AddComponentMenu(string menuName) { } }
 
 	[AttributeUsage(AttributeTargets.Class)]
-	public class RequireComponent : Attribute { public RequireComponent(Type requiredComponent) { } }
+	public class RequireComponent : Attribute
+	{
+		internal readonly Type required;
+		public RequireComponent(Type requiredComponent) { required = requiredComponent; }
+	}
 }

@@ -25,8 +25,9 @@ namespace UnityEngine
 			frame++;
 			Time.deltaTime = dt * Time.timeScale;
 			Time.time += Time.deltaTime;
-			foreach (MonoBehaviour b in Scripts().Where(b => b.isEnabled && !b.started).ToList())
+			foreach (MonoBehaviour b in Scripts().Where(b => !b.started).ToList())
 			{
+				if (b.started || !b.isEnabled || b.destroyed || !b.gameObject.activeSelf) continue;	// another script's Start hid it: it starts when shown
 				b.started = true;
 				Call(b, "Main");
 				Call(b, "Start");

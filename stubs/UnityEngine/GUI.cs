@@ -1,6 +1,7 @@
 // Stand-in for the Unity engine's immediate-mode GUI and input, written from the game's calls; not Unity's code.
 // Each OnGUI pass records the text (or texture name) of what is drawn, for the host to read in GUI.drawn.
-// The host clicks a button by its caption (GUI.Click), types into the next TextField (GUI.Type), and holds
+// The host clicks a button by its caption (GUI.Click), types into the next TextField (GUI.Type), sets the
+// next pass's sliders (GUI.Slide), and holds
 // keys, buttons and axes through Input.Press and Input.SetAxis; a press is down for one frame.
 using System.Collections.Generic;
 using System.Linq;
@@ -12,25 +13,30 @@ namespace UnityEngine
 		public static GUISkin skin;
 		static List<string> pass = new List<string>();
 		static string click, typed;
+		static int nth, seen, slider;
+		static float[] slides;
 
 		// What the last OnGUI pass drew, in order.
 		public static IList<string> drawn { get; private set; } = new List<string>();
 
-		// The button with this caption (or texture name) returns true in the next pass.
-		public static void Click(string caption) { click = caption; }
+		// The button with this caption (or texture name), the nth one drawn with it, returns true in the next pass.
+		public static void Click(string caption, int nth = 1) { click = caption; GUI.nth = nth; }
+
+		// The next pass's sliders return these values, in the order they are drawn.
+		public static void Slide(params float[] values) { slides = values; }
 
 		// The next TextField returns this text.
 		public static void Type(string text) { typed = text; }
 
-		internal static void BeginPass() { pass = new List<string>(); }
-		internal static void EndPass() { drawn = pass.AsReadOnly(); click = null; typed = null; }
-		internal static void Reset() { drawn = new List<string>(); click = null; typed = null; }
+		internal static void BeginPass() { pass = new List<string>(); seen = slider = 0; }
+		internal static void EndPass() { drawn = pass.AsReadOnly(); click = null; typed = null; slides = null; }
+		internal static void Reset() { drawn = new List<string>(); click = null; typed = null; slides = null; }
 
 		static string Text(Texture image) { return image ? image.name : null; }
 		static void Record(string text) { if (!string.IsNullOrEmpty(text)) pass.Add(text); }
 		static bool Clicked(string caption)
 		{
-			if (caption == null || caption != click) return false;
+			if (caption == null || caption != click || ++seen < nth) return false;
 			click = null;
 			return true;
 		}
@@ -59,6 +65,8 @@ namespace UnityEngine
 
 		public static float HorizontalSlider(Rect position, float value, float leftValue, float rightValue)
 		{
+			if (slides != null && slider < slides.Length) value = Mathf.Clamp(slides[slider], leftValue, rightValue);
+			slider++;
 			Record(value.ToString("0.00"));
 			return value;
 		}

@@ -84,6 +84,8 @@ namespace UnityEngine
 
 		public Component AddComponent(Type type)
 		{
+			foreach (RequireComponent r in type.GetCustomAttributes(typeof(RequireComponent), true))
+				if (GetComponent(r.required) == null) AddComponent(r.required);
 			var c = (Component)Activator.CreateInstance(type);
 			c.gameObject = this;
 			components.Add(c);
@@ -110,11 +112,11 @@ namespace UnityEngine
 		public static GameObject Find(string name)
 		{
 			string[] path = name.TrimStart('/').Split('/');
-			foreach (GameObject g in Live)
+			foreach (GameObject g in Live.Where(g => Engine.Upwards(g).All(a => a.activeSelf)))
 			{
 				Transform t = g.transform;
 				bool match = true;
-				for (int i = path.Length - 1; i >= 0 && match; i--, t = t.parent)
+				for (int i = path.Length - 1; i >= 0 && match; i--, t = t ? t.parent : null)
 					match = t != null && t.name == path[i];
 				if (match && (!name.StartsWith("/") || t == null)) return g;
 			}
@@ -221,7 +223,7 @@ namespace UnityEngine
 		public Quaternion rotation
 		{
 			get { return parentTransform == null ? localRot : parentTransform.rotation * localRot; }
-			set { localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
+			set { value = Quaternion.Normalize(value); localRot = parentTransform == null ? value : Quaternion.Inverse(parentTransform.rotation) * value; }
 		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }

@@ -30,7 +30,8 @@ namespace UnityEngine
 
 	public static class Application
 	{
-		public static string loadedLevelName { get; internal set; } = "";
+		// The current level; the host names the scene it builds.
+		public static string loadedLevelName { get; set; } = "";
 		public static bool isEditor { get { return false; } }
 		public static RuntimePlatform platform
 		{
@@ -45,7 +46,11 @@ namespace UnityEngine
 		public static event Action<string> LevelLoaded;
 		public static event Action Quitted;
 
-		public static void LoadLevel(string name) { Engine.levelToLoad = name; }
+		public static void LoadLevel(string name)
+		{
+			if (string.IsNullOrEmpty(name)) Debug.LogError("Level '' couldn't be loaded: there is no level without a name.");
+			else Engine.levelToLoad = name;
+		}
 		public static void Quit() { if (Quitted != null) Quitted(); }
 		internal static void OnLevelLoad(string name) { if (LevelLoaded != null) LevelLoaded(name); }
 	}
