@@ -1,18 +1,24 @@
 // The example host: it does the Unity engine's part for a scene that is not written. It puts the named
 // scripts on objects beside the Player and a Main Camera, fills their unset inspector fields with blank
-// placeholders, runs the frame loop and feeds it commands from standard input.
+// placeholders, lets commands from standard input build the rest of the scene, and runs the frame loop.
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Text.RegularExpressions;
 using UnityEngine;
 
 public static class Host
 {
 	public const float Frame = 0.02f;
 	static readonly System.Collections.Generic.List<MonoBehaviour> scripts = new System.Collections.Generic.List<MonoBehaviour>();
+	// The objects the host made, found by name; and, while the scene is set up, those that wake when it starts.
+	static readonly System.Collections.Generic.List<GameObject> made = new System.Collections.Generic.List<GameObject>();
+	static readonly System.Collections.Generic.List<GameObject> waiting = new System.Collections.Generic.List<GameObject>();
+	static bool setup;
 
-	// The Player: tagged "Player", with GUI_Game and a CharacterController; and the Main Camera.
+	// The Player: tagged "Player", with GUI_Game, a CharacterController and the AudioListener; and the Main Camera.
 	public static GameObject Player()
 	{
 		var camera = new GameObject("Main Camera") { tag = "MainCamera" };
@@ -22,36 +28,57 @@ public static class Host
 		var player = new GameObject("Player") { tag = "Player" };
 		player.AddComponent<CharacterController>();
 		player.AddComponent<AudioSource>();
+		player.AddComponent<AudioListener>();
 		player.AddComponent<GUI_Game>();
 		return player;
 	}
 
-	// A script on its own object, with the engine parts that scripts reach for, and placeholders in its unset fields.
-	public static MonoBehaviour Put(Type script, string name = null)
+	// Scripts on one object, with the engine parts that scripts reach for, and placeholders in their unset fields.
+	public static MonoBehaviour Put(Type script, string name = null) { return Put(new[] { script }, name); }
+
+	public static T Put<T>(string name = null) where T : MonoBehaviour { return (T)Put(typeof(T), name); }
+
+	static MonoBehaviour Put(Type[] types, string name)
 	{
-		GameObject g = Blank(name ?? script.Name);
+		GameObject g = Blank(name ?? types[0].Name);
 		g.active = false;	// Awake and OnEnable come after the inspector fields are set, as when a scene loads.
-		g.AddComponent<MeshCollider>();
+		MonoBehaviour first = types.Select(t => Attach(g, t)).ToList()[0];
+		Wake(g);
+		return first;
+	}
+
+	static MonoBehaviour Attach(GameObject g, Type script)
+	{
 		var b = (MonoBehaviour)g.AddComponent(script);
 		scripts.Add(b);
 		foreach (FieldInfo f in script.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.DeclaredOnly))
 			if (f.GetValue(b) == null && (f.Attributes & FieldAttributes.NotSerialized) == 0) f.SetValue(b, Placeholder(f.FieldType, f.Name));
-		g.active = true;
 		return b;
 	}
 
-	public static T Put<T>(string name = null) where T : MonoBehaviour { return (T)Put(typeof(T), name); }
+	// While the scene is set up, its scripts' objects wake together when it starts, with a MeshCollider
+	// unless the scene gave them a collider.
+	static void Wake(GameObject g) { if (setup) waiting.Add(g); else Activate(g); }
 
+	static void Activate(GameObject g)
+	{
+		if (!g.collider) g.AddComponent<MeshCollider>();
+		g.active = true;
+	}
+
+	// A blank object; one whose name says it is a camera has a Camera.
 	static GameObject Blank(string name)
 	{
 		var g = new GameObject(name);
+		made.Add(g);
 		g.AddComponent<AudioSource>();
 		g.AddComponent<Animation>();
-		g.AddComponent<MeshRenderer>().materials = new[] { new Material(), new Material(), new Material() };
+		g.AddComponent<MeshRenderer>().materials = Enumerable.Range(0, 8).Select(i => new Material()).ToArray();
+		if (name.IndexOf("cam", StringComparison.OrdinalIgnoreCase) >= 0) g.AddComponent<Camera>();
 		return g;
 	}
 
-	// A blank object, component or asset named after its field; a few entries for an array; the Player for chara and target.
+	// A blank object, component or asset named after its field; 14 entries for an array; the Player for chara and target.
 	static object Placeholder(Type type, string name)
 	{
 		GameObject player = GameObject.FindWithTag("Player");
@@ -59,7 +86,7 @@ public static class Host
 			return type == typeof(Transform) ? (object)player.transform : type == typeof(GameObject) ? player : null;
 		if (type.IsArray)
 		{
-			Array a = Array.CreateInstance(type.GetElementType(), 12);
+			Array a = Array.CreateInstance(type.GetElementType(), 14);
 			for (int i = 0; i < a.Length; i++) a.SetValue(type.GetElementType().IsValueType ? null : Placeholder(type.GetElementType(), name + " " + i), i);
 			return a;
 		}
@@ -73,6 +100,7 @@ public static class Host
 	}
 
 	// Runs commands, one a line, printing what the GUI shows when it changes and where the game goes.
+	// Scene commands take no frame; the scene starts at the first command that does.
 	public static void Run(TextReader input, TextWriter output)
 	{
 		bool over = false;
@@ -81,6 +109,9 @@ public static class Host
 		Application.Quitted += () => { output.WriteLine("Quit"); over = true; };
 		Action<int> frames = n =>
 		{
+			setup = false;
+			foreach (GameObject g in waiting) Activate(g);
+			waiting.Clear();
 			for (int i = 0; i < n && !over; i++)
 			{
 				Engine.Step(Frame);
@@ -88,45 +119,161 @@ public static class Host
 				if (now != shown && !over) output.WriteLine("GUI: " + (shown = now));
 			}
 		};
-		frames(1);
 		for (string line; !over && (line = input.ReadLine()) != null;)
 		{
 			string[] w = line.Trim().Split(' ');
 			string rest = string.Join(" ", w.Skip(1));
-			switch (w[0])
+			try
 			{
-				case "key": case "button": Input.Press(rest); break;
-				case "axis": Input.SetAxis(string.Join(" ", w.Skip(1).Take(w.Length - 2)), float.Parse(w.Last())); break;
-				case "click": GUI.Click(rest); break;
-				case "type": GUI.Type(rest); break;
-				case "wait": frames((int)(float.Parse(rest) / Frame) - 1); break;
-				case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
-				case "": continue;
-				default: output.WriteLine("Unknown command: " + line); continue;
+				switch (w[0])
+				{
+					case "key": case "button": Input.Press(rest); break;
+					case "axis": Input.SetAxis(string.Join(" ", w.Skip(1).Take(w.Length - 2)), float.Parse(w.Last(), CultureInfo.InvariantCulture)); break;
+					case "click":
+						if (w.Length > 2 && w[1].StartsWith("#")) GUI.Click(string.Join(" ", w.Skip(2)), int.Parse(w[1].Substring(1)));
+						else GUI.Click(rest);
+						break;
+					case "type": GUI.Type(rest); break;
+					case "slide": GUI.Slide(w.Skip(1).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray()); break;
+					case "wait": frames((int)(float.Parse(rest, CultureInfo.InvariantCulture) / Frame) - 1); break;
+					case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
+					case "object": Make(rest); continue;
+					case "add": Add(string.Join(" ", w.Skip(1).Take(w.Length - 2)), w.Last()); continue;
+					case "set": Set(rest.Substring(0, rest.IndexOf('=')).Trim(), rest.Substring(rest.IndexOf('=') + 1).Trim()); continue;
+					case "print": output.WriteLine(rest + " = " + Show(Get(rest))); continue;
+					case "level": Application.loadedLevelName = rest; continue;
+					case "": continue;
+					default: output.WriteLine("Unknown command: " + line); continue;
+				}
+			}
+			catch (Exception e)
+			{
+				output.WriteLine("Error: " + line + ": " + (e is TargetInvocationException ? e.InnerException : e).Message);
+				continue;
 			}
 			frames(1);
 		}
 		frames((int)(1 / Frame));
 	}
 
-	// The engine's part: a message to a script's object; with another object's name, a collision or trigger with it.
-	public static void Send(string script, string method, string other = null)
+	// The object with this name that the host made last, or one the game has.
+	static GameObject Named(string name) { return made.LastOrDefault(g => g && g.name == name) ?? GameObject.Find(name); }
+
+	// The scripts on the object with this name, or else the scripts of this class, the last one first.
+	static MonoBehaviour[] Scripts(string name)
 	{
-		MonoBehaviour target = scripts.Last(s => s && s.GetType().Name == script);
-		GameObject with = other == null ? null : GameObject.Find(other) ?? Blank(other);
-		MethodInfo m = target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic);
-		Type p = m.GetParameters().Select(x => x.ParameterType).FirstOrDefault();
-		target.SendMessage(method, p == typeof(Collision) ? new Collision(with) : p == typeof(Collider) ? with.collider ?? with.AddComponent<MeshCollider>() : (object)with);
+		GameObject g = Named(name);
+		MonoBehaviour[] found = g ? scripts.Where(s => s && s.gameObject == g).ToArray() : scripts.Where(s => s && s.GetType().Name == name).Reverse().ToArray();
+		if (found.Length == 0) throw new ArgumentException("no live script on " + name);
+		return found;
+	}
+
+	// object NAME [tag TAG] [at X Y Z] [in PARENT]: makes the object, or takes the one of that name, and places it.
+	static void Make(string command)
+	{
+		Match m = Regex.Match(command, @"^(?<name>.+?)(?: tag (?<tag>.+?))?(?: at (?<x>\S+) (?<y>\S+) (?<z>\S+))?(?: in (?<in>.+))?$");
+		GameObject g = Named(m.Groups["name"].Value) ?? Blank(m.Groups["name"].Value);
+		if (m.Groups["tag"].Success) g.tag = m.Groups["tag"].Value;
+		if (m.Groups["in"].Success) g.transform.parent = (Named(m.Groups["in"].Value) ?? Blank(m.Groups["in"].Value)).transform;
+		if (m.Groups["x"].Success) g.transform.position = (Vector3)Value(m.Groups["x"].Value + " " + m.Groups["y"].Value + " " + m.Groups["z"].Value, typeof(Vector3));
+	}
+
+	// add NAME COMPONENT: an engine component, or a game script with placeholders in its unset fields.
+	static void Add(string name, string component)
+	{
+		GameObject g = Named(name) ?? Blank(name);
+		Type t = typeof(GUI_Game).Assembly.GetType(component) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + component);
+		if (t == null || !typeof(Component).IsAssignableFrom(t)) throw new ArgumentException("no component named " + component);
+		if (!typeof(MonoBehaviour).IsAssignableFrom(t)) { g.AddComponent(t); return; }
+		g.active = false;
+		Attach(g, t);
+		Wake(g);
+	}
+
+	// CLASS.FIELD or NAME.FIELD, with [I] for an array's entry: a static field, or a field of that object's script.
+	static FieldInfo Field(string path, out object owner, out int index)
+	{
+		Match m = Regex.Match(path, @"^(?<on>.+)\.(?<field>\w+)(?:\[(?<i>\d+)\])?$");
+		string on = m.Groups["on"].Value, name = m.Groups["field"].Value;
+		index = m.Groups["i"].Success ? int.Parse(m.Groups["i"].Value) : -1;
+		owner = null;
+		Type type = typeof(GUI_Game).Assembly.GetType(on);
+		FieldInfo f = type == null ? null : type.GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
+		if (f != null) return f;
+		const BindingFlags instance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
+		owner = Scripts(on).FirstOrDefault(s => s.GetType().GetField(name, instance) != null);
+		if (owner == null) throw new ArgumentException("no field " + path);
+		return owner.GetType().GetField(name, instance);
+	}
+
+	static object Get(string path)
+	{
+		object owner;
+		int index;
+		object v = Field(path, out owner, out index).GetValue(owner);
+		return index < 0 ? v : ((Array)v).GetValue(index);
+	}
+
+	static void Set(string path, string text)
+	{
+		object owner;
+		int index;
+		FieldInfo f = Field(path, out owner, out index);
+		if (index < 0) f.SetValue(owner, Value(text, f.FieldType));
+		else ((Array)f.GetValue(owner)).SetValue(Value(text, f.FieldType.GetElementType()), index);
+	}
+
+	static string Show(object v)
+	{
+		return v is Array ? string.Join(", ", ((Array)v).Cast<object>().Select(Show)) : v is UnityEngine.Object && (UnityEngine.Object)v ? ((UnityEngine.Object)v).name : "" + v;
+	}
+
+	// A value from text: a number, true/false, text, "x y z" for a vector or colour, "a, b" for an array;
+	// else the object of that name (made blank if there is none), as a collision, trigger or component.
+	static object Value(string text, Type type)
+	{
+		if (text == null || type == null) return null;
+		if (type == typeof(string)) return text;
+		if (type.IsPrimitive) return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+		if (type.IsArray)
+		{
+			string[] items = text.Split(new[] { ", " }, StringSplitOptions.None);
+			Array a = Array.CreateInstance(type.GetElementType(), items.Length);
+			for (int i = 0; i < items.Length; i++) a.SetValue(Value(items[i], type.GetElementType()), i);
+			return a;
+		}
+		if (type == typeof(Vector3) || type == typeof(Color))
+		{
+			float[] n = text.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
+			return type == typeof(Vector3) ? (object)new Vector3(n[0], n[1], n[2]) : new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1);
+		}
+		GameObject g = Named(text) ?? Blank(text);
+		if (type == typeof(Collision)) return new Collision(g);
+		if (type == typeof(ControllerColliderHit)) return new ControllerColliderHit(g);
+		if (type == typeof(Collider)) return g.collider ?? g.AddComponent<MeshCollider>();
+		if (typeof(Component).IsAssignableFrom(type)) return g.GetComponent(type);
+		return g;
+	}
+
+	// The engine's part: a message to a script's object, its argument read as the method's parameter type.
+	public static void Send(string script, string method, string argument = null)
+	{
+		MethodInfo m = Scripts(script).Select(s => s.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+			.Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length).FirstOrDefault()).FirstOrDefault(x => x != null);
+		if (m == null) throw new ArgumentException(script + " has no method " + method);
+		ParameterInfo p = m.GetParameters().FirstOrDefault();
+		Scripts(script).First(s => m.DeclaringType.IsInstanceOfType(s)).SendMessage(method, p == null ? null : Value(argument, p.ParameterType));
 	}
 
 	public static void Main(string[] args)
 	{
 		Player();
+		setup = true;
 		foreach (string name in args)
 		{
-			Type script = typeof(GUI_Game).Assembly.GetType(name);
-			if (script == null) { Console.WriteLine("No script named " + name); return; }
-			Put(script);
+			Type[] types = name.Split('+').Select(n => typeof(GUI_Game).Assembly.GetType(n)).ToArray();
+			if (types.Contains(null)) { Console.WriteLine("No script named " + name); return; }
+			Put(types, null);
 		}
 		Run(Console.In, Console.Out);
 	}
