@@ -29,7 +29,9 @@ public static class Host
 		player.AddComponent<CharacterController>();
 		player.AddComponent<AudioSource>();
 		player.AddComponent<AudioListener>();
-		player.AddComponent<GUI_Game>();
+		scripts.Add(player.AddComponent<GUI_Game>());
+		made.Add(camera);
+		made.Add(player);
 		return player;
 	}
 
@@ -78,7 +80,7 @@ public static class Host
 		return g;
 	}
 
-	// A blank object, component or asset named after its field; 14 entries for an array; the Player for chara and target.
+	// A blank object, component or asset named after its field; 25 entries for an array; the Player for chara and target.
 	static object Placeholder(Type type, string name)
 	{
 		GameObject player = GameObject.FindWithTag("Player");
@@ -86,7 +88,7 @@ public static class Host
 			return type == typeof(Transform) ? (object)player.transform : type == typeof(GameObject) ? player : null;
 		if (type.IsArray)
 		{
-			Array a = Array.CreateInstance(type.GetElementType(), 14);
+			Array a = Array.CreateInstance(type.GetElementType(), 25);
 			for (int i = 0; i < a.Length; i++) a.SetValue(type.GetElementType().IsValueType ? null : Placeholder(type.GetElementType(), name + " " + i), i);
 			return a;
 		}
@@ -100,29 +102,34 @@ public static class Host
 	}
 
 	// Runs commands, one a line, printing what the GUI shows when it changes and where the game goes.
-	// Scene commands take no frame; the scene starts at the first command that does.
+	// Scene commands take no frame; the scene starts at the first command that does. Once a level loads
+	// or the game quits, only print is still read.
 	public static void Run(TextReader input, TextWriter output)
 	{
-		bool over = false;
+		string level = null;
+		bool quit = false;
 		string shown = "";
-		Application.LevelLoaded += level => { output.WriteLine("LoadLevel: " + level); over = true; };
-		Application.Quitted += () => { output.WriteLine("Quit"); over = true; };
+		Application.LevelLoaded += name => level = name;
+		Application.Quitted += () => quit = true;
 		Action<int> frames = n =>
 		{
 			setup = false;
 			foreach (GameObject g in waiting) Activate(g);
 			waiting.Clear();
-			for (int i = 0; i < n && !over; i++)
+			for (int i = 0; i < n && level == null && !quit; i++)
 			{
 				Engine.Step(Frame);
 				string now = string.Join(" | ", GUI.drawn);
-				if (now != shown && !over) output.WriteLine("GUI: " + (shown = now));
+				if (now != shown) output.WriteLine("GUI: " + (shown = now));
+				if (level != null) output.WriteLine("LoadLevel: " + level);
+				if (quit) output.WriteLine("Quit");
 			}
 		};
-		for (string line; !over && (line = input.ReadLine()) != null;)
+		for (string line; (line = input.ReadLine()) != null;)
 		{
 			string[] w = line.Trim().Split(' ');
 			string rest = string.Join(" ", w.Skip(1));
+			if ((level != null || quit) && w[0] != "print") continue;
 			try
 			{
 				switch (w[0])
@@ -136,11 +143,11 @@ public static class Host
 					case "type": GUI.Type(rest); break;
 					case "slide": GUI.Slide(w.Skip(1).Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray()); break;
 					case "wait": frames((int)(float.Parse(rest, CultureInfo.InvariantCulture) / Frame) - 1); break;
-					case "send": Send(w[1], w[2], w.Length > 3 ? string.Join(" ", w.Skip(3)) : null); break;
+					case "send": Send(w.Skip(1).ToArray()); break;
 					case "object": Make(rest); continue;
 					case "add": Add(string.Join(" ", w.Skip(1).Take(w.Length - 2)), w.Last()); continue;
-					case "set": Set(rest.Substring(0, rest.IndexOf('=')).Trim(), rest.Substring(rest.IndexOf('=') + 1).Trim()); continue;
-					case "print": output.WriteLine(rest + " = " + Show(Get(rest))); continue;
+					case "set": Path(rest.Substring(0, rest.IndexOf('=')).Trim(), rest.Substring(rest.IndexOf('=') + 1).Trim()); continue;
+					case "print": output.WriteLine(rest + " = " + Show(Path(rest))); continue;
 					case "level": Application.loadedLevelName = rest; continue;
 					case "": continue;
 					default: output.WriteLine("Unknown command: " + line); continue;
@@ -148,7 +155,7 @@ public static class Host
 			}
 			catch (Exception e)
 			{
-				output.WriteLine("Error: " + line + ": " + (e is TargetInvocationException ? e.InnerException : e).Message);
+				output.WriteLine("Command error: " + line + ": " + (e is TargetInvocationException ? e.InnerException : e).Message);
 				continue;
 			}
 			frames(1);
@@ -163,9 +170,7 @@ public static class Host
 	static MonoBehaviour[] Scripts(string name)
 	{
 		GameObject g = Named(name);
-		MonoBehaviour[] found = g ? scripts.Where(s => s && s.gameObject == g).ToArray() : scripts.Where(s => s && s.GetType().Name == name).Reverse().ToArray();
-		if (found.Length == 0) throw new ArgumentException("no live script on " + name);
-		return found;
+		return g ? g.GetComponents(typeof(MonoBehaviour)).Cast<MonoBehaviour>().ToArray() : scripts.Where(s => s && s.GetType().Name == name).Reverse().ToArray();
 	}
 
 	// object NAME [tag TAG] [at X Y Z] [in PARENT]: makes the object, or takes the one of that name, and places it.
@@ -190,42 +195,52 @@ public static class Host
 		Wake(g);
 	}
 
-	// CLASS.FIELD or NAME.FIELD, with [I] for an array's entry: a static field, or a field of that object's script.
-	static FieldInfo Field(string path, out object owner, out int index)
+	// TARGET.MEMBER[.MEMBER...], each a field or property, with [I] for an array's entry. TARGET is a class
+	// (a game script's statics, or the engine's, such as Time), or an object's name or a script class:
+	// its scripts' fields, else the object's own (active, transform, renderer...). With text, the last is set.
+	static object Path(string path, string text = null)
 	{
-		Match m = Regex.Match(path, @"^(?<on>.+)\.(?<field>\w+)(?:\[(?<i>\d+)\])?$");
-		string on = m.Groups["on"].Value, name = m.Groups["field"].Value;
-		index = m.Groups["i"].Success ? int.Parse(m.Groups["i"].Value) : -1;
-		owner = null;
-		Type type = typeof(GUI_Game).Assembly.GetType(on);
-		FieldInfo f = type == null ? null : type.GetField(name, BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic);
-		if (f != null) return f;
-		const BindingFlags instance = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
-		owner = Scripts(on).FirstOrDefault(s => s.GetType().GetField(name, instance) != null);
-		if (owner == null) throw new ArgumentException("no field " + path);
-		return owner.GetType().GetField(name, instance);
+		string[] parts = path.Split('.');
+		const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic;
+		Func<Type, string, BindingFlags, MemberInfo> member = (t, name, kind) => (MemberInfo)t.GetField(name, kind | all) ?? t.GetProperty(name, kind | all);
+		string first = Regex.Replace(parts[1], @"\[\d+\]$", "");
+		Type type = typeof(GUI_Game).Assembly.GetType(parts[0]) ?? typeof(GameObject).Assembly.GetType("UnityEngine." + parts[0]);
+		object owner = null;
+		if (type == null || member(type, first, BindingFlags.Static) == null)
+		{
+			GameObject g = Named(parts[0]);
+			owner = (object)Scripts(parts[0]).FirstOrDefault(b => member(b.GetType(), first, BindingFlags.Instance) != null)
+				?? (g && member(typeof(GameObject), first, BindingFlags.Instance) != null ? g : null);
+			if (owner == null) throw new ArgumentException("nothing named " + parts[0] + " has " + first);
+		}
+		for (int i = 1; ; i++)
+		{
+			Match m = Regex.Match(parts[i], @"^(?<name>\w+)(?:\[(?<i>\d+)\])?$");
+			MemberInfo f = member(owner == null ? type : owner.GetType(), m.Groups["name"].Value, owner == null ? BindingFlags.Static : BindingFlags.Instance);
+			if (f == null) throw new ArgumentException("no " + parts[i] + " in " + path);
+			Type ft = f is FieldInfo ? ((FieldInfo)f).FieldType : ((PropertyInfo)f).PropertyType;
+			bool last = i == parts.Length - 1, entry = m.Groups["i"].Success;
+			if (last && text != null && !entry)
+			{
+				object value = Value(text, ft);
+				// While the scene is set up, a hidden object stays asleep when the scene starts.
+				if (owner is GameObject && f.Name == "active" && waiting.RemoveAll(g => g == owner) > 0 && (bool)value) waiting.Add((GameObject)owner);
+				else if (f is FieldInfo) ((FieldInfo)f).SetValue(owner, value); else ((PropertyInfo)f).SetValue(owner, value);
+				return null;
+			}
+			object v = f is FieldInfo ? ((FieldInfo)f).GetValue(owner) : ((PropertyInfo)f).GetValue(owner);
+			if (entry && last && text != null) { ((Array)v).SetValue(Value(text, ft.GetElementType()), int.Parse(m.Groups["i"].Value)); return null; }
+			if (entry) v = ((Array)v).GetValue(int.Parse(m.Groups["i"].Value));
+			if (last) return v;
+			owner = v;
+			if (owner == null) throw new ArgumentException(parts[i] + " is null in " + path);
+		}
 	}
 
-	static object Get(string path)
-	{
-		object owner;
-		int index;
-		object v = Field(path, out owner, out index).GetValue(owner);
-		return index < 0 ? v : ((Array)v).GetValue(index);
-	}
-
-	static void Set(string path, string text)
-	{
-		object owner;
-		int index;
-		FieldInfo f = Field(path, out owner, out index);
-		if (index < 0) f.SetValue(owner, Value(text, f.FieldType));
-		else ((Array)f.GetValue(owner)).SetValue(Value(text, f.FieldType.GetElementType()), index);
-	}
-
+	// An array as "a, b", an object by its name ("null" once destroyed).
 	static string Show(object v)
 	{
-		return v is Array ? string.Join(", ", ((Array)v).Cast<object>().Select(Show)) : v is UnityEngine.Object && (UnityEngine.Object)v ? ((UnityEngine.Object)v).name : "" + v;
+		return v is Array ? string.Join(", ", ((Array)v).Cast<object>().Select(Show)) : v is UnityEngine.Object ? ((UnityEngine.Object)v ? ((UnityEngine.Object)v).name : "null") : v == null ? "null" : "" + v;
 	}
 
 	// A value from text: a number, true/false, text, "x y z" for a vector or colour, "a, b" for an array;
@@ -235,6 +250,15 @@ public static class Host
 		if (text == null || type == null) return null;
 		if (type == typeof(string)) return text;
 		if (type.IsPrimitive) return Convert.ChangeType(text, type, CultureInfo.InvariantCulture);
+		if (type == typeof(object))	// an untyped parameter: a number or true/false, else an object
+		{
+			int i;
+			float x;
+			bool b;
+			if (int.TryParse(text, out i)) return i;
+			if (float.TryParse(text, NumberStyles.Float, CultureInfo.InvariantCulture, out x)) return x;
+			if (bool.TryParse(text, out b)) return b;
+		}
 		if (type.IsArray)
 		{
 			string[] items = text.Split(new[] { ", " }, StringSplitOptions.None);
@@ -247,6 +271,8 @@ public static class Host
 			float[] n = text.Split(' ').Select(v => float.Parse(v, CultureInfo.InvariantCulture)).ToArray();
 			return type == typeof(Vector3) ? (object)new Vector3(n[0], n[1], n[2]) : new Color(n[0], n[1], n[2], n.Length > 3 ? n[3] : 1);
 		}
+		if (typeof(UnityEngine.Object).IsAssignableFrom(type) && !typeof(Component).IsAssignableFrom(type) && type != typeof(GameObject))
+			return Placeholder(type, text);	// an asset: a blank one with that name
 		GameObject g = Named(text) ?? Blank(text);
 		if (type == typeof(Collision)) return new Collision(g);
 		if (type == typeof(ControllerColliderHit)) return new ControllerColliderHit(g);
@@ -255,18 +281,28 @@ public static class Host
 		return g;
 	}
 
-	// The engine's part: a message to a script's object, its argument read as the method's parameter type.
-	public static void Send(string script, string method, string argument = null)
+	// The engine's part: TARGET METHOD [ARGUMENT], a message to the object of TARGET (which may hold spaces),
+	// its argument read as the method's parameter type.
+	static void Send(string[] words)
 	{
-		MethodInfo m = Scripts(script).Select(s => s.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-			.Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length).FirstOrDefault()).FirstOrDefault(x => x != null);
-		if (m == null) throw new ArgumentException(script + " has no method " + method);
-		ParameterInfo p = m.GetParameters().FirstOrDefault();
-		Scripts(script).First(s => m.DeclaringType.IsInstanceOfType(s)).SendMessage(method, p == null ? null : Value(argument, p.ParameterType));
+		for (int k = 1; k < words.Length; k++)
+		{
+			string target = string.Join(" ", words.Take(k)), method = words[k];
+			MonoBehaviour[] on = Scripts(target);
+			MethodInfo m = on.Select(s => s.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
+				.Where(x => x.Name == method && x.GetParameters().Length <= 1).OrderBy(x => x.GetParameters().Length).FirstOrDefault()).FirstOrDefault(x => x != null);
+			if (m == null) continue;
+			ParameterInfo p = m.GetParameters().FirstOrDefault();
+			string argument = words.Length > k + 1 ? string.Join(" ", words.Skip(k + 1)) : null;
+			on.First(s => m.DeclaringType.IsInstanceOfType(s)).SendMessage(method, p == null ? null : Value(argument, p.ParameterType));
+			return;
+		}
+		throw new ArgumentException("no live script there has that method");
 	}
 
 	public static void Main(string[] args)
 	{
+		Engine.Reset();
 		Player();
 		setup = true;
 		foreach (string name in args)

@@ -1,8 +1,8 @@
 // Stand-in for the Unity engine's immediate-mode GUI and input, written from the game's calls; not Unity's code.
 // Each OnGUI pass records the text (or texture name) of what is drawn, for the host to read in GUI.drawn.
 // The host clicks a button by its caption (GUI.Click), types into the next TextField (GUI.Type), sets the
-// next pass's sliders (GUI.Slide), and holds
-// keys, buttons and axes through Input.Press and Input.SetAxis; a press is down for one frame.
+// next pass's sliders (GUI.Slide), and holds keys, buttons and axes through Input.Press and Input.SetAxis;
+// a press is down for one frame.
 using System.Collections.Generic;
 using System.Linq;
 
