@@ -16,6 +16,7 @@ public static class Host
 	// The objects the host made, found by name; and, while the scene is set up, those that wake when it starts.
 	static readonly System.Collections.Generic.List<GameObject> made = new System.Collections.Generic.List<GameObject>();
 	static readonly System.Collections.Generic.List<GameObject> waiting = new System.Collections.Generic.List<GameObject>();
+	static readonly System.Collections.Generic.HashSet<GameObject> asleep = new System.Collections.Generic.HashSet<GameObject>();
 	static bool setup;
 
 	// The Player: tagged "Player", with GUI_Game, a CharacterController and the AudioListener; and the Main Camera.
@@ -65,7 +66,7 @@ public static class Host
 	static void Activate(GameObject g)
 	{
 		if (!g.collider) g.AddComponent<MeshCollider>();
-		g.active = true;
+		if (!asleep.Contains(g)) g.active = true;
 	}
 
 	// A blank object; one whose name says it is a camera has a Camera.
@@ -116,6 +117,7 @@ public static class Host
 			setup = false;
 			foreach (GameObject g in waiting) Activate(g);
 			waiting.Clear();
+			asleep.Clear();
 			for (int i = 0; i < n && level == null && !quit; i++)
 			{
 				Engine.Step(Frame);
@@ -201,6 +203,7 @@ public static class Host
 	static object Path(string path, string text = null)
 	{
 		string[] parts = path.Split('.');
+		if (parts.Length < 2) throw new ArgumentException("give TARGET.MEMBER");
 		const BindingFlags all = BindingFlags.Public | BindingFlags.NonPublic;
 		Func<Type, string, BindingFlags, MemberInfo> member = (t, name, kind) => (MemberInfo)t.GetField(name, kind | all) ?? t.GetProperty(name, kind | all);
 		string first = Regex.Replace(parts[1], @"\[\d+\]$", "");
@@ -211,7 +214,7 @@ public static class Host
 			GameObject g = Named(parts[0]);
 			owner = (object)Scripts(parts[0]).FirstOrDefault(b => member(b.GetType(), first, BindingFlags.Instance) != null)
 				?? (g && member(typeof(GameObject), first, BindingFlags.Instance) != null ? g : null);
-			if (owner == null) throw new ArgumentException("nothing named " + parts[0] + " has " + first);
+			if (owner == null) throw new ArgumentException(!g && made.Any(o => o.name == parts[0]) ? parts[0] + " was destroyed" : "nothing named " + parts[0] + " has " + first);
 		}
 		for (int i = 1; ; i++)
 		{
@@ -224,7 +227,10 @@ public static class Host
 			{
 				object value = Value(text, ft);
 				// While the scene is set up, a hidden object stays asleep when the scene starts.
-				if (owner is GameObject && f.Name == "active" && waiting.RemoveAll(g => g == owner) > 0 && (bool)value) waiting.Add((GameObject)owner);
+				if (owner is GameObject && f.Name == "active" && waiting.Contains((GameObject)owner))
+				{
+					if ((bool)value) asleep.Remove((GameObject)owner); else asleep.Add((GameObject)owner);
+				}
 				else if (f is FieldInfo) ((FieldInfo)f).SetValue(owner, value); else ((PropertyInfo)f).SetValue(owner, value);
 				return null;
 			}
