@@ -178,11 +178,11 @@ public static class Host
 	// object NAME [tag TAG] [at X Y Z] [in PARENT]: makes the object, or takes the one of that name, and places it.
 	static void Make(string command)
 	{
-		Match m = Regex.Match(command, @"^(?<name>.+?)(?: tag (?<tag>.+?))?(?: at (?<x>\S+) (?<y>\S+) (?<z>\S+))?(?: in (?<in>.+))?$");
+		Match m = Regex.Match(command, @"^(?<name>.+?)(?: tag (?<tag>.+?))?(?: at (?<at>\S+ \S+ \S+))?(?: in (?<in>.+))?$");
 		GameObject g = Named(m.Groups["name"].Value) ?? Blank(m.Groups["name"].Value);
 		if (m.Groups["tag"].Success) g.tag = m.Groups["tag"].Value;
 		if (m.Groups["in"].Success) g.transform.parent = (Named(m.Groups["in"].Value) ?? Blank(m.Groups["in"].Value)).transform;
-		if (m.Groups["x"].Success) g.transform.position = (Vector3)Value(m.Groups["x"].Value + " " + m.Groups["y"].Value + " " + m.Groups["z"].Value, typeof(Vector3));
+		if (m.Groups["at"].Success) g.transform.position = (Vector3)Value(m.Groups["at"].Value, typeof(Vector3));
 	}
 
 	// add NAME COMPONENT: an engine component, or a game script with placeholders in its unset fields.
