@@ -21,7 +21,7 @@ public class cavernsDoor : MonoBehaviour {
 		inRange = true;
 	} else {
 		inRange = false; }
-	if (inRange && Input.GetButtonDown("Fire3")){
+	if (inRange && !didOpen && Input.GetButtonDown("Fire3")){
 		didOpen = true;
 		GetComponent<AudioSource>().PlayOneShot(soundNewGoal);
 		StartCoroutine(open());

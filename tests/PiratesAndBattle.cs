@@ -345,6 +345,8 @@ public class Caverns : Play
 		Press("Fire3");
 		Wait(3.1f);
 		Assert.Equal(("- Talk to Captain Click!", "Default"), (GUI_Game.goal1, door.animation.playing));
+		Press("Fire3");
+		Assert.Equal(door.soundOpen, door.audio.lastOneShot);
 	}
 
 	[Fact]
