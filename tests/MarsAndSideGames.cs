@@ -82,6 +82,14 @@ public class Mars : Play
 		Click("[Continue]", 12);
 		Assert.False(Shows("MRP Officer") || GUI_Game.dialogOpen);
 	}
+
+	[Fact]
+	public void TooFarFromBaseWarns()
+	{
+		Put<marsTooFar>().SendMessage("OnControllerColliderHit", new ControllerColliderHit(player));
+		Frames();
+		Assert.True(Shows("You're getting a bit too far away from base..."));
+	}
 }
 
 public class Trap : Play
@@ -94,10 +102,17 @@ public class Trap : Play
 		var door = Put<trapDoor>();
 		door.beta = beta;
 		Frames();
+		GUI_Game.openCloseDialog(true, true);
+		Frames();
+		GUI_Game.openCloseDialog(false, true);
+		Wait(1.1f);
+		Assert.True(cams.camera1.camera.enabled && !cams.camera4.camera.enabled);
 		Press("Fire3");
 		Assert.Equal("hubDoorOpen", door.animation.playing);
 		Wait(3.1f);
 		Assert.True(Shows("Looking for THIS?") && cams.camera4.camera.enabled && !cams.camera1.camera.enabled);
+		Press("Fire3");
+		Assert.Equal(door.soundBrickster, door.audio.lastOneShot);
 		Click("[Continue]", 8);
 		Assert.Equal(level, loaded);
 	}

@@ -33,7 +33,7 @@ public class marsTooFar : MonoBehaviour {
 	}
 	
 	// When the player colldes with this,
-	public void OnControllerColliderHit(Collision col) {
+	public void OnControllerColliderHit(ControllerColliderHit col) {
 		if (col.gameObject.tag == "Player" && canOpen) {
 			Time.timeScale = 0;
 			showGui = true;

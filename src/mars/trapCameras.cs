@@ -21,6 +21,7 @@ public class trapCameras : MonoBehaviour
 	public IEnumerator  auxUpdate ()
 	{
 		while (true) {
+			if (Time.timeScale > 0.1f) camera4.camera.enabled = false;
 			if (chara.position.z > -250 && Time.timeScale > 0.1f)
 			{
 				camera1.camera.enabled = true;

@@ -9,6 +9,7 @@ public class trapDoor : MonoBehaviour
 	public Transform chara;
 	public bool inRange = false;
 	public bool showGui = false;
+	private bool didOpen = false;
 	public int messageNumb = 1;
 	public string message = string.Empty;
 	public string charaName = string.Empty;
@@ -43,12 +44,13 @@ public class trapDoor : MonoBehaviour
 	public void  Update ()
 	{
 		bool canAffordIt = true;
-		if (inRange == canAffordIt && Input.GetButtonDown("Fire3"))
+		if (inRange == canAffordIt && !didOpen && Input.GetButtonDown("Fire3"))
 			StartCoroutine(openDoor());
 	}
 	
 	public IEnumerator  openDoor ()
 	{
+		didOpen = true;
 		animation.Play("hubDoorOpen");
 		audio.PlayOneShot(soundDoorOpen);
 		yield return new WaitForSeconds(3);
