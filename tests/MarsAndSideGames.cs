@@ -130,6 +130,8 @@ public class OgelIsland : Play
 		Wait(0.2f);
 		Assert.True(Shows("I hope you like the view!"));
 		Click("[Continue]", 46);
+		Assert.True(Shows("NEW GOAL: Go to the statue!"));
+		Click("[Continue]");
 		Assert.Equal("Bologna Roni", GUI_Game.characters[1]);
 		Assert.False(o.bolognaRoni || o.gobjectBster || GUI_Game.dialogOpen || Shows("[Continue]"));
 		Assert.True(o.mainCamera.camera.enabled);

@@ -408,7 +408,7 @@ public class ogelStart : MonoBehaviour
 					musicCtrl.music_numb = 4;
 				}
 				
-				if(messageNumb == 47)
+				if(messageNumb == 48)
 				{
 					Destroy(invisibleWall);
 					Destroy(bolognaRoni);
@@ -456,10 +456,15 @@ public class ogelStart : MonoBehaviour
 		
 		if(soundToPlay == "Brickster Laugh")
 		{
-			audio.PlayOneShot(soundBricksterTaunt);
+			audio.PlayOneShot(soundBricksterEvilLaugh);
 			camera4.camera.enabled = true;
 			camera5.camera.enabled = false;
 			camera6.camera.enabled = false;
+		}
+		
+		if(soundToPlay == "Brickster Taunt")
+		{
+			audio.PlayOneShot(soundBricksterTaunt);
 		}
 		
 		if(soundToPlay == "Bologna")
