@@ -192,6 +192,11 @@ public class SideGames : Play
 		GUI.Click("+", 2);
 		Frames(2);
 		Assert.True(Shows("Chasis: 3/10 Cost: 15") && Shows("Studs to spend: 40") && xalaxGarage.xalaxCarSpeed == 2);
+		GUI_Game.studs = 9;
+		Click("+");
+		GUI.Click("+", 2);
+		Frames(2);
+		Assert.Equal((9, 2, 3), (GUI_Game.studs, xalaxGarage.xalaxCarSpeed, xalaxGarage.xalaxCarChasis));
 	}
 
 	[Fact]
@@ -214,6 +219,17 @@ public class SideGames : Play
 		Assert.Equal(4.5f, car.speed);
 		Wait(3.1f);
 		Assert.Equal(3f, car.speed);
+		Input.SetAxis("Horizontal", 1);
+		Press("left");
+		car.audio.lastOneShot = null;
+		Press("right");
+		Assert.Null(car.audio.lastOneShot);
+		Input.SetAxis("Horizontal", 0);
+		car.transform.eulerAngles = new Vector3(0, 90, 0);
+		car.projectiles[0].AddComponent<Rigidbody>();
+		car.SendMessage("OnCollisionEnter", new Collision(new GameObject("Red Brick")));
+		Press("Fire3");
+		Assert.InRange(GameObject.Find("projectiles 0(Clone)").transform.position.z - car.transform.position.z, -0.1f, 0.1f);
 	}
 
 	[Fact]

@@ -14,6 +14,7 @@ public class xalaxCar : MonoBehaviour {
 	private bool canMove = false;
 	private bool shieldOn = false;
 	private bool hasPowerup = false;
+	private bool turning = false;
 	private string startup = string.Empty;
 	private int fauxVelocity = 0;
 	private int clock = 0;
@@ -81,13 +82,15 @@ public class xalaxCar : MonoBehaviour {
 	}
 	public void Update() {
 		if(powerup!=string.Empty && Input.GetButtonDown("Fire3")) usePowerup();
-		if(Input.GetKeyDown("left") || Input.GetKeyDown("right") || Input.GetKeyDown("a") || Input.GetKeyDown("d")) StartCoroutine(soundTurn());
+		if((Input.GetKeyDown("left") || Input.GetKeyDown("right") || Input.GetKeyDown("a") || Input.GetKeyDown("d")) && !turning) StartCoroutine(soundTurn());
 	}
 	public IEnumerator soundTurn() {
+		turning = true;
 		while(Input.GetAxisRaw("Horizontal")!=0) {
 			audio.PlayOneShot(carSounds[0]);
 			yield return new WaitForSeconds(1.682f);
 		}
+		turning = false;
 	}
 	public void usePowerup() {
 		//green brick powerups
@@ -161,7 +164,7 @@ public class xalaxCar : MonoBehaviour {
 		multiplier = 0;
 		audio.PlayOneShot(redSounds[Convert.ToInt32(proj)]);
 		Vector3 vec = new Vector3(0,2,4);
-		GameObject lol = (GameObject)Instantiate(projectiles[Convert.ToInt32(proj)],transform.position+vec,transform.rotation);
+		GameObject lol = (GameObject)Instantiate(projectiles[Convert.ToInt32(proj)],transform.position+transform.TransformDirection(vec),transform.rotation);
 		lol.rigidbody.velocity = transform.forward*Convert.ToSingle(velo);
 	}
 	public void yellowBrick(object trap) {

@@ -73,7 +73,7 @@ public class xalaxGarage : MonoBehaviour {
 				xalaxCarSpeed--;
 			}
 			GUI.Label(new Rect(245,Screen.height-135,120,25),"Speed: "+xalaxCarSpeed+"/10 Cost: "+spdCost);
-			if(GUI.Button(new Rect(365,Screen.height-140,25,25),"+")) if(xalaxCarSpeed<10) {
+			if(GUI.Button(new Rect(365,Screen.height-140,25,25),"+")) if(xalaxCarSpeed<10 && GUI_Game.studs>=spdCost) {
 				GUI_Game.studs = GUI_Game.studs-spdCost; 
 				xalaxCarSpeed++;
 			}
@@ -83,7 +83,7 @@ public class xalaxGarage : MonoBehaviour {
 				xalaxCarChasis--;
 			}
 			GUI.Label(new Rect(245,Screen.height-105,120,25),"Chasis: "+xalaxCarChasis+"/10 Cost: "+chsCost);
-			if(GUI.Button(new Rect(365,Screen.height-110,25,25),"+")) if(xalaxCarChasis<10) {
+			if(GUI.Button(new Rect(365,Screen.height-110,25,25),"+")) if(xalaxCarChasis<10 && GUI_Game.studs>=chsCost) {
 				GUI_Game.studs = GUI_Game.studs-chsCost; 
 				xalaxCarChasis++;
 			}
