@@ -17,12 +17,12 @@ public class spaceMuseumCamera : MonoBehaviour {
 	// Update is called once per frame
 	public void Update () {
 		if(Vector3.Distance(this.transform.position, chara.transform.position) < dist) {
-			if(!inRange) StartCoroutine("moveCamera");
+			if(!inRange) { StopCoroutine("opera"); StartCoroutine("moveCamera"); }
 			inRange = true;
 		}
 		else
 		{
-			if(inRange) StartCoroutine("opera");
+			if(inRange) { StopCoroutine("moveCamera"); StartCoroutine("opera"); }
 			inRange = false;
 		}
 	}

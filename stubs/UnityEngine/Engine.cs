@@ -236,12 +236,18 @@ namespace UnityEngine
 			return m.Invoke(b, p.Length == 0 ? null : new[] { Boo.Lang.Runtime.RuntimeServices.Coerce(value, p[0].ParameterType) });
 		}
 
-		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine)
+		internal static Coroutine Start(MonoBehaviour owner, IEnumerator routine, string name = null)
 		{
-			var c = new Coroutine { owner = owner, routine = routine };
+			var c = new Coroutine { owner = owner, routine = routine, name = name };
 			coroutines.Add(c);
 			c.Next();
 			return c;
+		}
+
+		// StopCoroutine(name) ends the coroutines this script started by that name.
+		internal static void Stop(MonoBehaviour owner, string name)
+		{
+			foreach (Coroutine c in coroutines.Where(c => c.owner == owner && c.name == name)) c.done = true;
 		}
 	}
 
@@ -259,6 +265,7 @@ namespace UnityEngine
 	{
 		internal MonoBehaviour owner;
 		internal IEnumerator routine;
+		internal string name;
 		internal bool done;
 		object waitFor;
 		float waitUntil;

@@ -182,8 +182,9 @@ namespace UnityEngine
 		{
 			var routine = Engine.Invoke(this, methodName, value) as IEnumerator;
 			if (routine == null) Debug.LogError("Coroutine '" + methodName + "' couldn't be started!");
-			return routine == null ? null : Engine.Start(this, routine);
+			return routine == null ? null : Engine.Start(this, routine, methodName);
 		}
+		public void StopCoroutine(string methodName) { Engine.Stop(this, methodName); }
 
 		public static void print(object message) { Debug.Log(message); }
 	}

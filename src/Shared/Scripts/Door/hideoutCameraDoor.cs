@@ -42,7 +42,7 @@ public class hideoutCameraDoor : MonoBehaviour
 	
 	public IEnumerator moveCamera()
 	{
-		while(mainCamera.transform.position != point.transform.position)
+		while(isInside && mainCamera.transform.position != point.transform.position)
 		{
 			mainCamera.transform.position = Vector3.Lerp(mainCamera.transform.position, point.transform.position, 2 * Time.deltaTime);
 			yield return null;
