@@ -18,17 +18,18 @@ public class evilPojectile : MonoBehaviour
 	{
 		var find = GameObject.FindWithTag("Player");
 		chara = find.transform;
+		StartCoroutine(clock());
 	}
 
 	public IEnumerator clock () {
 		yield return new WaitForSeconds(1);
 		timer += 1;
+		StartCoroutine(clock());
 	}
 
 	public void Update () {
 		Vector3 mC = new Vector3(0,0,speed);
 		mC *= Time.deltaTime;
-		StartCoroutine(clock());
 		if(timer <= trackingTime)
 		{
 			if(isHeatseeking == true)
