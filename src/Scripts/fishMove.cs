@@ -9,6 +9,7 @@ public class fishBhav : MonoBehaviour
 	private Vector3 spacePoint = Vector3.zero;
 	private GameObject mainCamera;
 	private GameObject chara;
+	private bool scared = false;
 
 	public GameObject body;
 
@@ -16,9 +17,9 @@ public class fishBhav : MonoBehaviour
 	{
 		chara = GameObject.FindWithTag("Player");
 		mainCamera = Camera.main.gameObject;
-		spacePoint = getNewPoint();
 		GameObject wtr = GameObject.FindWithTag("Water");
 		underwaterLevel = (int)wtr.transform.position.y;
+		spacePoint = getNewPoint();
 	}
 
 	public Vector3 getNewPoint ()
@@ -38,7 +39,7 @@ public class fishBhav : MonoBehaviour
 	    {
 	    	spacePoint = getNewPoint();
 	    }
-	    if(Vector3.Distance(transform.position, chara.transform.position) < 5)
+	    if(!scared && Vector3.Distance(transform.position, chara.transform.position) < 5)
 	    {
 	    	StartCoroutine(runAway());
 	    }
@@ -46,10 +47,12 @@ public class fishBhav : MonoBehaviour
 
 	public IEnumerator runAway ()
 	{
+		scared = true;
 		speed = speed * 2;
 		spacePoint = getNewPoint();
 		yield return new WaitForSeconds(5);
 		speed = speed / 2;
+		scared = false;
 	}
 
 	public void getSpeed (object idx)
