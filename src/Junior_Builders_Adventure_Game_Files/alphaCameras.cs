@@ -8,9 +8,9 @@ public class alphaCameras : MonoBehaviour
 
 	public void Update()
 	{
-		Quaternion rotation = transform.rotation;
-		rotation.y = chara.rotation.y;
-		transform.rotation = rotation;
+		Vector3 rotation = transform.eulerAngles;
+		rotation.y = chara.eulerAngles.y;
+		transform.eulerAngles = rotation;
 	}
 
 	public void Main()

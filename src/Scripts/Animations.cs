@@ -129,9 +129,9 @@ public class Animations : MonoBehaviour
 			animation.Stop("jump_left_leg");
 			animation.Stop("run_left_leg");
 			int Time1 = 270;
-			Quaternion rotation = transform.rotation;
+			Vector3 rotation = transform.eulerAngles;
 			rotation.x = Time1;
-			transform.rotation = rotation;
+			transform.eulerAngles = rotation;
 			animation.wrapMode = WrapMode.Once;
 			animation.Play ("roundhouseKickLeftLeg");
 		}
