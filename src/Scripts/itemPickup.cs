@@ -77,5 +77,9 @@ public class itemPickup : MonoBehaviour
 				GUI_Game.charHealth[GUI_Game.scn-1] = 100;
 			}
 		}
+		if(destroy && (itemToGive == "" || item_pos != 47))
+		{
+			Destroy(gameObject);
+		}
 	}
 }

@@ -60,6 +60,7 @@ public class pizzaMine : MonoBehaviour
 	public IEnumerator boom ()
 	{
 		didGoOff = true;
+		bombActive = false;
 		explosion.active = true;
 		audio.PlayOneShot(soundBoom);
 		yield return new WaitForSeconds(5);
