@@ -17,7 +17,7 @@ public starshipFire()
 
 public IEnumerator Start ()
 {
-	yield return new WaitForSeconds(wait / 10);
+	yield return new WaitForSeconds(wait / 10.0f);
 	StartCoroutine(auxUpdate());
 }
 

@@ -24,7 +24,10 @@ public class dynamite : MonoBehaviour
 		if(Vector3.Distance(chara.position, transform.position) < distance)
 		{
 			inRange = true;
-			GUI_Game.gui_tooltip = "Explosive Rig";
+			if(activated == false)
+			{
+				GUI_Game.gui_tooltip = "Explosive Rig";
+			}
 		}
 		else
 		{

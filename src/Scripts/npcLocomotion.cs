@@ -38,6 +38,10 @@ public class locomoteNpc : MonoBehaviour
 			{
 				mod = -1;
 			}
+			else
+			{
+				mod = 1;
+			}
 			if(animate)
 			{
 				BroadcastMessage(points[loco].gameObject.name, 0);
