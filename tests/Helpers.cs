@@ -10,6 +10,7 @@ public class Cameras : Play
 	static string On(params GameObject[] cams) { return string.Concat(cams.Select(c => c.camera.enabled ? "1" : "0")); }
 	static GameObject[] Cams(params GameObject[] g) { foreach (GameObject c in g) c.AddComponent<Camera>(); return g; }
 	static Behaviour[] Orbit() { GameObject c = Camera.main.gameObject; return new Behaviour[] { c.AddComponent<legoIslandCam>(), c.AddComponent<SmoothFollow>() }; }
+	static bool Still(float seconds) { Vector3 at = Camera.main.transform.position; Wait(seconds); return Camera.main.transform.position == at; }
 
 	[Fact]
 	public void SmoothFollowStaysBehindAndAboveTheTarget()
@@ -92,6 +93,9 @@ public class Cameras : Play
 		player.transform.rotation = Quaternion.Euler(0, 90, 0);
 		Wait(2);
 		Assert.True(Vector3.Distance(a.transform.forward, Vector3.right) < 0.01f);
+		a.transform.rotation = Quaternion.Euler(30, 0, 0);
+		Frames();
+		Assert.True(Vector3.Distance(a.transform.forward, new Vector3(0.866f, -0.5f, 0)) < 0.01f);
 	}
 
 	[Fact]
@@ -106,6 +110,15 @@ public class Cameras : Play
 		player.transform.position = new Vector3(0, 0, 100);
 		Wait(1.1f);
 		Assert.True(orbit.All(s => s.enabled));
+		Camera.main.transform.position = Vector3.zero;
+		player.transform.position = Vector3.zero;
+		Frames(2);
+		player.transform.position = new Vector3(0, 0, 100);
+		Frames();
+		Assert.True(Still(0.5f));
+		player.transform.position = Vector3.zero;
+		Wait(1);
+		Assert.True(orbit.All(s => !s.enabled));
 	}
 
 	[Fact]
@@ -120,6 +133,11 @@ public class Cameras : Play
 		Assert.True(Near(Camera.main.transform.position, d.point.transform.position) && orbit.All(s => !s.enabled));
 		d.SendMessage("OnCollisionEnter", new Collision(player));
 		Assert.True(orbit.All(s => s.enabled));
+		Camera.main.transform.position = Vector3.zero;
+		d.SendMessage("OnCollisionEnter", new Collision(player));
+		Frames(2);
+		d.SendMessage("OnCollisionEnter", new Collision(player));
+		Assert.True(Still(0.5f));
 	}
 }
 
@@ -175,6 +193,8 @@ public class Figures : Play
 		player.BroadcastMessage("aniWalk");
 		Assert.Equal(new[] { "run_torso", "run_right_leg", "run_right_leg", "runArm", "runArm" }, p.Select(a => a.animation.playing));
 		Assert.Equal(-1.5f, p[1].animation["run_right_leg"].speed);
+		p[1].SendMessage("roundhouseKick");
+		Assert.True(Vector3.Distance(p[1].transform.forward, Vector3.up) < 0.01f && p[1].animation.playing == "roundhouseKickLeftLeg");
 		p[1].transform.localPosition = Vector3.one;
 		player.BroadcastMessage("aniIdle");
 		Assert.Equal(new[] { "idleTorso", null, null, "idleArm", "idleArm" }, p.Select(a => a.animation.playing));
@@ -308,7 +328,7 @@ public class Props : Play
 		Press("Fire3");
 		Assert.True(Shows("Explosion in 3 seconds."));
 		Wait(2.5f);
-		Assert.False(d.rig.active);
+		Assert.True(!d.rig.active && Shows("Explosion in 3 seconds."));
 		Wait(1);
 		Assert.True(d.rig.active && d.audio.lastOneShot == d.boom);
 	}
@@ -321,6 +341,10 @@ public class Props : Play
 		Frames(10);
 		Assert.True(Vector3.Dot(e.transform.forward, (player.transform.position - e.transform.position).normalized) > 0.95f);
 		Assert.True(e.transform.position.x > 1);
+		Wait(2);
+		player.transform.position = e.transform.position + e.transform.right * 50;
+		Frames(10);
+		Assert.True(Vector3.Dot(e.transform.forward, (player.transform.position - e.transform.position).normalized) > 0.95f);
 	}
 
 	[Fact]
@@ -332,6 +356,14 @@ public class Props : Play
 		GameObject[] shots = GameObject.FindGameObjectsWithTag("Pizza").Where(g => g.name == "Pizza(Clone)").ToArray();
 		Assert.Equal(4, shots.Length);
 		Assert.True(shots.All(p => p.rigidbody.velocity == Vector3.right * 250 && !p.rigidbody.useGravity && p.transform.localScale == Vector3.one * 55));
+		var late = Put<starshipFire>();
+		late.wait = 5;
+		late.Pizza.tag = "Late";
+		Func<int> fired = () => GameObject.FindGameObjectsWithTag("Late").Count(g => g.name == "Pizza(Clone)");
+		Frames(20);
+		Assert.Equal(0, fired());
+		Frames(10);
+		Assert.Equal(1, fired());
 	}
 
 	[Fact]
@@ -345,6 +377,7 @@ public class Props : Play
 		Frames(2);
 		GameObject[] f = GameObject.FindGameObjectsWithTag("Fish").Where(g => g.name == "Fish(Clone)").ToArray();
 		Assert.True(f.Length == 15 && f.All(g => Math.Abs(g.transform.position.y - 20) < 4));
+		Assert.Contains(f, g => g.transform.forward.y > 0);
 		Transform t = f[0].transform;
 		Func<float> step = () => { Vector3 p = t.position; Frames(); return Vector3.Distance(p, t.position); };
 		float slow = step();
@@ -352,6 +385,11 @@ public class Props : Play
 		Frames();
 		player.transform.position = Vector3.zero;
 		Assert.True(slow > 0);
+		Assert.Equal(2 * slow, step(), 3);
+		Wait(5.1f);
+		Assert.Equal(slow, step(), 3);
+		for (int i = 0; i < 5; i++) { player.transform.position = t.position; Frames(); }
+		player.transform.position = Vector3.zero;
 		Assert.Equal(2 * slow, step(), 3);
 	}
 }

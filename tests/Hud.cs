@@ -103,16 +103,22 @@ public class Hud : Play
 		Frames();
 		Assert.True(Shows("Pizza"));
 		Press("Fire3");
-		Assert.True(GUI_Game.items[0] == "Pizza" && GUI_Game.charHealth[0] == 80);
+		Assert.True(GUI_Game.items[0] == "Pizza" && GUI_Game.charHealth[0] == 80 && pickup == null);
 		for (int i = 0; i < 20; i++) GUI_Game.items[i] = "Brick";
+		pickup = Put<itemPickup>();
+		pickup.itemToGive = "Pizza";
+		pickup.healthToGive = 30;
+		Frames();
 		Press("Fire3");
-		Assert.True(GUI_Game.items.All(i => i == "Brick") && GUI_Game.charHealth[0] == 100);
+		Assert.True(GUI_Game.items.All(i => i == "Brick") && GUI_Game.charHealth[0] == 100 && pickup != null);
 		new GameObject("MineWarning Light").AddComponent<MeshRenderer>();
 		var mine = Put<pizzaMine>("Mine");
 		mine.explosion.active = false;
 		Wait(6);
 		mine.SendMessage("OnCollisionEnter", new Collision(player));
 		Assert.True(GUI_Game.charHealth[0] == 50 && mine.explosion.active);
+		mine.SendMessage("OnCollisionEnter", new Collision(player));
+		Assert.Equal(50, GUI_Game.charHealth[0]);
 	}
 
 	[Fact]
