@@ -13,7 +13,7 @@ public class AdventureIsland : Play
 		Put<adventureIslandStart>();
 		Wait(0.2f);
 		Assert.True(Shows("Come in Pepper!") && GUI_Game.dialogOpen && adventureIslandStart.adventureIslandRobots == 0);
-		Click("[Continue]", 7);
+		Click("[Continue]", 6);
 		Assert.Equal("- Find the camp near the oasis.", GUI_Game.goal1);
 		Assert.False(GUI_Game.dialogOpen);
 	}
@@ -46,6 +46,7 @@ public class AdventureIsland : Play
 		{
 			player.transform.position = new Vector3(x, 0, 0);
 			Press("Fire3");
+			Press("Fire3");
 			Wait(1.1f);
 			Click("[Continue]");
 		}
@@ -60,8 +61,9 @@ public class AdventureIsland : Play
 		Progress = 4;
 		var d = Put<adventureIslandIslanderDialog>();
 		for (int i = 0; i < 5; i++) Kill("Villager", "", d.transform);
+		player.transform.position = new Vector3(10, 0, 50);
 		Wait(2.1f);
-		Assert.True(Shows("ENOUGH!!!!"));
+		Assert.True(Shows("ENOUGH!!!!") && d.achu.transform.position == new Vector3(15, 18, 55));
 		Click("[Continue]", 17);
 		Assert.Equal(6, Progress);
 		Assert.Equal("- Defeat the BricksterBots: 0/10", GUI_Game.goal1);
@@ -92,6 +94,8 @@ public class AdventureIsland : Play
 		Press("Fire3");
 		Assert.True(Shows("Are they finished?"));
 		Click("[Continue]", 10);
+		Assert.True(Shows("NEW GOAL: Talk to Johnny Thunder!"));
+		Click("[Continue]");
 		Assert.Equal(8, Progress);
 		Assert.Equal("- Find the Crystal Brick.", GUI_Game.goal1);
 	}
@@ -118,6 +122,7 @@ public class AdventureIsland : Play
 		Assert.True(dino.enabled && Shows("NEW GOAL: Defeat Sam Sinister!"));
 		Click("[Continue]", 2);
 		Assert.True(Time.timeScale == 1 && Shows("iconSinister") && s.parts[0].animation.playing == "Default");
+		Assert.Equal(new[] { 1.5f, 1.5f, -1.5f, -1.5f }, s.parts[..4].Select(p => p.animation["Default"].speed));
 	}
 
 	[Fact]
@@ -162,7 +167,9 @@ public class SandyBay : Play
 	{
 		sandyBayStart.sandyBayBeachBots = 3;
 		Put<sandyBayStart>();
-		Wait(1.1f);
+		Wait(0.5f);
+		Assert.False(Shows("Welcome to Sandy Bay!"));
+		Wait(0.6f);
 		Assert.True(GUI_Game.dialogOpen && sandyBayStart.sandyBayBeachBots == 0 && Progress == 0);
 		Click("[Continue]", 11);
 		Assert.Equal("- Talk to Sparky!", GUI_Game.goal1);
@@ -240,16 +247,20 @@ public class SandyBay : Play
 		Progress = 7;
 		var c = Put<sandyBayBossCannon>();
 		c.superPizza.AddComponent<Rigidbody>();
+		c.transform.eulerAngles = new Vector3(0, 90, 0);
 		var spider = Put<sandyBaySpider>();
 		spider.transform.parent = new GameObject("Boss").transform;
 		Frames();
 		for (int i = 0; i < 10; i++)
 		{
 			Press("Fire3");
+			Assert.True(GameObject.Find("Giant Pizza").transform.rotation == Quaternion.Euler(270, 90, 0));
 			spider.SendMessage("OnCollisionEnter", new Collision(GameObject.Find("Giant Pizza")));
+			// Still reloading 20 s on, though it was fired again as soon as it turned orange.
+			Wait(20);
 			Press("Fire3");
 			Assert.Equal("Out of ammo!", GUI_Game.gui_tooltip);
-			Wait(30);
+			for (int f = 0; f < 600 && c.bodyColor.materials[0].color == Color.red; f++) Frames();
 		}
 		Assert.Equal(8, Progress);
 		Wait(5);
@@ -284,6 +295,11 @@ public class SandyBay : Play
 			Assert.True(Shows("Checkpoints: 4"));
 			if (leave) Click("Get off Vehicle"); else Wait(125);
 			Assert.True(leave ? Shows("You Fail It!") : Shows("Success!") && Shows("By driving through 4 checkpoints, you have earned 12 points."));
+			if (!leave) continue;
+			// Continue plays again: one clock, and no win from the game left.
+			Click("[Continue]");
+			Wait(62);
+			Assert.True(Shows("1:00") && !Shows("Success!"));
 		}
 		Assert.Equal(12, GUI_Game.points);
 	}

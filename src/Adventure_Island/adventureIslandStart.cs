@@ -82,7 +82,7 @@ public class adventureIslandStart : MonoBehaviour {
          audio.PlayOneShot(soundButton);
          audio.PlayOneShot(soundToPlay);
                         
-         if (messageNumb == 8) {
+         if (messageNumb == 7) {
             showGui = false;
             Time.timeScale = 1;
             GUI_Game.dialogOpen = false;

@@ -77,7 +77,7 @@ public class adventureIslandAchu : MonoBehaviour
 			
 		if(adventureIslandStart.adventureIslandProgress == 7)
 		{
-			whenToQuit = 11;
+			whenToQuit = 12;
 			if(messageNumb==1)
 			{
 				message = "Are they finished?";

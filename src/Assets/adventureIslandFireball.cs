@@ -41,7 +41,7 @@ public class adventureIslandFireball : MonoBehaviour
 		if (seek == "Sinister")
 		{
 		    targetRotation = Quaternion.LookRotation(transform.position - sinister.transform.position);
-		    transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, rotationSpeed);
+		    transform.rotation = Quaternion.Slerp(transform.rotation, targetRotation, rotationSpeed * Time.deltaTime);
 	   	}
 	   	
 		transform.Translate(forward * Time.deltaTime);

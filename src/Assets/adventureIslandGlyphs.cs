@@ -32,6 +32,7 @@ public class adventureIslandGlyphs : MonoBehaviour
 		if (inRange == true && Input.GetButtonDown("Fire3") && !collected)
 		{
 			if(GUI_Game.skateboardOut || GUI_Game.occupied)return;
+			collected = true;
 			StartCoroutine(collect());
 		}
 	}

@@ -30,7 +30,7 @@ public class adventureIslandIslanderDialog : MonoBehaviour
 		{
 			yield return new WaitForSeconds(2);
 
-			achu.transform.position = new Vector3(chara.position.x + 5, 18, chara.position.x + 5);
+			achu.transform.position = new Vector3(chara.position.x + 5, 18, chara.position.z + 5);
 			achu.transform.localScale = new Vector3(4.3f, 4.3f, 4.3f);
 			showGui = true;
 			Time.timeScale = 0.0001f;

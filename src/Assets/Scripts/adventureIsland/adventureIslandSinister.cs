@@ -52,7 +52,7 @@ public class adventureIslandSinister : MonoBehaviour
 			parts[i].animation.Play();
 		}
 
-		for (int i = 0; i < 4; i++)
+		for (int i = 2; i < 4; i++)
 		{
 			parts[i].animation[parts[i].animation.clip.name].speed = 1.5f * -1;
 			parts[i].animation.wrapMode = WrapMode.Loop;
