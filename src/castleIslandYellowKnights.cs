@@ -126,7 +126,7 @@ public class castleIslandYellowKnights : MonoBehaviour {
 			messageNumb ++;
 			GetComponent<AudioSource>().PlayOneShot(soundButton);
 			SendMessage ("charaSound");
-		if (messageNumb == 13){
+		if (messageNumb == 16){
 			GUI_Game.characters[0] = "Pepper the Wizard";
 			GUI_Game.selected_char_name = "Pepper the Wizard";
 			GUI_Game.characters[1] = string.Empty;
@@ -139,6 +139,7 @@ public class castleIslandYellowKnights : MonoBehaviour {
 			GUI_Game.dialogOpen = false;
 			showGui = false;
 			castleIslandStart.castleIslandProgress = 6;
+			enabled = false;
 			var old_pos = chara.position;
 			old_pos.z = 330;
 			chara.position = old_pos;
@@ -156,6 +157,7 @@ public class castleIslandYellowKnights : MonoBehaviour {
 		if (soundToPlay == "Pepper"){GetComponent<AudioSource>().PlayOneShot(soundPepper);} 
 		if (soundToPlay == "Sky"){GetComponent<AudioSource>().PlayOneShot(soundSky);}
 		if (soundToPlay == "Knight"){GetComponent<AudioSource>().PlayOneShot(soundKnight);}
+		if (soundToPlay == "New Goal"){GetComponent<AudioSource>().PlayOneShot(soundNewGoal);}
 		}
 
 		public void Main(){

@@ -116,7 +116,7 @@ public class NinjaValley : Play
 		t.gameCamera.AddComponent<Camera>();
 		t.spike.AddComponent<Rigidbody>(); t.spike.tag = "Projectile";
 		Talk(1);
-		Assert.True(Shows("Time left: 60") && !G.showGui);
+		Assert.True(Shows("Time left: 59") && !G.showGui);
 		for (int i = 0; i < 3; i++)
 		{
 			Press("Fire2");
@@ -128,6 +128,9 @@ public class NinjaValley : Play
 		Assert.True(Shows("You hit 3 targets."));
 		Click("[Continue]");
 		Assert.True(G.points == 6 && G.showGui && G.ctrlOn);
+		Talk(1);
+		Wait(30);
+		Assert.True(Shows("Time left: 30") && !Shows("You hit"));
 	}
 
 	[Fact]
@@ -227,12 +230,18 @@ public class CastleIsland : Play
 	public void CI6_YellowKnightsMakePepperAWizard()
 	{
 		CI.castleIslandProgress = 5;
-		Put<castleIslandYellowKnights>();
-		Talk(12);
+		var k = Put<castleIslandYellowKnights>();
+		Talk(14);
+		Assert.True(Shows("NEW GOAL: Defeat Vladek!") && k.audio.lastOneShot == k.soundNewGoal);
+		Click("[Continue]");
 		Frames();
 		Assert.Equal(new[] { "Pepper the Wizard", "", "", "" }, G.characters);
 		Assert.True(G.selected_char_name == "Pepper the Wizard" && !G.forceCharaChange && G.scn == 1);
 		Assert.Equal(6, CI.castleIslandProgress);
+		player.transform.position = k.transform.position;
+		Wait(0.3f);
+		Press("Fire3");
+		Assert.True(!G.dialogOpen && Time.timeScale == 1);
 	}
 
 	[Fact]

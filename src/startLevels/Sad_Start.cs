@@ -4,7 +4,7 @@ using System.Collections;
 [System.Serializable]
 public class sandyBayStart : MonoBehaviour {
 	
-	private bool showGui = true;
+	private bool showGui = false;
 	private string message = string.Empty;
 	private int messageNumb = 1;
 	private string charaName = string.Empty;

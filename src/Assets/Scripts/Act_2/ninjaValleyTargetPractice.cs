@@ -61,6 +61,7 @@ public class ninjaValleyTargetPractice : MonoBehaviour {
 		if (i == true) {
 			GUI_Game.ctrlOn = false;
 			gameActive = true;
+			timeLeft = 60;
 			StartCoroutine(countdown());
 			GUI_Game.occupied = true;
 			showGui = true;
@@ -71,7 +72,6 @@ public class ninjaValleyTargetPractice : MonoBehaviour {
 			gameCamera.camera.enabled = true;
 			target.animation.Play("targetRun");
 			targetsHit = 0;
-			timeLeft = 60;
 			Time.timeScale = 1;
 		}
 		

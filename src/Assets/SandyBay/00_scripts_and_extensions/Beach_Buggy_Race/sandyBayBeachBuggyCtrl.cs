@@ -105,14 +105,17 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 
 	public virtual IEnumerator countdown()
 	{
-		while (clock > 0)
+		while (clock > 0 && playingGame)
 		{
 			clock = clock - 1;
 			//wait 1 second
 			yield return new WaitForSeconds(1);
 		}
-		//game's over, player wins
-		endGame((object)0);
+		//game's over, player wins (unless he left the buggy)
+		if (playingGame)
+		{
+			endGame((object)0);
+		}
 	}
 
 	[DuckTyped()]

@@ -50,12 +50,12 @@ public class sandyBayBossCannon : MonoBehaviour
 				//move it to the cannon firing position
 				clone.transform.position = transform.position + new Vector3(0,17,15);
 				//reset its Y rotation:
-				Quaternion rot = clone.transform.rotation;
+				Vector3 rot = clone.transform.eulerAngles;
 				rot.x = 270;
-				clone.transform.rotation = rot;
-				rot = clone.transform.rotation;
-				rot.y = this.transform.rotation.y;
-				clone.transform.rotation = rot;
+				clone.transform.eulerAngles = rot;
+				rot = clone.transform.eulerAngles;
+				rot.y = this.transform.eulerAngles.y;
+				clone.transform.eulerAngles = rot;
 				//resize it:
 				clone.transform.localScale = clone.transform.localScale * 9;
 				//throw it forward
@@ -86,6 +86,7 @@ public class sandyBayBossCannon : MonoBehaviour
 			{
 				bodyColor.materials[0].color = new Color(1,0.5f,0,1);
 				usedUp = false;
+				yield break;
 			}
 			yield return new WaitForSeconds(1);
 		}
