@@ -168,12 +168,12 @@ public class legoCityBridge : MonoBehaviour
 	public IEnumerator bridgeEvents ()
 	{
 		//Open the bridge
+		this.isBridgeOpen = true;
 		bridge.animation.Play ("bridgeTurn");
 		this.audio.PlayOneShot (soundNewGoal);
 		yield return new WaitForSeconds(4);
 		
 		//Enable phone ring sound and GUI
-		this.isBridgeOpen = true;
 		this.audio.PlayOneShot (soundPhone);
 		this.showGui = true;
 		GUI_Game.dialogOpen = true;

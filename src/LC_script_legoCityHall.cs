@@ -51,6 +51,7 @@ public class legoCityHall : MonoBehaviour
 	public IEnumerator doStuff ()
 	{
 		//Play sound, then load city hall
+		this.enabled = false;
 		this.audio.PlayOneShot (soundNewGoal);
 		yield return new WaitForSeconds(2);
 		Application.LoadLevel("City Hall");

@@ -23,7 +23,7 @@ private bool isLand;
 private bool didFill;
 private Vector3 playerPos;
 private object playerScale;
-private int vehiPlayerScale;
+private float vehiPlayerScale;
 private Vector3 vehiclePos;
 private Quaternion vehicleRot;
 private Quaternion accumTurn;
@@ -61,7 +61,7 @@ public void Start ()
 	StartCoroutine(auxUpdate());
 	
 	playerScale = Player.transform.localScale.x;
-	vehiPlayerScale = (int)vehiclePlayer.transform.localScale.x;
+	vehiPlayerScale = vehiclePlayer.transform.localScale.x;
 	vehiclePlayer.transform.localScale = Vector3.zero;
 	if (vehicle == "Plane" || vehicle == "Heli")
 	{

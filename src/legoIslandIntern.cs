@@ -46,7 +46,7 @@ public class legoIslandIntern : MonoBehaviour {
 	if (Input.GetButtonDown("Fire3") && inRange == true && GUI_Game.openCloseDialog(true, true)){
 		showGui = true;
 		if (legoIslandStart.legoIslandProgress != 3){
-			soundToPlay = soundMe; 
+			GetComponent<AudioSource>().PlayOneShot(soundMe); 
 				}  else {
 				GetComponent<AudioSource>().PlayOneShot(soundPepper);
 				}

@@ -46,7 +46,7 @@ public class Hub : Play
 		foreach (int i in new[] { 6, 0, 1, 2 }) { Click("characterIcon " + i); GUI.Click("Select Character"); Frames(); }
 		Assert.Equal("Your team is full!", GUI_Game.gui_tooltip);
 		Frames();
-		Assert.True(Shows("Your team is: Pepper, Sky, characters 0, characters 1."));
+		Assert.True(Shows("Your team is: Pepper, Sky, characters 0, characters 1.") && Shows("Your team is full!"));
 		Click("Travel");
 		Assert.True(m.cutscene.active && Shows("Now travelling to Ninja Valley") && Time.timeScale == 1);
 		Wait(5);
@@ -128,6 +128,10 @@ public class Hub : Play
 		Assert.True(Shows("Close") && !Shows("Next Page"));
 		Click("Close");
 		Assert.True(!GUI_Game.dialogOpen && Time.timeScale == 1 && !Shows("The Power Brick"));
+		GUI_Game.totalProgress = 10;
+		Press("Fire3");
+		Click("LEGO Island 3");
+		Assert.True(Shows("The year is 2007."));
 	}
 
 	[Fact]
@@ -140,6 +144,7 @@ public class Hub : Play
 		Assert.True(Shows("Customize Skateboard") && Shows("1.00") && Shows("0.00") && GUI_Game.dialogOpen);
 		GUI.Click("Customize!");
 		Frames();
+		Wait(0.5f);
 		Assert.True(GUI_Game.gui_tooltip == "You do not have enough studs." && GUI_Game.skateboardColor == Color.white);
 		Click("Cancel");
 		Assert.True(!GUI_Game.dialogOpen && !Shows("Customize!"));
@@ -178,6 +183,16 @@ public class Hub : Play
 		Press("Fire3");
 		Click("Close");
 		Assert.True(!Shows("Red Alert") && !GUI_Game.dialogOpen);
+	}
+
+	[Fact]
+	public void AtmOpensTheBankWithDepositAndWithdraw()
+	{
+		Put<hubAtm>();
+		Wait(10);
+		Press("Fire3");
+		Frames();
+		Assert.True(Shows("FNBOLI") && Shows("Deposit") && Shows("Withdraw") && GUI_Game.dialogOpen);
 	}
 
 	[Fact]
@@ -233,12 +248,14 @@ public class LegoCity : Play
 		Frames();
 		Press("Fire3");
 		Assert.Equal("bridgeTurn", b.bridge.animation.playing);
+		Press("Fire3");
 		Wait(4.1f);
 		Assert.True(Shows("Your phone is ringing!") && GUI_Game.dialogOpen);
 		Click("[Answer Phone]");
 		Click("[Continue]", 4);
 		Click("[Hang Up]");
 		Click("[Continue]", 5);
+		Wait(0.1f);
 		Assert.True(GUI_Game.goal1 == "- Go to the fire station and rescue your friends." && LC_Start.legoCityProgress == 2 && !GUI_Game.dialogOpen);
 	}
 
@@ -295,7 +312,7 @@ public class LegoCity : Play
 	public void CityHallOpensOnlyAfterTheHexagon()
 	{
 		LC_Start.legoCityProgress = 3;
-		Put<legoCityHall>();
+		var h = Put<legoCityHall>();
 		Frames();
 		Press("Fire3");
 		Wait(2.1f);
@@ -303,6 +320,9 @@ public class LegoCity : Play
 		LC_Start.legoCityProgress = 4;
 		Wait(0.6f);
 		Press("Fire3");
+		h.audio.lastOneShot = null;
+		Press("Fire3");
+		Assert.Null(h.audio.lastOneShot);
 		Wait(2.1f);
 		Assert.Equal("City Hall", loaded);
 	}
@@ -368,9 +388,12 @@ public class CityHall : Play
 	public void ShardCompletesLegoCityAndReturnsToTheHub(bool cityHall)
 	{
 		GUI_Game.totalProgress = 4;
-		if (cityHall) Put<cityHallShard>(); else Put<LC_Shard>();
+		var s = cityHall ? (Component)Put<cityHallShard>() : Put<LC_Shard>();
 		Frames();
 		Press("Fire3");
+		s.audio.lastOneShot = null;
+		Press("Fire3");
+		Assert.Null(s.audio.lastOneShot);
 		Wait(3.1f);
 		Assert.True(GUI_Game.legoCity == 1 && GUI_Game.totalProgress == (cityHall ? 5 : 4) && loaded == "USS LEGO Island");
 	}

@@ -50,7 +50,7 @@ public class LegoIsland : Play
 	[Fact]
 	public void LI4_InternDialogLetsTheBricksterLoose()
 	{
-		legoIslandStart.legoIslandProgress = 3;
+		legoIslandStart.legoIslandProgress = 2;
 		var i = Put<legoIslandIntern>();
 		var b = Put<legoislandbricksterbattle>();
 		b.gameObject.active = false;
@@ -58,6 +58,10 @@ public class LegoIsland : Play
 		i.mainCamera.AddComponent<Camera>();
 		i.bxsterCamera.AddComponent<Camera>().enabled = false;
 		Frames();
+		Press("Fire3");
+		Assert.Equal(i.soundMe, i.audio.lastOneShot);
+		Click("[Continue]");
+		legoIslandStart.legoIslandProgress = 3;
 		Press("Fire3");
 		Click("[Continue]", 3);
 		Assert.True(Shows("Hold on... did you just hear that?") && !b.gameObject.active);
@@ -120,9 +124,11 @@ public class LegoIsland : Play
 		var v = Put<vehiclectrl>();
 		v.vehicle = "Car";
 		v.gameObject.AddComponent<Rigidbody>();
+		v.vehiclePlayer.transform.localScale = Vector3.one * 0.5f;
 		Frames();
 		Press("Fire3");
 		Assert.True(GUI_Game.occupied && !GUI_Game.ctrlOn && Shows("Fuel Levels: 100%") && Camera.main == null);
+		Assert.Equal(Vector3.one * 0.5f, v.vehiclePlayer.transform.localScale);
 		Input.SetAxis("Vertical", 1);
 		Wait(11);
 		Input.SetAxis("Vertical", 0);
@@ -143,6 +149,8 @@ public class LegoIsland : Play
 		var t = Put<changetree>();
 		t.whatAmI = "Palm Tree";
 		t.startColor = "Red";
+		var pine = Put<changetree>();
+		pine.renderer.materials[0].color = Color.green;
 		Frames();
 		t.SendMessage("OnMouseDown");
 		Frames();
@@ -153,6 +161,9 @@ public class LegoIsland : Play
 		Click("Okay!");
 		Color chosen = new Color(0, 1, 0.5f, 1);
 		Assert.True(t.renderer.materials[0].color == chosen && t.renderer.materials[1].color == chosen && !Shows("Customize"));
+		pine.SendMessage("OnMouseDown");
+		Click("Okay!");
+		Assert.Equal(Color.green, pine.renderer.materials[0].color);
 	}
 }
 
@@ -202,6 +213,9 @@ public class PeppersHouse : Play
 		Press("Fire3");
 		Assert.True(Shows("You open the door."));
 		Click("[Continue]");
+		Assert.Null(loaded);
+		Press("Fire3");
+		Click("[Continue]");
 		Assert.Equal("LEGO Island Destroyed", loaded);
 	}
 }
@@ -229,6 +243,9 @@ public class DestroyedIsland : Play
 	{
 		var p = Put<destroyedPile>();
 		Press("Fire3");
+		p.audio.lastOneShot = null;
+		Press("Fire3");
+		Assert.Null(p.audio.lastOneShot);
 		Wait(1.5f);
 		Assert.True(GUI_Game.goal1 == "- Talk to Sky!" && Level3Start.levelProgress == 0 && p == null);
 	}
@@ -284,13 +301,15 @@ public class DestroyedIsland : Play
 	public void LD6_InfocenterOpensOnlyAfterTheCitizensAreFound()
 	{
 		Level3Start.levelProgress = 2;
-		Put<infocenterEnter>();
+		var e = Put<infocenterEnter>();
 		Press("Fire3");
-		Assert.True(Shows("It may not be a wise idea to go in yet..."));
 		Wait(2);
-		Assert.Null(loaded);
+		Assert.True(loaded == null && Shows("It may not be a wise idea to go in yet..."));
 		Level3Start.levelProgress = 3;
 		Press("Fire3");
+		e.audio.lastOneShot = null;
+		Press("Fire3");
+		Assert.Null(e.audio.lastOneShot);
 		Wait(1.5f);
 		Assert.Equal("Infocenter", loaded);
 	}
@@ -314,7 +333,7 @@ public class Infocenter : Play
 	public void IC2_InfomaniacTalksOnceTheBotsAreDefeated()
 	{
 		GameObject a = new GameObject("Bot") { tag = "Enemy" }, b = new GameObject("Bot") { tag = "Enemy" };
-		Put<infocenterQuest1>();
+		var q = Put<infocenterQuest1>();
 		Frames();
 		Assert.True(Shows("- Defeat the BricksterBots: 0/2."));
 		Object.Destroy(a);
@@ -326,7 +345,9 @@ public class Infocenter : Play
 		Object.Destroy(b);
 		Frames();
 		Press("Fire3");
-		Click("[Continue]", 18);
+		Click("[Continue]", 16);
+		Assert.Equal(q.soundButton, q.audio.lastOneShot);
+		Click("[Continue]", 2);
 		Assert.True(Shows("Follow me into the elevator. I think I know how we can escape..."));
 		Click("[Continue]");
 		Assert.True(infocenterQuest1.didFinish && !GUI_Game.dialogOpen);
@@ -335,12 +356,15 @@ public class Infocenter : Play
 	[Fact]
 	public void IC3_ElevatorGoesDownAfterTheTalk()
 	{
-		Put<infocenterElevator>();
+		var e = Put<infocenterElevator>();
 		Press("Fire3");
 		Wait(4);
 		Assert.Null(loaded);
 		infocenterQuest1.didFinish = true;
 		Press("Fire3");
+		e.audio.lastOneShot = null;
+		Press("Fire3");
+		Assert.Null(e.audio.lastOneShot);
 		Wait(3.1f);
 		Assert.Equal("Basement", loaded);
 	}

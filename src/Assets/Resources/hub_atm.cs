@@ -11,7 +11,7 @@ private int totalAmount = 0;
 private float depositSlider = 0;
 private float withdrawSlider = 0;
 private int toolbar = 0;
-private string[] toolbarStrings;
+private string[] toolbarStrings = {"Deposit", "Withdraw"};
 public AudioClip soundButton;
 public AudioClip soundNoway;
 public AudioClip soundKaching;
@@ -28,7 +28,6 @@ public IEnumerator auxUpdate () {
 		}
 		else inRange = false;
 		yield return new WaitForSeconds(0.25f);
-		SendMessage("auxUpdate");
 	}
 }
 
@@ -53,7 +52,7 @@ public void OnGUI () {
 public IEnumerator Main () {
 	while(true)
 	{
-		StartCoroutine("auxUpdate");
+		yield return StartCoroutine("auxUpdate");
 		yield return null;
 	}
 }

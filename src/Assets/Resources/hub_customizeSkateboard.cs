@@ -15,8 +15,8 @@ public GUIStyle previewColor;
 public IEnumerator auxUpdate () {
 	while (true) {
 		if (Vector3.Distance(chara.position, transform.position) < 9) {
+			if (!inRange) GUI_Game.gui_tooltip = "Customize Skateboard!"; 
 			inRange = true;
-			GUI_Game.gui_tooltip = "Customize Skateboard!"; 
 			}
 		if (Vector3.Distance(chara.position, transform.position) > 9) inRange = false;
 	yield return new WaitForSeconds(0.25f);

@@ -161,7 +161,7 @@ public bool allowToRead (int idx) {
 		if (idx <= idy) return true;
 		else return false;
 		}
-	return false;
+	return true;
 	}
 
 public void OnGUI () {

@@ -60,6 +60,12 @@ public class changetree : MonoBehaviour
 			whatAmInt = 1;
 		if(whatAmI == "Streetlamp")
 			whatAmInt = 2;		
+		if(whatAmInt != 0)  //Pine trees and streetlamps start at the color they have
+		{
+			colorRed = renderer.materials[0].color.r;
+			colorGreen = renderer.materials[0].color.g;
+			colorBlue = renderer.materials[0].color.b;
+		}
 	}
 	
 	public void applyColor()  //function that applies the color.  Called when OK is clicked.

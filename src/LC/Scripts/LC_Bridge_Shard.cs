@@ -28,6 +28,7 @@ public class LC_Shard : MonoBehaviour
 	
 	public IEnumerator yay()
 	{
+		enabled = false;
 		audio.PlayOneShot(soundNewGoal);
 		GUI_Game.legoCity = 1;
 		yield return new WaitForSeconds(1);

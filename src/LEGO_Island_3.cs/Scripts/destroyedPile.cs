@@ -28,6 +28,7 @@ public class destroyedPile : MonoBehaviour
     
     public IEnumerator sound()
     {
+        enabled = false;
         audio.PlayOneShot(soundNewGoal);
         yield return new WaitForSeconds(1.3f);
         Level3Start.levelProgress = 0;

@@ -88,8 +88,8 @@ public class gui_maproom : MonoBehaviour
 	{
 		if (Vector3.Distance(chara.position, transform.position) < 17)
 		{
+			if (!inRange) GUI_Game.gui_tooltip = "Map";
 			inRange = true;
-			GUI_Game.gui_tooltip = "Map";
 		}
 		else
 		{

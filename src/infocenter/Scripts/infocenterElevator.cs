@@ -32,6 +32,7 @@ public class infocenterElevator : MonoBehaviour
 	
 	public IEnumerator goingDown()
 	{
+		enabled = false;
 		audio.PlayOneShot(soundNewGoal);
 		yield return new WaitForSeconds(3);		
 		Application.LoadLevel("Basement");

@@ -15,7 +15,7 @@ public class infocenterEnter : MonoBehaviour
 		
 		if(Vector3.Distance(chara.position, transform.position) < 40)
 		{
-			GUI_Game.gui_tooltip = "Information Center";	
+			if(!inRange) GUI_Game.gui_tooltip = "Information Center";	
 			inRange = true;
 		}
 		
@@ -33,6 +33,7 @@ public class infocenterEnter : MonoBehaviour
 	
 	public IEnumerator GoInside()
 	{
+		enabled = false;
 		audio.PlayOneShot(soundNewGoal);
 		yield return new WaitForSeconds(1.3f);
 		Application.LoadLevel("Infocenter");

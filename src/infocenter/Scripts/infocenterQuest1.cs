@@ -167,6 +167,7 @@ public class infocenterQuest1 : MonoBehaviour
 			{
 				charaName = "Pepper Roni";
 				message = "Sir, the Brickster has won this battle, but not the war. If LEGO Island's citizens are not here, then they are somewhere else. The Power Brick has been split up and spread across the universe.";
+				soundToPlay = soundButton;
 			}
 			
 			if(messageNumb == 17)

@@ -26,6 +26,7 @@ public class cityHallShard : MonoBehaviour
 	
 	public IEnumerator collectShard()
 	{
+		enabled = false;
 		audio.PlayOneShot(soundNewGoal);
 		GUI_Game.totalProgress++;
 		GUI_Game.legoCity = 1;

@@ -75,7 +75,7 @@ public class PepperHouseDoor : MonoBehaviour
 		{
 			Level2Start.houseProgress = 2;
 		}
-		if (Level2Start.houseProgress == 2)
+		else if (Level2Start.houseProgress == 2)
 		{
 			Application.LoadLevel("LEGO Island Destroyed");
 		}
