@@ -53,7 +53,7 @@ public class GUI_Game : MonoBehaviour {
 	public static int ogelIsland = 0;
 	public static Color skateboardColor = Color.white;
 
-	//Combat: slots 1 to 4. The newest enemy's slot is enemiesActive.
+	//Combat: slots 1 to 4. enemiesActive counts the enemies in combat; the newest enemy's slot is enemiesActiveGui.
 	public static bool combat = false;
 	public static int enemiesActive = 0;
 	public static int enemiesActiveGui = 0;
@@ -155,12 +155,12 @@ public class GUI_Game : MonoBehaviour {
 		return 47;	//No room.
 	}
 
-	//An enemy takes the next slot, unless that slot is still fighting.
+	//An enemy takes the first free slot, unless all are fighting.
 	public static bool getNewEnemy (int maximumHealth, string model) {
-		int slot = enemiesActive + 1;
-		if (slot >= enemyHealth.Length || enemiesActivated[slot])
+		int slot = System.Array.IndexOf(enemiesActivated, false, 1);
+		if (slot < 1)
 			return false;
-		enemiesActive = slot;
+		enemiesActive += 1;
 		enemiesActiveGui = slot;
 		enemyHealth[slot] = maximumHealth;
 		enemiesActivated[slot] = true;

@@ -75,6 +75,46 @@ public class Hud : Play
 		Shoot(bot);
 		Assert.True(!GUI_Game.combat && GUI_Game.enemiesActive == 0 && GUI_Game.studs > 0);
 		Assert.True(Shows("Enemy defeated. You collected " + GUI_Game.studs + " Studs."));
+		var stunned = Enemy();
+		stunned.StartCoroutine(stunned.stun(0, 3));
+		Wait(3);
+		int health = GUI_Game.charHealth[0];
+		Wait(5);
+		Assert.True(GUI_Game.charHealth[0] < health);
+		Shoot(stunned);
+		var laser = Enemy();
+		laser.useLaser = true;
+		laser.interval = 1;
+		laser.speed = 0;
+		player.transform.position = new Vector3(0, 0, 300);
+		health = GUI_Game.charHealth[0];
+		Wait(5);
+		Assert.Equal(health, GUI_Game.charHealth[0]);
+		player.transform.position = Vector3.zero;
+		Shoot(laser);
+		Func<int, int> rich = s => { for (GUI_Game.studs = s; GUI_Game.studs == s; ) { var e = Enemy(); e.extraStuds = 10; Shoot(e); } return GUI_Game.studs; };
+		Assert.True(Shows("Enemy defeated. You collected " + rich(0) + " Studs.") && GUI_Game.studs > 10);
+		Assert.Equal(500, rich(490));
+		var first = Enemy();
+		var second = Enemy();
+		Shoot(first);
+		var third = Enemy();
+		Assert.True(GUI_Game.enemiesActivated[1] && GUI_Game.enemiesActive == 2);
+		Shoot(third);
+		Assert.True(GUI_Game.enemiesActivated[2] && GUI_Game.combat);
+		Shoot(second);
+		var crate = new GameObject("Crate") { tag = "Draggable" };
+		crate.AddComponent<Rigidbody>().mass = 100;
+		Enemy().SendMessage("OnCollisionEnter", new Collision(crate));
+		Frames(3);
+		Assert.True(!GUI_Game.combat && crate.tag == "Dead Draggable");
+		var group = new GameObject("Group");
+		group.transform.position = new Vector3(1000, 0, 500);
+		var dodger = Enemy("", "", group.transform);
+		new GameObject("pizza") { tag = "Projectile" }.transform.position = new Vector3(3, 0, 5);
+		Wait(2.5f);
+		float yaw = dodger.transform.eulerAngles.y;
+		Assert.True(dodger.action == "Dodge" && Math.Abs(yaw - Math.Round(yaw / 45) * 45) < 5);
 	}
 
 	[Fact]

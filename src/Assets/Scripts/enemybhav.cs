@@ -109,17 +109,18 @@ using System.Collections;
 
   //Put here your enemy's AI segments. These segments will be repeated and added until the enemy dies!
    public IEnumerator damage(){
-   	while(canAttack){
+   	while(true){
    		if (amIDead)
    			break;
-   		if (inRangePlayer)
+   		if (inRangePlayer && canAttack)
    			GUI_Game.doPlayerDamage(extraDamage, model, myEnemyNumber);
-   		if (useLaser && UnityEngine.Random.Range(0, 5) ==  3)
+   		if (useLaser && canAttack && UnityEngine.Random.Range(0, 5) ==  3)
    			{
    			StartCoroutine(fireLaser());
+   			if (Vector3.Distance(chara.position, transform.position) < 150)
    			GUI_Game.doPlayerDamage (extraDamage, model, myEnemyNumber);
    			}
-   		if (useProjectile && UnityEngine.Random.Range(0, 5) ==  2 && !inRangePlayer)
+   		if (useProjectile && canAttack && UnityEngine.Random.Range(0, 5) ==  2 && !inRangePlayer)
    			{
    			Instantiate(projectile, new Vector3(transform.position.x, transform.position.y + 5, transform.position.z), transform.rotation);
    			}
@@ -220,7 +221,7 @@ using System.Collections;
   	}
   	
   	if (action == "Dodge"){
-  	dest = transform.localPosition + dodgeMod;
+  	dest = transform.position + dodgeMod;
   	if (walkAnimation != string.Empty)
   		BroadcastMessage(walkAnimation, 0);
   	vel = transform.forward * speed;
@@ -327,7 +328,7 @@ using System.Collections;
   
   	public IEnumerator itsAlive() {
   		amIActive = true;
-		myEnemyNumber = GUI_Game.enemiesActive;		
+		myEnemyNumber = GUI_Game.enemiesActiveGui;		
 		audio.PlayOneShot(soundStart);
   		oldMusic = musicCtrl.music_numb;
   		GUI_Game.enemImageArray[myEnemyNumber] = icon;
@@ -354,9 +355,9 @@ using System.Collections;
   	       if (dropStuds){	//It's randomized!
   	        	var rEn = UnityEngine.Random.Range(1, 4);
         	if (rEn <= 2){		                
-        		var rand = UnityEngine.Random.Range(3, 10);
+        		var rand = UnityEngine.Random.Range(3, 10) + extraStuds;
         		if (500 - rand > GUI_Game.studs){
-        			GUI_Game.studs += rand + extraStuds;
+        			GUI_Game.studs += rand;
         			GUI_Game.gui_tooltip = "Enemy defeated. You collected " + rand + " Studs.";
         		} else {
         			GUI_Game.studs = 500;
@@ -495,8 +496,10 @@ using System.Collections;
    			if (pizza.gameObject.tag == "Draggable"){
    				idx = (int)pizza.rigidbody.mass;
    				pizza.gameObject.tag = "Dead Draggable";
+   				GUI.doEnemyDamage(myEnemyNumber, idx);
    				yield return new WaitForSeconds(5);
    				pizza.gameObject.tag = "Draggable";
+   				yield break;
    		  	}
    		GUI.doEnemyDamage(myEnemyNumber, idx);
    			
