@@ -37,6 +37,7 @@ public class Cameras : Play
 		RenderSettings.fog = false;
 		var o = Camera.main.gameObject.AddComponent<legoIslandCam>();
 		o.target = player.transform;
+		RenderSettings.fogDensity = 0.01f;
 		Input.SetAxis("Mouse X", 0.2f);
 		Frames(3);
 		Assert.Equal(30, o.transform.eulerAngles.y, 1);
@@ -46,7 +47,7 @@ public class Cameras : Play
 		GUI_Game.dialogOpen = true;
 		Wait(10);
 		Assert.True(Near(o.transform.position, new Vector3(0, 55, -25), 1));
-		Assert.False(RenderSettings.fog);
+		Assert.True(!RenderSettings.fog && RenderSettings.fogDensity == 0.01f);
 		for (int i = 0; i < 6; i++) Press("page down");
 		Assert.Equal(10, o.distance);
 		Press("page up");

@@ -5,7 +5,7 @@ using Xunit;
 public class Menus : Play
 {
 	[Fact]
-	public void SplashShowsItsPagesThenLoadsTheMainMenuOffline()
+	public void SplashShowsItsPagesThenLoadsTheMainMenuAndAnUpdateNoticeOnline()
 	{
 		Put<gui_splash>();
 		Wait(1);
@@ -19,6 +19,25 @@ public class Menus : Play
 		Assert.Null(loaded);
 		Wait(3);
 		Assert.Equal("Main Menu", loaded);
+		var web = new System.Net.HttpListener();
+		string host = "http://127.0.0.1:" + new System.Random().Next(20000, 60000);
+		web.Prefixes.Add(host + "/");
+		web.Start();
+		System.Environment.SetEnvironmentVariable("UNITY_WWW_HOST", host);
+		loaded = null;
+		Put<gui_splash>();
+		Frames();
+		System.Environment.SetEnvironmentVariable("UNITY_WWW_HOST", null);
+		var asked = web.GetContextAsync();
+		Assert.True(asked.Wait(5000));
+		asked.Result.Response.OutputStream.Write(System.Text.Encoding.UTF8.GetBytes("Version 3.3 is out!"));
+		asked.Result.Response.Close();
+		System.Threading.Thread.Sleep(300);
+		Wait(19);
+		Assert.True(Shows("Version 3.3 is out!") && loaded == null);
+		Wait(5);
+		Assert.Equal("Main Menu", loaded);
+		web.Stop();
 	}
 
 	[Fact]
@@ -78,9 +97,10 @@ public class Menus : Play
 	public void TheHubSavesAndALaterRunLoadsTheGame()
 	{
 		if (File.Exists(prefs)) File.Delete(prefs);
+		GUI_Game.totalProgress = 3;
 		Story();
 		Click("Load Game");
-		Assert.True(loaded == null && Shows("Load Game"));
+		Assert.True(loaded == null && Shows("Load Game") && GUI_Game.totalProgress == 3);
 		Application.LoadLevel("USS LEGO Island");
 		Frames();
 		Host.Player();

@@ -218,6 +218,8 @@ public void button(string menu)
 
 public void loadGame()
 {
+    if (PlayerPrefs.GetString("Level") == "")
+    return;
     Application.LoadLevel(PlayerPrefs.GetString("Level"));
     GUI_Game.studs = PlayerPrefs.GetInt("Studs");
     GUI_Game.totalProgress = PlayerPrefs.GetInt("Total Progress");

@@ -11,7 +11,7 @@ public class SmoothFollow : MonoBehaviour {
 	public float rotationDamping = 3.0f;
 	
 	
-	 public void FixedUpdate () {
+	 public void Update () {
      float scroll = Input.GetAxisRaw("Mouse ScrollWheel");
      if(distance+scroll*3 > maxDistance || distance+scroll*3 < 10)
      return;

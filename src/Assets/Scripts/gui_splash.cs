@@ -31,6 +31,10 @@ public class gui_splash : MonoBehaviour {
 	     yield return new WaitForSeconds(5);
 	     numb = 4;
 	     yield return new WaitForSeconds(3);
+	     if (newUpdate){
+	     numb = 5;
+	     yield return new WaitForSeconds(5);
+	     }
 	     Application.LoadLevel("Main Menu");
 	}
 	
@@ -57,7 +61,7 @@ public class gui_splash : MonoBehaviour {
       
           WWW www = new WWW("http://www.brickshelf.com/gallery/VelvarixDalletro/MoC/newupdate.txt");
           yield return www;
-          if(www.data != "1"){
+          if(www.error == null && www.data != "1"){
           newUpdate = true;
           updateString = www.data;
           }

@@ -9,10 +9,10 @@ public class legoIslandCam : MonoBehaviour {
  
      public int underwaterLevel=16;
  
-     private bool defaultFog = RenderSettings.fog;
-		private Color defaultFogColor = RenderSettings.fogColor;
-		private float defaultFogDensity = RenderSettings.fogDensity;
-		private Material defaultSkybox = RenderSettings.skybox;
+     private bool defaultFog;
+		private Color defaultFogColor;
+		private float defaultFogDensity;
+		private Material defaultSkybox;
 		private Material noSkybox;
  
      public int yMinLimit = -20;
@@ -30,6 +30,10 @@ public class legoIslandCam : MonoBehaviour {
      // Use this for initialization
      public void Start () {
          this.camera.backgroundColor = new Color(0.0f, 0.4f, 0.7f, 1.0f);
+         defaultFog = RenderSettings.fog;
+         defaultFogColor = RenderSettings.fogColor;
+         defaultFogDensity = RenderSettings.fogDensity;
+         defaultSkybox = RenderSettings.skybox;
          var angles = transform.eulerAngles;
          x = angles.y;
          y = angles.x;
