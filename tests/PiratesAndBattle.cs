@@ -114,6 +114,8 @@ public class PirateBay : Play
 		Press("Fire3");
 		Click("[Continue]", 3);
 		Assert.True(helm.bossObject.active && !GUI_Game.dialogOpen);
+		Press("Fire3");
+		Assert.False(GUI_Game.dialogOpen);
 		player.transform.position = gun.transform.position;
 		Press("Fire3");
 		Assert.Equal("Player Cannon", gun.name);
@@ -133,6 +135,36 @@ public class PirateBay : Play
 		Wait(12.2f);
 		Assert.Equal((0, 11, "- Talk to Captain Redbeard!"), (pirateBayBossCtrl.enemyCannons, pirateBayStart.pirateBayProgress, GUI_Game.goal1));
 		Assert.InRange(GUI_Game.points, 150, 200);
+		player.transform.position = helm.transform.position;
+		Press("Fire3");
+		Assert.False(GUI_Game.dialogOpen);
+	}
+
+	// Each cannon rolls one in nine every 2 to 9 s (seven average under 40 shots in 85 s); a hit one fires no more.
+	[Fact]
+	public void EnemyCannonsFireSteadilyUntilHit()
+	{
+		var ball = new GameObject("Cannonball") { tag = "Ball" };
+		ball.AddComponent<Rigidbody>();
+		var gun = Put<pirateBayBossCannonPlayer>();
+		gun.transform.position = new Vector3(0, 0, 50);
+		var foes = Enumerable.Range(0, 7).Select(i => Put<pirateBayBossCannonEmen>()).ToArray();
+		foreach (var f in foes)
+		{
+			f.playerCannons = new[] { gun.gameObject };
+			f.cannonball = ball;
+		}
+		Put<pirateBayBossCtrl>().enemyCannonsArray = foes.Select(f => f.gameObject).ToArray();
+		Press("Fire3");
+		Click("[Continue]", 3);
+		player.transform.position = gun.transform.position;
+		Press("Fire3");
+		Wait(85);
+		int shots = GameObject.FindGameObjectsWithTag("Ball").Length;
+		Assert.InRange(shots, 2, 40);
+		foreach (var f in foes) f.SendMessage("OnCollisionEnter", new Collision(new GameObject("Cannonball Player")));
+		Wait(5);
+		Assert.Equal(shots, GameObject.FindGameObjectsWithTag("Ball").Length);
 	}
 
 	[Fact]

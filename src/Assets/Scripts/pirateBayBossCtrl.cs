@@ -53,7 +53,7 @@ public UnityEngine.GUISkin Skin;
 		{
 			inRange = false;
 		}
-		if (inRange && UnityEngine.Input.GetButtonDown("Fire3") && GUI_Game.openCloseDialog(true, true))
+		if (inRange && !atWar && pirateBayBossCtrl.enemyCannons > 0 && UnityEngine.Input.GetButtonDown("Fire3") && GUI_Game.openCloseDialog(true, true))
 		{
 			((UnityEngine.Component)this).audio.PlayOneShot(soundNewGoal);
 			atWar = true;

@@ -13,6 +13,7 @@ public class pirateBayBossCannonEmen : MonoBehaviour
 	private bool isEnabled = false;
 	private bool isDead = false;
 	private bool targetFound = false;
+	private bool firing = false;
 	private int interval = 0;
 	public AudioClip soundFire;
 	public AudioClip soundBoom;
@@ -40,7 +41,8 @@ public class pirateBayBossCannonEmen : MonoBehaviour
 				if(playerCannons[i].name == "Player Cannon")
 				{
 					targetFound = true;
-					StartCoroutine(fireLoop(i));
+					if(!firing)
+						StartCoroutine(fireLoop(i));
 					index = i;
 				}
 			}
@@ -61,6 +63,7 @@ public class pirateBayBossCannonEmen : MonoBehaviour
 	
 	public IEnumerator fireLoop(object idx)
 	{
+		firing = true;
 		while(targetFound)
 		{
 			if(Random.Range(1, 10) == 4)
@@ -75,6 +78,7 @@ public class pirateBayBossCannonEmen : MonoBehaviour
 			
 			yield return new WaitForSeconds(interval);
 		}
+		firing = false;
 	}
 	
 	public void OnCollisionEnter(Collision col)
@@ -88,6 +92,7 @@ public class pirateBayBossCannonEmen : MonoBehaviour
 	public IEnumerator die()
 	{
 		isDead = true;
+		targetFound = false;
 		Instantiate(explosion, transform.position, transform.rotation);
 		Instantiate(dummy, transform.position, transform.rotation);
 		audio.PlayOneShot(soundBoom);
