@@ -247,7 +247,7 @@ public class BattleForLegoIsland : Play
 		for (int i = 0; i < 300 && !foe.amIDead; i++) Press("mouse 0");
 		Assert.True(foe.amIDead && bfliStart.planes == 1);
 		Press("g");
-		Assert.True(plane.shield.active && !bfliAirplane.weaponsOn);
+		Assert.True(plane.shield.active && !bfliAirplane.weaponsOn && Shows("Disable Shields"));
 		bfliAirplane.clearForLanding = true;
 		Click("Land on LEGO Island");
 		Assert.Equal(("- Capture the Command Posts: 0/9", true, 4.1f), (GUI_Game.goal1, GUI_Game.showGui, player.transform.localScale.x));
@@ -256,7 +256,7 @@ public class BattleForLegoIsland : Play
 	[Fact]
 	public void BF3_SevenStarfighters()
 	{
-		new GameObject("Player Airplane");
+		var plane = new GameObject("Player Airplane");
 		var uss = new GameObject("uss arlington").AddComponent<Animation>();
 		var foes = Enumerable.Range(1, 7).Select(i => Put<bfliStarfighters>()).ToArray();
 		for (int i = 0; i < 7; i++)
@@ -266,14 +266,16 @@ public class BattleForLegoIsland : Play
 			foes[i].activationDistance = 0;
 			foes[i].transform.position = new Vector3(0, 0, 10 * i + 10);
 		}
-		Put<bfliJetsAllies>();
+		var ally = Put<bfliJetsAllies>();
 		Frames();
 		float health = foes[0].health;
 		Wait(26);
 		Assert.True(foes[0].health < health);
 		var missile = Put<bfliMissiles>("Missile(Clone)");
 		missile.gameObject.AddComponent<Rigidbody>();
-		Frames();
+		missile.transform.rotation = Quaternion.Euler(0, 90, 0);
+		Frames(10);
+		Assert.True(missile.transform.forward.z > 0.9f);
 		foreach (var f in foes)
 			while (!f.amIDead) f.SendMessage("OnCollisionEnter", new Collision(missile.gameObject));
 		missile.SendMessage("OnCollisionEnter", new Collision(foes[0].gameObject));
@@ -281,6 +283,29 @@ public class BattleForLegoIsland : Play
 		Assert.Equal("Missile Dead", missile.name);
 		Wait(3.1f);
 		Assert.Equal((1, true, "Default", true), (bfliStart.progress, bfliAirplane.clearForLanding, uss.playing, foes.All(f => !f)));
+		// No fighter left: the ally flies on (its speed is a second's, at any frame rate) and a missile still blows up.
+		var stray = Put<bfliMissiles>();
+		stray.gameObject.AddComponent<Rigidbody>();
+		ally.speed = 50;
+		var at = ally.transform.position;
+		Frames();
+		Assert.Equal(1, Vector3.Distance(at, at = ally.transform.position), 3);
+		Engine.Step(0.01f);
+		Assert.Equal(0.5, Vector3.Distance(at, ally.transform.position), 3);
+		// A fighter hurts the plane only with the plane in its sights, not a rock between them.
+		plane.AddComponent<MeshCollider>().transform.position = new Vector3(0, 1000, 50);
+		var rock = new GameObject("Rock");
+		rock.AddComponent<MeshCollider>().transform.position = new Vector3(0, 1000, 25);
+		var shooter = Put<bfliStarfighters>();
+		shooter.enablePatrol = false;
+		shooter.transform.position = new Vector3(0, 1000, 0);
+		Wait(1);
+		Assert.Equal(150, bfliAirplane.health);
+		rock.active = false;
+		Wait(1);
+		Assert.True(bfliAirplane.health < 150);
+		Wait(28.2f);
+		Assert.Equal("Missile Dead", stray.name);
 	}
 
 	[Fact]
@@ -296,12 +321,21 @@ public class BattleForLegoIsland : Play
 			posts[i].renderer.materials = Enumerable.Range(0, 8).Select(m => new Material()).ToArray();
 			posts[i].transform.position = new Vector3(200 * i, 0, 0);
 		}
+		player.transform.position = posts[0].transform.position;
+		Frames(15);
+		Press("Fire3");
+		player.transform.position = new Vector3(0, 0, -500);
+		Wait(1.1f);
+		Assert.Equal("You moved too far away.", GUI_Game.gui_tooltip);
+		Wait(15);
+		Assert.Equal((0, false), (bfliStart.uplinks, Shows("Capturing")));
 		for (int i = 0; i < 9; i++)
 		{
 			player.transform.position = posts[i].transform.position;
 			Frames(15);
 			Press("Fire3");
 			Assert.True(Shows("Capturing. Please wait 14 seconds."));
+			Wait(16);
 		}
 		Wait(19);
 		Assert.Equal((9, 2, "- Talk to the Infomaniac.", true, false), (bfliStart.uplinks, bfliStart.progress, GUI_Game.goal1, folk.active, (bool)enemies));
@@ -315,6 +349,8 @@ public class BattleForLegoIsland : Play
 		var info = Put<bfliInfomaniac>();
 		Press("Fire3");
 		Click("[Continue]", 12);
+		Assert.True(Shows("NEW GOAL: Go to the space port!"));
+		Click("[Continue]");
 		Assert.Equal((3, "- Go to Space Mountain.", "Sky Lane", "Luna Rom"), (bfliStart.progress, GUI_Game.goal1, GUI_Game.characters[1], GUI_Game.characters[2]));
 		Assert.True(!info.sky && !info.luna && Shows("Luna Rom"));
 	}
@@ -334,9 +370,14 @@ public class BattleForLegoIsland : Play
 	{
 		bfliAirplane.health = 10;
 		bfliAirplane.missilesLeft = 0;
-		Put<bfliArlington>().airplane.position = new Vector3(0, 0, 50);
+		var airplane = Put<bfliArlington>().airplane;
+		airplane.position = new Vector3(0, 0, 50);
 		Wait(61);
 		Assert.Equal((150, 50), (bfliAirplane.health, bfliAirplane.missilesLeft));
+		airplane.position = new Vector3(0, 0, 500);
+		bfliAirplane.health = 10;
+		Wait(60);
+		Assert.Equal(10, bfliAirplane.health);
 	}
 	[Fact]
 	public void RefusalsChangeNothing()

@@ -59,7 +59,7 @@ public void Update()
 closestEnemy=FindClosestEnemy();
 
 
-if (Vector3.Distance(transform.position,closestEnemy.transform.position)<250 && inRange==false && divert==false)
+if (closestEnemy && Vector3.Distance(transform.position,closestEnemy.transform.position)<250 && inRange==false && divert==false)
 {
 	inRange=true;
 	StartCoroutine(fiveSeconds());
@@ -81,7 +81,7 @@ transform.rotation = Quaternion.Slerp (transform.rotation, rotation, Time.deltaT
 }
 
 }
-else
+else if (closestEnemy)
 {
 var rotation2 = Quaternion.LookRotation(closestEnemy.transform.position - transform.position);
 transform.rotation = Quaternion.Slerp (transform.rotation, rotation2, Time.deltaTime * 1);
@@ -90,7 +90,7 @@ transform.rotation = Quaternion.Slerp (transform.rotation, rotation2, Time.delta
 if (Time.timeScale==1)
 {
 var forward = transform.TransformDirection (0,0,speed);
-transform.localPosition = transform.localPosition + forward;
+transform.localPosition = transform.localPosition + forward * Time.deltaTime;
 }
 }
 

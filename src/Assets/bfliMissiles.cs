@@ -14,7 +14,10 @@ private bool enableLock=false;
 public IEnumerator Start()
 {
 boom.active=false;
-target=findTarget().transform;
+GameObject closest=findTarget();
+enableLock=closest!=null;
+if (enableLock)
+	target=closest.transform;
 yield return new WaitForSeconds(10);
 rigidbody.useGravity=true;
 enableLock=false;
@@ -48,7 +51,7 @@ return closest;
 
 public void Update()
 {
-if (enableLock)
+if (enableLock && target)
 {
 var rotation2 = Quaternion.LookRotation(target.position - transform.position);
 transform.rotation = Quaternion.Slerp (transform.rotation, rotation2, Time.deltaTime * 10);

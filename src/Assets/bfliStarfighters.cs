@@ -161,7 +161,7 @@ if (amIActive==false)
 
 
 RaycastHit hit;
-if (Physics.Raycast(transform.position, transform.TransformDirection (Vector3.forward), out hit, 250))
+if (Physics.Raycast(transform.position, transform.TransformDirection (Vector3.forward), out hit, 250) && hit.collider.transform==chara)
 return true;
 else
 return false;

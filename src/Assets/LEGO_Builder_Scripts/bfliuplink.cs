@@ -46,9 +46,10 @@ public class bfliuplink : MonoBehaviour{
 	}
 	
 	public IEnumerator countdownTime(){
-		while(countdown != 0){
+		while(countdown != 0 && inProgress){
 			countdown -= 1;
 			yield return new WaitForSeconds(1);
+			checkForDistance();
 		}
 	}
 	
@@ -58,6 +59,9 @@ public class bfliuplink : MonoBehaviour{
 		inProgress = true;
 		countdown = 15;
 		yield return StartCoroutine(countdownTime());
+		if(!inProgress){
+			yield break;
+		}
 		showGui = false;
 		GUI_Game.gui_tooltip = "Captured!";
 		audio.PlayOneShot(soundYay);

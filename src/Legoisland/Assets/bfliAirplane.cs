@@ -344,6 +344,7 @@ public class bfliAirplane : UnityEngine.MonoBehaviour
 			{
 				weaponsOn = false;
 				shield.active = true;
+				shieldString = "Disable Shields";
 				energy -= 100;
 				laser1.active = false;
 				laser2.active = false;
@@ -358,6 +359,7 @@ public class bfliAirplane : UnityEngine.MonoBehaviour
 		{
 			weaponsOn = true;
 			shield.active = false;
+			shieldString = "Enable Shields";
 		}
 	}
 
@@ -371,7 +373,7 @@ public class bfliAirplane : UnityEngine.MonoBehaviour
 			UnityEngine.GUI.Box (new UnityEngine.Rect (10, 10, 100, 70), string.Empty);
 			UnityEngine.GUI.Label (new UnityEngine.Rect (20, 10, 100, 20), "Plane Health:", textHealth);
 			UnityEngine.GUI.Label (new UnityEngine.Rect (20, 30, 100, 20), "Energy:", textEnergy);
-			UnityEngine.GUI.Box (new UnityEngine.Rect (110, 10, (health * (3 / 2)), 20), string.Empty, boxHealth);
+			UnityEngine.GUI.Box (new UnityEngine.Rect (110, 10, (health * 3 / 2), 20), string.Empty, boxHealth);
 			UnityEngine.GUI.Box (new UnityEngine.Rect (110, 30, ((energy / 3) * 2), 20), string.Empty, boxEnergy);
 			UnityEngine.GUI.Label (new UnityEngine.Rect (15, 60, 100, 20), "Points: " + GUI_Game.points);
 			UnityEngine.GUI.Label (new UnityEngine.Rect (15, 48, 100, 20), "Studs: " + GUI_Game.studs);

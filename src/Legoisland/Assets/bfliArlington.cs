@@ -5,6 +5,7 @@ using System.Collections;
 public class bfliArlington : UnityEngine.MonoBehaviour
 {
 	private bool didRestore = true;
+	private bool restoring = false;
 	public UnityEngine.Transform airplane;
 
 	public IEnumerator Start ()
@@ -18,16 +19,17 @@ public class bfliArlington : UnityEngine.MonoBehaviour
 
 	public void Update ()
 	{
-		if (UnityEngine.Vector3.Distance (airplane.position, transform.position) < 75)
+		if (!restoring && UnityEngine.Vector3.Distance (airplane.position, transform.position) < 75)
 			StartCoroutine (restore ());
 	}
 
 	public IEnumerator restore ()
 	{
+		restoring = true;
 		while (true)
 		{
 			yield return new UnityEngine.WaitForSeconds (30);
-			if (!didRestore)
+			if (!didRestore && UnityEngine.Vector3.Distance (airplane.position, transform.position) < 75)
 			{
 				didRestore = true;
 				bfliAirplane.health = 150;

@@ -60,7 +60,7 @@ public class bfliInfomaniac : UnityEngine.MonoBehaviour
 
 		if (bfliStart.progress == 2)
 		{
-			whenToQuit = 13;
+			whenToQuit = 14;
 			if (messageNumb == 1)
 			{
 				message = "The Infocenter was such a great stucture. Too bad it's gone...";
