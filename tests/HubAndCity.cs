@@ -320,9 +320,7 @@ public class LegoCity : Play
 		LC_Start.legoCityProgress = 4;
 		Wait(0.6f);
 		Press("Fire3");
-		h.audio.lastOneShot = null;
-		Press("Fire3");
-		Assert.Null(h.audio.lastOneShot);
+		Assert.True(PressPlaysNothing(h));
 		Wait(2.1f);
 		Assert.Equal("City Hall", loaded);
 	}
@@ -391,9 +389,7 @@ public class CityHall : Play
 		var s = cityHall ? (Component)Put<cityHallShard>() : Put<LC_Shard>();
 		Frames();
 		Press("Fire3");
-		s.audio.lastOneShot = null;
-		Press("Fire3");
-		Assert.Null(s.audio.lastOneShot);
+		Assert.True(PressPlaysNothing(s));
 		Wait(3.1f);
 		Assert.True(GUI_Game.legoCity == 1 && GUI_Game.totalProgress == (cityHall ? 5 : 4) && loaded == "USS LEGO Island");
 	}

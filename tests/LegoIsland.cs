@@ -243,9 +243,7 @@ public class DestroyedIsland : Play
 	{
 		var p = Put<destroyedPile>();
 		Press("Fire3");
-		p.audio.lastOneShot = null;
-		Press("Fire3");
-		Assert.Null(p.audio.lastOneShot);
+		Assert.True(PressPlaysNothing(p));
 		Wait(1.5f);
 		Assert.True(GUI_Game.goal1 == "- Talk to Sky!" && Level3Start.levelProgress == 0 && p == null);
 	}
@@ -307,9 +305,7 @@ public class DestroyedIsland : Play
 		Assert.True(loaded == null && Shows("It may not be a wise idea to go in yet..."));
 		Level3Start.levelProgress = 3;
 		Press("Fire3");
-		e.audio.lastOneShot = null;
-		Press("Fire3");
-		Assert.Null(e.audio.lastOneShot);
+		Assert.True(PressPlaysNothing(e));
 		Wait(1.5f);
 		Assert.Equal("Infocenter", loaded);
 	}
@@ -362,9 +358,7 @@ public class Infocenter : Play
 		Assert.Null(loaded);
 		infocenterQuest1.didFinish = true;
 		Press("Fire3");
-		e.audio.lastOneShot = null;
-		Press("Fire3");
-		Assert.Null(e.audio.lastOneShot);
+		Assert.True(PressPlaysNothing(e));
 		Wait(3.1f);
 		Assert.Equal("Basement", loaded);
 	}

@@ -221,9 +221,7 @@ public class SideGames : Play
 		Assert.Equal(3f, car.speed);
 		Input.SetAxis("Horizontal", 1);
 		Press("left");
-		car.audio.lastOneShot = null;
-		Press("right");
-		Assert.Null(car.audio.lastOneShot);
+		Assert.True(PressPlaysNothing(car, "right"));
 		Input.SetAxis("Horizontal", 0);
 		car.transform.eulerAngles = new Vector3(0, 90, 0);
 		car.projectiles[0].AddComponent<Rigidbody>();

@@ -83,5 +83,8 @@ public abstract class Play : IDisposable
 
 	protected static void Kill(string model, string where = "", Transform parent = null) { Shoot(Enemy(model, where, parent)); }
 
+	// A press that starts nothing: the script plays no sound for it.
+	protected static bool PressPlaysNothing(Component script, string name = "Fire3") { script.audio.lastOneShot = null; Press(name); return script.audio.lastOneShot == null; }
+
 	protected static bool Shows(string text) { return GUI.drawn.Any(d => d.Contains(text)); }
 }
