@@ -28,10 +28,10 @@ public class spaceMuseumCamera : MonoBehaviour {
 	}
 	
 	public System.Collections.IEnumerator moveCamera() {
-		var smthfollow = (Behaviour)mainCamera.GetComponent(typeof(legoIslandCam));
-		var mouseOrbit = (Behaviour)mainCamera.GetComponent(typeof(SmoothFollow));
-		smthfollow.enabled = false;
-		mouseOrbit.enabled = false;
+		var orbit = (Behaviour)mainCamera.GetComponent(typeof(legoIslandCam));
+		var follow = (Behaviour)mainCamera.GetComponent(typeof(SmoothFollow));
+		orbit.enabled = false;
+		follow.enabled = false;
 		while(mainCamera.transform.position != transform.position) {
 			mainCamera.transform.position = Vector3.Lerp(mainCamera.transform.position, transform.position, rate * Time.deltaTime);
 			yield return null;
@@ -41,10 +41,10 @@ public class spaceMuseumCamera : MonoBehaviour {
 	
 	public System.Collections.IEnumerator opera() {
 		yield return new WaitForSeconds (1.0F);
-		var smthfollow = (Behaviour)mainCamera.GetComponent(typeof(legoIslandCam));
-		var mouseOrbit = (Behaviour)mainCamera.GetComponent(typeof(SmoothFollow));
-		smthfollow.enabled = true;
-		mouseOrbit.enabled = true;
+		var orbit = (Behaviour)mainCamera.GetComponent(typeof(legoIslandCam));
+		var follow = (Behaviour)mainCamera.GetComponent(typeof(SmoothFollow));
+		orbit.enabled = true;
+		follow.enabled = true;
 		
 	}
 	

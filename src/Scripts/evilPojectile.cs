@@ -28,8 +28,8 @@ public class evilPojectile : MonoBehaviour
 	}
 
 	public void Update () {
-		Vector3 mC = new Vector3(0,0,speed);
-		mC *= Time.deltaTime;
+		Vector3 motion = new Vector3(0,0,speed);
+		motion *= Time.deltaTime;
 		if(timer <= trackingTime)
 		{
 			if(isHeatseeking == true)
@@ -37,7 +37,7 @@ public class evilPojectile : MonoBehaviour
 				transform.rotation = Quaternion.Slerp(transform.rotation, Quaternion.LookRotation(chara.position - transform.position), Time.deltaTime * rotationSpeed);
 			}
 		}
-		transform.Translate(mC);
+		transform.Translate(motion);
 	}
 
 	public void OnControllerColliderHit (ControllerColliderHit hit) {

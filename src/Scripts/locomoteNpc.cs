@@ -24,9 +24,9 @@ public class locomoteNpc : MonoBehaviour
 	{
 		if(inRange)
 		{
-			Vector3 roo = new Vector3(chara.transform.position.x, transform.position.y, chara.transform.position.z);
-			Quaternion roa = Quaternion.LookRotation(roo - transform.position);
-			transform.rotation = Quaternion.Slerp(transform.rotation, roa, Time.deltaTime * 10);
+			Vector3 playerPoint = new Vector3(chara.transform.position.x, transform.position.y, chara.transform.position.z);
+			Quaternion toPlayer = Quaternion.LookRotation(playerPoint - transform.position);
+			transform.rotation = Quaternion.Slerp(transform.rotation, toPlayer, Time.deltaTime * 10);
 			if(animate)
 			{
 				BroadcastMessage("returnToZero", 0);
@@ -59,9 +59,9 @@ public class locomoteNpc : MonoBehaviour
 				}
 				else
 				{
-					Vector3 koo = new Vector3(points[loco].position.x, transform.position.y, points[loco].position.z);
-					Quaternion kwa = Quaternion.LookRotation(koo - transform.position);
-					transform.rotation = Quaternion.Slerp(transform.rotation, kwa, Time.deltaTime * 1);
+					Vector3 waypoint = new Vector3(points[loco].position.x, transform.position.y, points[loco].position.z);
+					Quaternion toWaypoint = Quaternion.LookRotation(waypoint - transform.position);
+					transform.rotation = Quaternion.Slerp(transform.rotation, toWaypoint, Time.deltaTime * 1);
 					Vector3 forward = transform.TransformDirection(0, 0, speed * Time.deltaTime);
 					transform.localPosition += forward;
 				}

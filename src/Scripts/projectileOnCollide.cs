@@ -23,9 +23,9 @@ public class projectileOnCollide : MonoBehaviour
 			}
 			if(materialToChange && !didMaterial)
 			{
-				Material[] fart = renderer.materials;
-				fart[materialIndex] = materialToChange;
-				renderer.materials = fart;
+				Material[] materials = renderer.materials;
+				materials[materialIndex] = materialToChange;
+				renderer.materials = materials;
 				didMaterial = true;
 			}
 		}

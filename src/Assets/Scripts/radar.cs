@@ -17,17 +17,17 @@ public class radar : MonoBehaviour
         DrawBlipsForEnemies();
     }
 
-    public void drawBlip(object go, object aTexture)
+    public void drawBlip(GameObject go, Texture aTexture)
     {
         Vector3 center = centerObject.position;     //Center of the radar
-        Vector3 obj = ((GameObject)go).transform.position;        //The object we are drawing a blip for
+        Vector3 obj = go.transform.position;        //The object we are drawing a blip for
         float dist = Vector3.Distance(center, obj);      //Distance between the 2
         // and the angle between the objects... but with a twist!
-        float asdf = center.x - obj.x;            //Need this to get the angle.
-        float zxcv = center.z - obj.z;            //And this.
+        float dx = center.x - obj.x;            //Need this to get the angle.
+        float dz = center.z - obj.z;            //And this.
 
         //get the angle between the two objects and the center rotation
-        float tempAngle = Mathf.Atan2(asdf, zxcv) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;     //Angle between here and there but with a twist!
+        float tempAngle = Mathf.Atan2(dx, dz) * Mathf.Rad2Deg - 270 - centerObject.eulerAngles.y;     //Angle between here and there but with a twist!
 
         //convert angle and distance to x & y coordinates
         float x = dist * Mathf.Cos(tempAngle * Mathf.Deg2Rad);
@@ -39,7 +39,7 @@ public class radar : MonoBehaviour
         if (dist <= 200)
         {       
             //Draw the blip!
-            GUI.DrawTexture(new Rect(mapCenter.x + x, mapCenter.y + y, 2, 2), (Texture)aTexture);
+            GUI.DrawTexture(new Rect(mapCenter.x + x, mapCenter.y + y, 2, 2), aTexture);
         }
     }
 
@@ -50,9 +50,9 @@ public class radar : MonoBehaviour
         enemies = GameObject.FindGameObjectsWithTag("Enemy");
 
         //for loop to iterate through all enemies
-        foreach (GameObject uaa in enemies)
+        foreach (GameObject enemy in enemies)
         {
-            drawBlip(uaa, blip);             //here we draw the blip!
+            drawBlip(enemy, blip);             //here we draw the blip!
         }  //end for
     }    //end DrawBlipsForEnemies
 }

@@ -19,22 +19,22 @@ public class hideoutCameraDoor : MonoBehaviour
 		if(hit.gameObject.tag != "Player")
 			return;
 		
-		Behaviour script = mainCamera.GetComponent(typeof(legoIslandCam)) as Behaviour;
-		Behaviour script2 = mainCamera.GetComponent(typeof(SmoothFollow)) as Behaviour;
+		Behaviour orbit = mainCamera.GetComponent(typeof(legoIslandCam)) as Behaviour;
+		Behaviour follow = mainCamera.GetComponent(typeof(SmoothFollow)) as Behaviour;
 		
 		// go back outside
 		if(isInside == true)
 		{
-			script.enabled = true;
-			script2.enabled = true;		
+			orbit.enabled = true;
+			follow.enabled = true;		
 			isInside = false;
 		}
 		
 		// go inside
 		else if(isInside == false)
 		{	
-			script.enabled = false;
-			script2.enabled = false;		
+			orbit.enabled = false;
+			follow.enabled = false;		
 			isInside = true;
 			StartCoroutine(this.moveCamera());
 		}
