@@ -28,7 +28,7 @@ public class Level2Cameras : MonoBehaviour
 
 	public void Update()
 	{
-		if (this.target.position.y < (float)this.heightY)
+		if (this.target.position.y < this.heightY)
 		{
 			if (this.target.position.x > 0f)
 			{
@@ -43,7 +43,7 @@ public class Level2Cameras : MonoBehaviour
 				this.camera3.camera.enabled = true;
 			}
 		}
-		if (!(this.target.position.y < (float)this.heightY))
+		if (!(this.target.position.y < this.heightY))
 		{
 			this.camera1.camera.enabled = true;
 			this.camera2.camera.enabled = false;

@@ -23,20 +23,9 @@ public IEnumerator Start ()
 
 public IEnumerator auxUpdate()
 {
-	Rigidbody orgPizza = Instantiate(Pizza, new Vector3(transform.position.x, transform.position.y, transform.position.z), transform.rotation) as Rigidbody;
+	Rigidbody orgPizza = Instantiate(Pizza, transform.position, transform.rotation) as Rigidbody;
 	orgPizza.velocity = transform.right * 250;
-	int _orgPizzalocalScalex0 = 55;
-	Vector3 _orgPizzalocalScale0 = orgPizza.transform.localScale;
-	_orgPizzalocalScale0.x = _orgPizzalocalScalex0;
-	orgPizza.transform.localScale = _orgPizzalocalScale0;
-	int _orgPizzalocalScaley0 = 55;
-	Vector3 _orgPizzalocalScale1 = orgPizza.transform.localScale;
-	_orgPizzalocalScale1.y = _orgPizzalocalScaley0;
-	orgPizza.transform.localScale = _orgPizzalocalScale1;
-	int _orgPizzalocalScalez0 = 55;
-	Vector3 _orgPizzalocalScale2 = orgPizza.transform.localScale;
-	_orgPizzalocalScale2.z = _orgPizzalocalScalez0;
-	orgPizza.transform.localScale = _orgPizzalocalScale2;
+	orgPizza.transform.localScale = new Vector3(55, 55, 55);
 	orgPizza.rigidbody.useGravity = false;
 	yield return new WaitForSeconds(0.3f);
 	SendMessage("auxUpdate", 0);

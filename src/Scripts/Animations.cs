@@ -128,9 +128,8 @@ public class Animations : MonoBehaviour
 			animation.Stop("idle_left_leg");
 			animation.Stop("jump_left_leg");
 			animation.Stop("run_left_leg");
-			int Time1 = 270;
 			Vector3 rotation = transform.eulerAngles;
-			rotation.x = Time1;
+			rotation.x = 270;
 			transform.eulerAngles = rotation;
 			animation.wrapMode = WrapMode.Once;
 			animation.Play ("roundhouseKickLeftLeg");

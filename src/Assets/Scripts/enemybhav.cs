@@ -272,8 +272,7 @@ using System.Collections;
   }
  
   public GameObject findNearEnemy() {
-	GameObject[] gos = new GameObject[1];
-	gos = GameObject.FindGameObjectsWithTag("Enemy"); 
+	GameObject[] gos = GameObject.FindGameObjectsWithTag("Enemy"); 
 	GameObject closest = null; 
 	var distance = Mathf.Infinity; 
 	var position = transform.position; 
@@ -290,8 +289,7 @@ using System.Collections;
   }
   
   public GameObject findNearPizza() {
-	GameObject[] gos = new GameObject[1];
-	gos = GameObject.FindGameObjectsWithTag("Projectile"); 
+	GameObject[] gos = GameObject.FindGameObjectsWithTag("Projectile"); 
 	GameObject closest = null; 
 	var distance = Mathf.Infinity; 
 	var position = transform.position; 
