@@ -90,158 +90,158 @@ public class changechara : UnityEngine.MonoBehaviour
 
 	public virtual void ChangeChara(string chara)
 	{
-		if (RuntimeServices.EqualityOperator(whatAmI, "Torso"))
+		if (whatAmI == "Torso")
 		{
 			torso(chara);
 		}
-		if (RuntimeServices.EqualityOperator(whatAmI, "Head"))
+		if (whatAmI == "Head")
 		{
 			head(chara);
 		}
-		if (RuntimeServices.EqualityOperator(whatAmI, "Extra"))
+		if (whatAmI == "Extra")
 		{
 			extraMesh(0, UnityEngine.Color.white);
-			if (RuntimeServices.EqualityOperator(chara, "Sky Lane"))
+			if (chara == "Sky Lane")
 			{
 				extraMesh(1, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Lady Sky"))
+			if (chara == "Lady Sky")
 			{
 				extraMesh(1, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Agent Sky"))
+			if (chara == "Agent Sky")
 			{
 				extraMesh(1, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
 		}
-		if (RuntimeServices.EqualityOperator(whatAmI, "Hat"))
+		if (whatAmI == "Hat")
 		{
-			if (RuntimeServices.EqualityOperator(chara, "Pepper Roni"))
+			if (chara == "Pepper Roni")
 			{
 				extraMesh(0, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Sky Lane"))
+			if (chara == "Sky Lane")
 			{
 				extraMesh(1, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Nick Brick"))
+			if (chara == "Nick Brick")
 			{
 				extraMesh(0, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Laura Brick"))
+			if (chara == "Laura Brick")
 			{
 				extraMesh(0, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Mama Brickolini"))
+			if (chara == "Mama Brickolini")
 			{
 				extraMesh(4, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Papa Brickolini"))
+			if (chara == "Papa Brickolini")
 			{
 				extraMesh(4, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "The Brickster"))
+			if (chara == "The Brickster")
 			{
 				extraMesh(0, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Enter"))
+			if (chara == "Enter")
 			{
 				extraMesh(0, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Return"))
+			if (chara == "Return")
 			{
 				extraMesh(0, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "??????"))
+			if (chara == "??????")
 			{
 				extraMesh(0, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Bill Ding"))
+			if (chara == "Bill Ding")
 			{
 				extraMesh(0, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Luna Rom"))
+			if (chara == "Luna Rom")
 			{
 				extraMesh(2, new UnityEngine.Color(0.8f, 0.73f, 0.64f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Red Greenbase"))
+			if (chara == "Red Greenbase")
 			{
 				extraMesh(0, UnityEngine.Color.red);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Johnny Thunder"))
+			if (chara == "Johnny Thunder")
 			{
 				extraMesh(9, new UnityEngine.Color(0.25f, 0, 0, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Doctor Kilroy"))
+			if (chara == "Doctor Kilroy")
 			{
 				extraMesh(10, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Jitsuro"))
+			if (chara == "Jitsuro")
 			{
 				extraMesh(3, UnityEngine.Color.red);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Huiko"))
+			if (chara == "Huiko")
 			{
 				extraMesh(3, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Sir Pepperoni"))
+			if (chara == "Sir Pepperoni")
 			{
 				extraMesh(5, UnityEngine.Color.red);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Pepper the Wizard"))
+			if (chara == "Pepper the Wizard")
 			{
 				extraMesh(6, UnityEngine.Color.red);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Agent Pepper"))
+			if (chara == "Agent Pepper")
 			{
 				extraMesh(0, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Agent Sky"))
+			if (chara == "Agent Sky")
 			{
 				extraMesh(1, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Pepper the Pirate"))
+			if (chara == "Pepper the Pirate")
 			{
 				extraMesh(7, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Lady Sky"))
+			if (chara == "Lady Sky")
 			{
 				extraMesh(1, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Lieutenant Pepper"))
+			if (chara == "Lieutenant Pepper")
 			{
 				extraMesh(7, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Ensign Sky"))
+			if (chara == "Ensign Sky")
 			{
 				extraMesh(1, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Astronaut Pepper"))
+			if (chara == "Astronaut Pepper")
 			{
 				extraMesh(8, UnityEngine.Color.white);
 			}
-			if (RuntimeServices.EqualityOperator(chara, "Astronaut Sky"))
+			if (chara == "Astronaut Sky")
 			{
 				extraMesh(8, UnityEngine.Color.white);
 			}
 		}
-		if (RuntimeServices.EqualityOperator(whatAmI, "Right Leg"))
+		if (whatAmI == "Right Leg")
 		{
 			legs(chara);
 		}
-		if (RuntimeServices.EqualityOperator(whatAmI, "Left Leg"))
+		if (whatAmI == "Left Leg")
 		{
 			legs(chara);
 		}
-		if (RuntimeServices.EqualityOperator(whatAmI, "Right Arm"))
+		if (whatAmI == "Right Arm")
 		{
 			arms(chara);
 		}
-		if (RuntimeServices.EqualityOperator(whatAmI, "Left Arm"))
+		if (whatAmI == "Left Arm")
 		{
 			arms(chara);
 		}
-		if (RuntimeServices.EqualityOperator(whatAmI, "Hips"))
+		if (whatAmI == "Hips")
 		{
 			hips(chara);
 		}
@@ -250,114 +250,114 @@ public class changechara : UnityEngine.MonoBehaviour
 	public virtual void head(string chara)
 	{
 		renderer.materials[0].color = UnityEngine.Color.yellow;
-		if (RuntimeServices.EqualityOperator(chara, "Pepper Roni"))
+		if (chara == "Pepper Roni")
 		{
 			headDesign(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sky Lane"))
+		if (chara == "Sky Lane")
 		{
 			headDesign(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Laura Brick"))
+		if (chara == "Laura Brick")
 		{
 			headDesign(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Nick Brick"))
+		if (chara == "Nick Brick")
 		{
 			headDesign(4);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Mama Brickolini"))
+		if (chara == "Mama Brickolini")
 		{
 			headDesign(7);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Papa Brickolini"))
+		if (chara == "Papa Brickolini")
 		{
 			headDesign(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Bill Ding"))
+		if (chara == "Bill Ding")
 		{
 			headDesign(0);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Enter"))
+		if (chara == "Enter")
 		{
 			headDesign(0);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Return"))
+		if (chara == "Return")
 		{
 			headDesign(0);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "??????"))
+		if (chara == "??????")
 		{
 			headDesign(0);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Luna Rom"))
+		if (chara == "Luna Rom")
 		{
 			headDesign(5);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Red Greenbase"))
+		if (chara == "Red Greenbase")
 		{
 			headDesign(6);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Johnny Thunder"))
+		if (chara == "Johnny Thunder")
 		{
 			headDesign(12);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Doctor Kilroy"))
+		if (chara == "Doctor Kilroy")
 		{
 			headDesign(13);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Jitsuro"))
+		if (chara == "Jitsuro")
 		{
 			headDesign(1);
 			renderer.materials[2].mainTextureOffset = new UnityEngine.Vector2(0, 0.4f * -1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Huiko"))
+		if (chara == "Huiko")
 		{
 			headDesign(2);
 			renderer.materials[2].mainTextureOffset = new UnityEngine.Vector2(0, 0.4f * -1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Wizard"))
+		if (chara == "Pepper the Wizard")
 		{
 			headDesign(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sir Pepperoni"))
+		if (chara == "Sir Pepperoni")
 		{
 			headDesign(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Agent Pepper"))
+		if (chara == "Agent Pepper")
 		{
 			headDesign(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Agent Sky"))
+		if (chara == "Agent Sky")
 		{
 			gameObject.SendMessage("headDesign", 2);
 			renderer.materials[0].color = UnityEngine.Color.yellow;
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Pirate"))
+		if (chara == "Pepper the Pirate")
 		{
 			headDesign(9);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lady Sky"))
+		if (chara == "Lady Sky")
 		{
 			headDesign(10);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lieutenant Pepper"))
+		if (chara == "Lieutenant Pepper")
 		{
 			headDesign(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Ensign Sky"))
+		if (chara == "Ensign Sky")
 		{
 			headDesign(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Pepper"))
+		if (chara == "Astronaut Pepper")
 		{
 			headDesign(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Sky"))
+		if (chara == "Astronaut Sky")
 		{
 			headDesign(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "The Brickster"))
+		if (chara == "The Brickster")
 		{
 			headDesign(11);
 		}
@@ -365,111 +365,111 @@ public class changechara : UnityEngine.MonoBehaviour
 
 	public virtual void torso(string chara)
 	{
-		if (RuntimeServices.EqualityOperator(chara, "Pepper Roni"))
+		if (chara == "Pepper Roni")
 		{
 			torsoDesign(1, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sky Lane"))
+		if (chara == "Sky Lane")
 		{
 			torsoDesign(2, new UnityEngine.Color(0.27f, 0, 0, 1));
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Laura Brick"))
+		if (chara == "Laura Brick")
 		{
 			torsoDesign(3, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Nick Brick"))
+		if (chara == "Nick Brick")
 		{
 			torsoDesign(4, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Papa Brickolini"))
+		if (chara == "Papa Brickolini")
 		{
 			torsoDesign(5, new UnityEngine.Color(0.1f, 0.1f, 0.1f, 1));
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Mama Brickolini"))
+		if (chara == "Mama Brickolini")
 		{
 			torsoDesign(6, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Infomaniac"))
+		if (chara == "Infomaniac")
 		{
 			torsoDesign(7, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "The Brickster"))
+		if (chara == "The Brickster")
 		{
 			torsoDesign(8, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Enter"))
+		if (chara == "Enter")
 		{
 			torsoDesign(9, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Return"))
+		if (chara == "Return")
 		{
 			torsoDesign(9, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "??????"))
+		if (chara == "??????")
 		{
 			torsoDesign(9, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Bill Ding"))
+		if (chara == "Bill Ding")
 		{
 			torsoDesign(12, UnityEngine.Color.blue);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Luna Rom"))
+		if (chara == "Luna Rom")
 		{
 			torsoDesign(13, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Red Greenbase"))
+		if (chara == "Red Greenbase")
 		{
 			torsoDesign(0, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Johnny Thunder"))
+		if (chara == "Johnny Thunder")
 		{
 			torsoDesign(23, new UnityEngine.Color(1, 0.75f, 0.5f, 1));
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Doctor Kilroy"))
+		if (chara == "Doctor Kilroy")
 		{
 			torsoDesign(24, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Jitsuro"))
+		if (chara == "Jitsuro")
 		{
 			torsoDesign(10, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Huiko"))
+		if (chara == "Huiko")
 		{
 			torsoDesign(11, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sir Pepperoni"))
+		if (chara == "Sir Pepperoni")
 		{
 			torsoDesign(14, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Wizard"))
+		if (chara == "Pepper the Wizard")
 		{
 			torsoDesign(16, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Agent Pepper"))
+		if (chara == "Agent Pepper")
 		{
 			torsoDesign(15, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Pirate"))
+		if (chara == "Pepper the Pirate")
 		{
 			torsoDesign(17, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lady Sky"))
+		if (chara == "Lady Sky")
 		{
 			torsoDesign(18, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lieutenant Pepper"))
+		if (chara == "Lieutenant Pepper")
 		{
 			torsoDesign(19, UnityEngine.Color.red);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Ensign Sky"))
+		if (chara == "Ensign Sky")
 		{
 			torsoDesign(20, UnityEngine.Color.blue);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Pepper"))
+		if (chara == "Astronaut Pepper")
 		{
 			torsoDesign(21, UnityEngine.Color.white);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Sky"))
+		if (chara == "Astronaut Sky")
 		{
 			torsoDesign(22, UnityEngine.Color.white);
 		}
@@ -477,111 +477,111 @@ public class changechara : UnityEngine.MonoBehaviour
 
 	public virtual void legs(string chara)
 	{
-		if (RuntimeServices.EqualityOperator(chara, "Pepper Roni"))
+		if (chara == "Pepper Roni")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sky Lane"))
+		if (chara == "Sky Lane")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Laura Brick"))
+		if (chara == "Laura Brick")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Nick Brick"))
+		if (chara == "Nick Brick")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Papa Brickolini"))
+		if (chara == "Papa Brickolini")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Mama Brickolini"))
+		if (chara == "Mama Brickolini")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Infomaniac"))
+		if (chara == "Infomaniac")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "The Brickster"))
+		if (chara == "The Brickster")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Enter"))
+		if (chara == "Enter")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Return"))
+		if (chara == "Return")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "??????"))
+		if (chara == "??????")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Bill Ding"))
+		if (chara == "Bill Ding")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Luna Rom"))
+		if (chara == "Luna Rom")
 		{
 			changeMaterial(5);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Red Greenbase"))
+		if (chara == "Red Greenbase")
 		{
 			changeMaterial(6);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Johnny Thunder"))
+		if (chara == "Johnny Thunder")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Doctor Kilroy"))
+		if (chara == "Doctor Kilroy")
 		{
 			changeMaterial(6);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Jitsuro"))
+		if (chara == "Jitsuro")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Huiko"))
+		if (chara == "Huiko")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sir Pepperoni"))
+		if (chara == "Sir Pepperoni")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Wizard"))
+		if (chara == "Pepper the Wizard")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Agent Pepper"))
+		if (chara == "Agent Pepper")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Agent Sky"))
+		if (chara == "Agent Sky")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Pirate"))
+		if (chara == "Pepper the Pirate")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lieutenant Pepper"))
+		if (chara == "Lieutenant Pepper")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lady Sky"))
+		if (chara == "Lady Sky")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Pepper"))
+		if (chara == "Astronaut Pepper")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Sky"))
+		if (chara == "Astronaut Sky")
 		{
 			changeMaterial(2);
 		}
@@ -589,111 +589,111 @@ public class changechara : UnityEngine.MonoBehaviour
 
 	public virtual void arms(string chara)
 	{
-		if (RuntimeServices.EqualityOperator(chara, "Pepper Roni"))
+		if (chara == "Pepper Roni")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sky Lane"))
+		if (chara == "Sky Lane")
 		{
 			changeMaterial(11);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Laura Brick"))
+		if (chara == "Laura Brick")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Nick Brick"))
+		if (chara == "Nick Brick")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Papa Brickolini"))
+		if (chara == "Papa Brickolini")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Mama Brickolini"))
+		if (chara == "Mama Brickolini")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Infomaniac"))
+		if (chara == "Infomaniac")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "The Brickster"))
+		if (chara == "The Brickster")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Enter"))
+		if (chara == "Enter")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Return"))
+		if (chara == "Return")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "??????"))
+		if (chara == "??????")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Bill Ding"))
+		if (chara == "Bill Ding")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Luna Rom"))
+		if (chara == "Luna Rom")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Red Greenbase"))
+		if (chara == "Red Greenbase")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Johnny Thunder"))
+		if (chara == "Johnny Thunder")
 		{
 			changeMaterial(13);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Doctor Kilroy"))
+		if (chara == "Doctor Kilroy")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Jitsuro"))
+		if (chara == "Jitsuro")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Huiko"))
+		if (chara == "Huiko")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sir Pepperoni"))
+		if (chara == "Sir Pepperoni")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Wizard"))
+		if (chara == "Pepper the Wizard")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Agent Pepper"))
+		if (chara == "Agent Pepper")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Agent Sky"))
+		if (chara == "Agent Sky")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Pirate"))
+		if (chara == "Pepper the Pirate")
 		{
 			changeMaterial(4);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lady Sky"))
+		if (chara == "Lady Sky")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lieutenant Pepper"))
+		if (chara == "Lieutenant Pepper")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Pepper"))
+		if (chara == "Astronaut Pepper")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Sky"))
+		if (chara == "Astronaut Sky")
 		{
 			changeMaterial(2);
 		}
@@ -701,111 +701,111 @@ public class changechara : UnityEngine.MonoBehaviour
 
 	public virtual void hips(string chara)
 	{
-		if (RuntimeServices.EqualityOperator(chara, "Pepper Roni"))
+		if (chara == "Pepper Roni")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sky Lane"))
+		if (chara == "Sky Lane")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Laura Brick"))
+		if (chara == "Laura Brick")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Nick Brick"))
+		if (chara == "Nick Brick")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Mama Brickolini"))
+		if (chara == "Mama Brickolini")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Papa Brickolini"))
+		if (chara == "Papa Brickolini")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "The Brickster"))
+		if (chara == "The Brickster")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Bill Ding"))
+		if (chara == "Bill Ding")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "??????"))
+		if (chara == "??????")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Enter"))
+		if (chara == "Enter")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Return"))
+		if (chara == "Return")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Luna Rom"))
+		if (chara == "Luna Rom")
 		{
 			changeMaterial(5);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Red Greenbase"))
+		if (chara == "Red Greenbase")
 		{
 			changeMaterial(6);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Johnny Thunder"))
+		if (chara == "Johnny Thunder")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Doctor Kilroy"))
+		if (chara == "Doctor Kilroy")
 		{
 			changeMaterial(6);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Jitsuro"))
+		if (chara == "Jitsuro")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Wizard"))
+		if (chara == "Pepper the Wizard")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Huiko"))
+		if (chara == "Huiko")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Sir Pepperoni"))
+		if (chara == "Sir Pepperoni")
 		{
 			changeMaterial(3);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Pepper the Pirate"))
+		if (chara == "Pepper the Pirate")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lady Sky"))
+		if (chara == "Lady Sky")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Lieutenant Pepper"))
+		if (chara == "Lieutenant Pepper")
 		{
 			changeMaterial(2);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Pepper"))
+		if (chara == "Astronaut Pepper")
 		{
 			changeMaterial(1);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Astronaut Sky"))
+		if (chara == "Astronaut Sky")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Shugu"))
+		if (chara == "Shugu")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Dhyana"))
+		if (chara == "Dhyana")
 		{
 			changeMaterial(8);
 		}
-		if (RuntimeServices.EqualityOperator(chara, "Genshin"))
+		if (chara == "Genshin")
 		{
 			changeMaterial(8);
 		}
@@ -865,15 +865,15 @@ public class changechara : UnityEngine.MonoBehaviour
 
 	public virtual void equipWeapon(int weap)
 	{
-		if (!RuntimeServices.EqualityOperator(whatAmI, "Sword"))
+		if (whatAmI != "Sword")
 		{
 			return;
 		}
-		if (RuntimeServices.EqualityOperator(weap, 0))
+		if (weap == 0)
 		{
 			swordMesh(0);
 		}
-		if (RuntimeServices.EqualityOperator(weap, 1))
+		if (weap == 1)
 		{
 			swordMesh(1);
 			renderer.material.color = UnityEngine.Color.gray;
