@@ -29,13 +29,13 @@ public void Start ()
 {
 	if (whatAmI != "Giant Pizza")
 	{
-		Vector3 originalD = base.transform.TransformDirection(0, 5f, 4);
-		base.transform.localPosition = base.transform.localPosition + originalD;
+		Vector3 offset = base.transform.TransformDirection(0, 5f, 4);
+		base.transform.localPosition = base.transform.localPosition + offset;
 	}
 	else
 	{
-		Vector3 D = base.transform.TransformDirection(0f, 0, 8);
-		base.transform.localPosition = base.transform.localPosition + D;
+		Vector3 offset = base.transform.TransformDirection(0f, 0, 8);
+		base.transform.localPosition = base.transform.localPosition + offset;
 	}
 	amIActive = true;
 	return;

@@ -17,8 +17,8 @@ public class fishBhav : MonoBehaviour
 	{
 		chara = GameObject.FindWithTag("Player");
 		mainCamera = Camera.main.gameObject;
-		GameObject wtr = GameObject.FindWithTag("Water");
-		underwaterLevel = (int)wtr.transform.position.y;
+		GameObject water = GameObject.FindWithTag("Water");
+		underwaterLevel = (int)water.transform.position.y;
 		spacePoint = getNewPoint();
 	}
 

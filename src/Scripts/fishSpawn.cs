@@ -9,8 +9,8 @@ public class fishSpawn : MonoBehaviour
 
 	public void Start ()
 	{
-		GameObject wtr = GameObject.FindWithTag("Water");
-		float surface = wtr.transform.position.y;
+		GameObject water = GameObject.FindWithTag("Water");
+		float surface = water.transform.position.y;
 		for(int i = 0; i < number; i++)
 		{
 			var idx = Random.Range(0,fish.Length);

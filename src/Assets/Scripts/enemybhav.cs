@@ -98,12 +98,12 @@ using System.Collections;
 	controller = (CharacterController)gameObject.GetComponent(typeof(CharacterController));		//This will allow us to actually move ourselves around.
 	
 	//Well, the randomness isn't perfect but it will do.
-	int rEnSp = UnityEngine.Random.Range(-1, 2);
-	int rEnDfp = UnityEngine.Random.Range(-1, 2);
-	int rEnMH = UnityEngine.Random.Range(-1, 2);
-  	speed += (rEnSp) * (UnityEngine.Random.Range(1, 4));
-  	distanceFromPlayer += (rEnDfp) * (UnityEngine.Random.Range(1, 4));
-  	maximumHealth += (rEnMH) * (UnityEngine.Random.Range(1, 6));
+	int speedSign = UnityEngine.Random.Range(-1, 2);
+	int distanceSign = UnityEngine.Random.Range(-1, 2);
+	int healthSign = UnityEngine.Random.Range(-1, 2);
+  	speed += (speedSign) * (UnityEngine.Random.Range(1, 4));
+  	distanceFromPlayer += (distanceSign) * (UnityEngine.Random.Range(1, 4));
+  	maximumHealth += (healthSign) * (UnityEngine.Random.Range(1, 6));
   
   }
 
@@ -351,8 +351,8 @@ using System.Collections;
   	       if (GUI_Game.enemiesActive == 0)
   	       		extraSpecial();
   	       if (dropStuds){	//It's randomized!
-  	        	var rEn = UnityEngine.Random.Range(1, 4);
-        	if (rEn <= 2){		                
+  	        	var roll = UnityEngine.Random.Range(1, 4);
+        	if (roll <= 2){		                
         		var rand = UnityEngine.Random.Range(3, 10) + extraStuds;
         		if (500 - rand > GUI_Game.studs){
         			GUI_Game.studs += rand;
@@ -486,7 +486,7 @@ using System.Collections;
   		yield break;
    	if (amIActive){
    		int idx = 0;
-   		GUI_Game GUI = (GUI_Game)chara.GetComponent(typeof(GUI_Game));
+   		GUI_Game gui = (GUI_Game)chara.GetComponent(typeof(GUI_Game));
    			if (pizza.gameObject.tag == "Projectile"){
    				idx = int.Parse(pizza.gameObject.name);
    				pizza.gameObject.tag = "Dead Projectile";
@@ -494,12 +494,12 @@ using System.Collections;
    			if (pizza.gameObject.tag == "Draggable"){
    				idx = (int)pizza.rigidbody.mass;
    				pizza.gameObject.tag = "Dead Draggable";
-   				GUI.doEnemyDamage(myEnemyNumber, idx);
+   				gui.doEnemyDamage(myEnemyNumber, idx);
    				yield return new WaitForSeconds(5);
    				pizza.gameObject.tag = "Draggable";
    				yield break;
    		  	}
-   		GUI.doEnemyDamage(myEnemyNumber, idx);
+   		gui.doEnemyDamage(myEnemyNumber, idx);
    			
    	}
    

@@ -3,7 +3,7 @@ using System.Collections;
 
 public class gui_splash : MonoBehaviour {
     public Texture gameLogo;
-    int numb = 0;
+    int page = 0;
     public GUIStyle centered;
     public GameObject flare;
     
@@ -21,18 +21,18 @@ public class gui_splash : MonoBehaviour {
 	     message = Random.Range(1,11);
 	     
 	     StartCoroutine(getInternets());
-	     numb = 1;
+	     page = 1;
 	     yield return new WaitForSeconds(5);
 	     Destroy(flare);
 	     pizza.transform.localScale = new Vector3(1, 1, 1);
-	     numb = 2;
+	     page = 2;
 	     yield return new WaitForSeconds(5);
-	     numb = 3;
+	     page = 3;
 	     yield return new WaitForSeconds(5);
-	     numb = 4;
+	     page = 4;
 	     yield return new WaitForSeconds(3);
 	     if (newUpdate){
-	     numb = 5;
+	     page = 5;
 	     yield return new WaitForSeconds(5);
 	     }
 	     Application.LoadLevel("Main Menu");
@@ -40,19 +40,19 @@ public class gui_splash : MonoBehaviour {
 	
 	public void OnGUI()
 	{
-	  if(numb == 1)
+	  if(page == 1)
 	   {
 	   GUI.Label(new Rect(Screen.width/2-325, Screen.height/2-125, 750, 253), gameLogo);
 	   GUI.Label(new Rect(Screen.width/2-325, Screen.height/2+135, 750, 20), funnyArray[message], centered);
 	   }
 	   
-	   if(numb==2)
+	   if(page==2)
 	   {GUI.Label(new Rect(Screen.width/2-190, Screen.height/2+80, 380, 34), "LEGO is a trademark of the LEGO Group of companies which does not sponsor, authorize or endorse this game.",centered);}
-	   if(numb==3)
+	   if(page==3)
 	   {GUI.Label(new Rect(Screen.width/2-190, Screen.height/2+80, 380, 50), "Music from LEGO Island, LEGO Island 2, LEGO Island Xtreme Stunts, Super Mario Galaxy, BIONICLE Heroes, LEGO Soccer Mania, LEGO Racers, and LEGO Racers 2.",centered);}
-	   if(numb==4)
+	   if(page==4)
 	   {GUI.Label(new Rect(Screen.width/2-190, Screen.height/2+80, 380, 50), "Textures created by Velvarix Dalletro and Calvirio.",centered);}
-	   if(numb==5)
+	   if(page==5)
 	   {GUI.Label(new Rect(Screen.width/2-190, Screen.height/2+80, 380, 34), updateString,centered);}
 	}
 	
