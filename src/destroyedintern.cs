@@ -49,7 +49,7 @@ public class destroyedintern : MonoBehaviour
             }
             yield return new WaitForSeconds(0.5f);
         }
-        while (2 + 2 == 4);
+        while (true);
     }
 
     

@@ -18,9 +18,8 @@ public class legoIslandBrickster : MonoBehaviour {
 		} // end detection
 	
 	public void OnGUI(){
-	bool show_gui = true;
 	GUI.skin = Skin;
-	if (showGui == show_gui){
+	if (showGui){
 	GUI.Box(new Rect((Screen.width/2)-130,(Screen.height/2)-100,260,200), "The Brickster");
 	GUI.Label (new Rect((Screen.width/2)-120,(Screen.height/2)-80,240,170), "Why thank you for the Pizza, Pepper! Now I just let the fumes do the work... *holds to jail bars* Aw... no luck...");
 	if (GUI.Button (new Rect((Screen.width/2)-120,(Screen.height/2)+70,240,20), "[Continue]")){

@@ -95,13 +95,11 @@ public class legoIslandIntern : MonoBehaviour {
 		} //end LateUpdate
 
 	public void OnGUI(){
-	bool show_gui = true;
-	if (showGui == show_gui){guiCtrl ();}
+	if (showGui){guiCtrl ();}
 	}
 	
 	public void guiCtrl(){
-	bool yep = true;
-	if (GUI_Game.dialogBox("Small", message, charaName, "[Continue]", mySkin) == yep){
+	if (GUI_Game.dialogBox("Small", message, charaName, "[Continue]", mySkin)){
 			messageNumb ++;
 			if (soundToPlay != silence){
 				GetComponent<AudioSource>().PlayOneShot(soundToPlay); }

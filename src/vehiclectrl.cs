@@ -109,7 +109,7 @@ public void fillerUp()
 
 public IEnumerator auxUpdate2()
 {
-	while (0+0 == 0)
+	while (true)
 	{
 		if (isEnabled == true)
 		{	
@@ -219,10 +219,9 @@ public void onDismount ()
 	if (vehicle == "Car")
 	{
 		Player.transform.position = transform.position;
-		float _playerOrgpos_y0 = Player.transform.position.y + 10;
-		Vector3 _trgplayerpos0 = Player.transform.position;
-		_trgplayerpos0.y = _playerOrgpos_y0;
-		Player.transform.position = _trgplayerpos0;
+		Vector3 raised = Player.transform.position;
+		raised.y += 10;
+		Player.transform.position = raised;
 		gotoOff = true;
 	}
 	Player.transform.localScale = new Vector3((float)playerScale, (float)playerScale, (float)playerScale);

@@ -18,8 +18,7 @@ public AudioClip soundNoway;
 public GUISkin Skin;
 
 public void Start () {
-	var temp = GameObject.FindWithTag("Player");
-	chara = temp.transform;
+	chara = GameObject.FindWithTag("Player").transform;
 }
 public void Update () {
 	if (Vector3.Distance(chara.position, transform.position) < 15) {

@@ -10,7 +10,6 @@ public class LC_Shard : MonoBehaviour
 	
 	public void Update () 
 	{
-		bool weAre = true;
 		if(Vector3.Distance(chara.position, transform.position) < 15)
 		{
 			GUI_Game.gui_tooltip = "Power Brick Shard";
@@ -20,7 +19,7 @@ public class LC_Shard : MonoBehaviour
 		if(Vector3.Distance(chara.position, transform.position) > 15)
 			inRange = false;
 		
-		if(inRange == weAre && Input.GetButtonDown("Fire3"))
+		if(inRange && Input.GetButtonDown("Fire3"))
 		{
 			StartCoroutine(this.yay());
 		}

@@ -372,8 +372,7 @@ public class gui_maproom : MonoBehaviour
 	
 	public IEnumerator cutscenePlaySpace (string level, string dest)
 	{
-		GameObject bullet = GameObject.Find("Earth Decor/Bridge Amb");
-		Destroy(bullet);
+		Destroy(GameObject.Find("Earth Decor/Bridge Amb"));
 
 		audio.volume = 2f;
 		showDestination = "Now travelling to " + level;

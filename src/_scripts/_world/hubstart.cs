@@ -261,8 +261,7 @@ public class hubstart : MonoBehaviour {
 		PlayerPrefs.SetString("Level", Application.loadedLevelName);		//add the current level name to the string
 		
 		for (int i = 0; i < 20; i++) {	//save inventory
-			string invName = "inv" + i + string.Empty;
-			PlayerPrefs.SetString(invName, GUI_Game.inventoryArray[i]);
+			PlayerPrefs.SetString("inv" + i, GUI_Game.inventoryArray[i]);
 		}
 	}
 }

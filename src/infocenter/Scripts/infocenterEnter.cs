@@ -11,8 +11,6 @@ public class infocenterEnter : MonoBehaviour
 	
 	public void Update () 
 	{
-		bool valid = true;
-		
 		if(Vector3.Distance(chara.position, transform.position) < 40)
 		{
 			if(!inRange) GUI_Game.gui_tooltip = "Information Center";	
@@ -22,7 +20,7 @@ public class infocenterEnter : MonoBehaviour
 		if(Vector3.Distance(chara.position, transform.position) > 40)
 			inRange = false;
 		
-		if(inRange == valid && Input.GetButtonDown("Fire3"))
+		if(inRange && Input.GetButtonDown("Fire3"))
 		{
 			if(Level3Start.levelProgress == 3)
 				SendMessage("GoInside", 0);
