@@ -68,7 +68,7 @@ public class Jukebox : MonoBehaviour
 
 	}
 	
-	public void newTrack(object track)
+	public void newTrack(int track)
 	{
 		if((GUI_Game.studs - 5) >= 0)
 		{
@@ -80,13 +80,13 @@ public class Jukebox : MonoBehaviour
 			if(hub == true)
 			{
 				musicCtrl.changeMusic = true;
-				musicCtrl.music_numb = (int)track + 8;
+				musicCtrl.music_numb = track + 8;
 			}
 			else
 				{
 				// Selects one of the tracks from the music array to the first audio source
 				audio.Stop();
-				audio.clip = musicArray[(int)track];
+				audio.clip = musicArray[track];
 				audio.Play();
 				}
 		}

@@ -70,13 +70,12 @@ public class Level2Start : MonoBehaviour
 		}
 	}
 
-	public void cameras(object idx)
+	public void cameras(int idx)
 	{
 		this.camArray[0].camera.enabled = false;
 		this.camArray[1].camera.enabled = false;
 		this.camArray[2].camera.enabled = false;
-		GameObject[] array = this.camArray;
-		array[RuntimeServices.NormalizeArrayIndex((Array)array, RuntimeServices.UnboxInt32(idx))].camera.enabled = true;
+		this.camArray[idx].camera.enabled = true;
 	}
 
 	public void OnGUI()

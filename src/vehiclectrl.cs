@@ -22,7 +22,7 @@ private bool isLand;
 
 private bool didFill;
 private Vector3 playerPos;
-private object playerScale;
+private float playerScale;
 private float vehiPlayerScale;
 private Vector3 vehiclePos;
 private Quaternion vehicleRot;
@@ -224,7 +224,7 @@ public void onDismount ()
 		Player.transform.position = raised;
 		gotoOff = true;
 	}
-	Player.transform.localScale = new Vector3((float)playerScale, (float)playerScale, (float)playerScale);
+	Player.transform.localScale = new Vector3(playerScale, playerScale, playerScale);
 	mainCamera.active = true;
 	vehicleCamera.active = false;
 	vehiclePlayer.transform.localScale = Vector3.zero;

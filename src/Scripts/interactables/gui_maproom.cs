@@ -384,46 +384,46 @@ public class gui_maproom : MonoBehaviour
 		Application.LoadLevel(dest);
 	}
 		
-	public void addCharacter (object numb, object chara)
+	public void addCharacter (int teamSlot, int character)
 	{
 		audio.PlayOneShot(soundButton);
 	
-		if ((int)chara == 0)
+		if (character == 0)
 		{
-			setChar(numb, chara);
+			setChar(teamSlot, character);
 		}
-		if ((int)chara < 6 && (int)chara >= 1 && GUI_Game.legoCity == 1)
+		if (character < 6 && character >= 1 && GUI_Game.legoCity == 1)
 		{
-			setChar(numb, chara);
+			setChar(teamSlot, character);
 		}
-		if ((int)chara < 10 && (int)chara >= 6 && GUI_Game.ninjaValley == 1)
+		if (character < 10 && character >= 6 && GUI_Game.ninjaValley == 1)
 		{
-			setChar(numb, chara);
+			setChar(teamSlot, character);
 		}
-		if ((int)chara < 15 && (int)chara >= 10 && GUI_Game.castleIsland == 1)
+		if (character < 15 && character >= 10 && GUI_Game.castleIsland == 1)
 		{
-			setChar(numb, chara);
+			setChar(teamSlot, character);
 		}
-		if ((int)chara < 20 && (int)chara >= 15 && GUI_Game.sandyBay == 1)
+		if (character < 20 && character >= 15 && GUI_Game.sandyBay == 1)
 		{
-			setChar(numb, chara);
+			setChar(teamSlot, character);
 		}
-		if ((int)chara < 25 && (int)chara >= 20 && GUI_Game.adventureIsland == 1)
+		if (character < 25 && character >= 20 && GUI_Game.adventureIsland == 1)
 		{
-			setChar(numb, chara);
+			setChar(teamSlot, character);
 		}
 	}
 	
-	public void setChar (object numb, object chara)
+	public void setChar (int teamSlot, int character)
 	{
-		if ((int)numb == 3)
+		if (teamSlot == 3)
 		{
-			GUI_Game.newLevel3 = characters[(int)chara];
+			GUI_Game.newLevel3 = characters[character];
 		}
 		
-		if ((int)numb == 4)
+		if (teamSlot == 4)
 		{
-			GUI_Game.newLevel4 = characters[(int)chara];
+			GUI_Game.newLevel4 = characters[character];
 		}
 	}
 }
