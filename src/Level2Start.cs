@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Level2Start : MonoBehaviour
@@ -92,7 +91,7 @@ public class Level2Start : MonoBehaviour
 		{
 			return;
 		}
-		this.messageNumb = checked(this.messageNumb + 1);
+		this.messageNumb = this.messageNumb + 1;
 		base.audio.PlayOneShot(this.soundButton);
 		if (this.messageNumb == 4)
 		{

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class legoIslandPapa : MonoBehaviour
@@ -139,7 +138,7 @@ public class legoIslandPapa : MonoBehaviour
 		{
 			return;
 		}
-		this.messageNumb = checked(this.messageNumb + 1);
+		this.messageNumb = this.messageNumb + 1;
 		base.audio.PlayOneShot(this.soundToPlay);
 		base.audio.PlayOneShot(this.soundButton);
 		if (this.messageNumb != this.whenToQuit)

@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class legoIslandStart : MonoBehaviour
@@ -112,7 +109,7 @@ public class legoIslandStart : MonoBehaviour
 		{
 			return;
 		}
-		if (!GUI.Button(new Rect(checked((float) checked(Screen.width / 2 - 20)), 10f, 40f, 20f), "Skip"))
+		if (!GUI.Button(new Rect(Screen.width / 2 - 20, 10f, 40f, 20f), "Skip"))
 		{
 			return;
 		}
@@ -126,7 +123,7 @@ public class legoIslandStart : MonoBehaviour
 			return;
 		}
 		base.audio.PlayOneShot(this.soundButton);
-		this.messageNumb = checked(this.messageNumb + 1);
+		this.messageNumb = this.messageNumb + 1;
 		if (this.messageNumb != 7)
 		{
 			return;

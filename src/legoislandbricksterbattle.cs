@@ -1,9 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using Boo.Lang;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class legoislandbricksterbattle : MonoBehaviour
@@ -57,7 +54,7 @@ public class legoislandbricksterbattle : MonoBehaviour
 			base.transform.localScale = scale;
 			if (this.bricksterHealth != 100)
 			{
-				this.bricksterHealth = checked(this.bricksterHealth + 3);
+				this.bricksterHealth = this.bricksterHealth + 3;
 			}
 			yield return new WaitForSeconds(2f);
 		}
@@ -71,7 +68,7 @@ public class legoislandbricksterbattle : MonoBehaviour
 
 	public void Update()
 	{
-		base.transform.Translate(0f - Time.deltaTime * 12f, 0f, 0f);
+		base.transform.Translate(-Time.deltaTime * 12f, 0f, 0f);
 		RaycastHit raycastHit = default(RaycastHit);
 		if (Physics.Raycast(base.transform.position, -Vector3.up, out raycastHit, 50f))
 		{
@@ -82,7 +79,7 @@ public class legoislandbricksterbattle : MonoBehaviour
 
 	public IEnumerator doStuff()
 	{
-		RuntimeServices.SetProperty(base.collider, "convex", true);
+		((MeshCollider)base.collider).convex = true;
 		this.showGui = true;
 		yield return new WaitForSeconds(15f);
 		base.audio.PlayOneShot(this.bxsterTaunt);
@@ -90,13 +87,13 @@ public class legoislandbricksterbattle : MonoBehaviour
 
 	public void OnCollisionEnter(Collision collision)
 	{
-		if (!RuntimeServices.EqualityOperator(RuntimeServices.GetProperty(collision.gameObject, "tag"), "Projectile"))
+		if (collision.gameObject.tag != "Projectile")
 		{
 			return;
 		}
 		base.audio.PlayOneShot(this.bxsterHit);
-		this.bricksterHealth = checked(this.bricksterHealth - 15);
-		RuntimeServices.SetProperty(collision.gameObject, "tag", "Dead Projectile");
+		this.bricksterHealth = this.bricksterHealth - 15;
+		collision.gameObject.tag = "Dead Projectile";
 		if (this.bricksterHealth > 0)
 		{
 			return;
@@ -114,16 +111,16 @@ public class legoislandbricksterbattle : MonoBehaviour
 		GUI.skin = this.mySkin;
 		if (this.showGui)
 		{
-			GUI.Box(new Rect(checked((float) checked(Screen.width / 2 - 100)), 20f, 75f, 50f), this.bxster_icon);
-			GUI.Box(new Rect(checked((float) checked(Screen.width / 2 - 20)), 25f, (float)this.bricksterHealth, 25f), string.Empty, this.boxHealth);
+			GUI.Box(new Rect(Screen.width / 2 - 100, 20f, 75f, 50f), this.bxster_icon);
+			GUI.Box(new Rect(Screen.width / 2 - 20, 25f, this.bricksterHealth, 25f), string.Empty, this.boxHealth);
 		}
 		if (!this.showDialog)
 		{
 			return;
 		}
-		GUI.Box(checked(new Rect((float)(Screen.width / 2 - 120), (float)(Screen.height / 2 - 70), 240f, 140f)), "The Brickster");
-		GUI.Label(checked(new Rect((float)(Screen.width / 2 - 110), (float)(Screen.height / 2 - 55), 220f, 105f)), "Argh! The wheels are jammed! You got me this time, Pepper. But I'll be back!");
-		if (!GUI.Button(checked(new Rect((float)(Screen.width / 2 - 110), (float)(Screen.height / 2 + 45), 220f, 20f)), "[Continue]"))
+		GUI.Box(new Rect(Screen.width / 2 - 120, Screen.height / 2 - 70, 240f, 140f), "The Brickster");
+		GUI.Label(new Rect(Screen.width / 2 - 110, Screen.height / 2 - 55, 220f, 105f), "Argh! The wheels are jammed! You got me this time, Pepper. But I'll be back!");
+		if (!GUI.Button(new Rect(Screen.width / 2 - 110, Screen.height / 2 + 45, 220f, 20f), "[Continue]"))
 		{
 			return;
 		}

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class legoislandinfomaniac : MonoBehaviour
@@ -87,7 +86,7 @@ public class legoislandinfomaniac : MonoBehaviour
 		if (legoIslandStart.legoIslandProgress == 1)
 		{
 			base.audio.PlayOneShot(this.sound_newquest);
-			legoIslandStart.legoIslandProgress = checked(legoIslandStart.legoIslandProgress + 1);
+			legoIslandStart.legoIslandProgress = legoIslandStart.legoIslandProgress + 1;
 			GUI_Game.goal1 = "- Go to the Pizzeria! Papa has something to tell you!";
 		}
 	}

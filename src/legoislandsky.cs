@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class legoislandsky : MonoBehaviour
@@ -116,7 +115,7 @@ public class legoislandsky : MonoBehaviour
 		{
 			return;
 		}
-		this.messageNumb = checked(this.messageNumb + 1);
+		this.messageNumb = this.messageNumb + 1;
 		base.audio.PlayOneShot(this.soundToPlay);
 		base.audio.PlayOneShot(this.soundButton);
 		if (this.messageNumb != this.whenToQuit)
