@@ -21,12 +21,12 @@ public class destroyedPile : MonoBehaviour
 
         if (inRange == true && Input.GetButtonDown("Fire3"))
         {
-            StartCoroutine(sound());
+            StartCoroutine(clearPile());
         }
     }
 
     
-    public IEnumerator sound()
+    public IEnumerator clearPile()
     {
         enabled = false;
         audio.PlayOneShot(soundNewGoal);

@@ -43,12 +43,12 @@ public class legoCityHall : MonoBehaviour
 		{
 			if ( Input.GetButtonDown ("Fire3") )
 			{
-				StartCoroutine( doStuff() );
+				StartCoroutine( enterCityHall() );
 			}
 		}
 	}
 	
-	public IEnumerator doStuff ()
+	public IEnumerator enterCityHall ()
 	{
 		//Play sound, then load city hall
 		this.enabled = false;

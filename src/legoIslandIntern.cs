@@ -32,11 +32,11 @@ public class legoIslandIntern : MonoBehaviour {
 	
 	public IEnumerator  auxUpdate ()
 		{
-		GameObject current = GameObject.FindWithTag("Player");
-		if (Vector3.Distance(current.transform.position, transform.position) < 15){
+		GameObject player = GameObject.FindWithTag("Player");
+		if (Vector3.Distance(player.transform.position, transform.position) < 15){
 			inRange = true;
 			GUI_Game.gui_tooltip = whichOneAmI; }
-		if (Vector3.Distance(current.transform.position, transform.position) > 15){
+		if (Vector3.Distance(player.transform.position, transform.position) > 15){
 			inRange = false; }
 		yield return new WaitForSeconds (0.5f);
 		SendMessage ("auxUpdate");

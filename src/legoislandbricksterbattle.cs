@@ -63,7 +63,7 @@ public class legoislandbricksterbattle : MonoBehaviour
 	public void OnEnable()
 	{
 		base.gameObject.SetActiveRecursively(true);
-		this.StartCoroutine_Auto(this.doStuff());
+		this.StartCoroutine_Auto(this.startBattle());
 	}
 
 	public void Update()
@@ -77,7 +77,7 @@ public class legoislandbricksterbattle : MonoBehaviour
 		}
 	}
 
-	public IEnumerator doStuff()
+	public IEnumerator startBattle()
 	{
 		((MeshCollider)base.collider).convex = true;
 		this.showGui = true;

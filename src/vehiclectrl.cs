@@ -304,17 +304,17 @@ public void OnGUI ()
 	GUI.skin = Skin;
 	if (isEnabled == true)
 	{
-		int ubertranslatex = 0;
+		int buttonOffset = 0;
 		if (isLand == false)
 		{
-			ubertranslatex = 50;
+			buttonOffset = 50;
 		}
 		else
 		{
 			GUI.Box (new Rect (Screen.width / 2 - 120, 10, 240, 30), "");
 			GUI.Label(new Rect (Screen.width / 2 - 115, 15, 290, 20), "Fuel Levels: " + fuel + "%");
 		}
-		if (GUI.Button (new Rect (Screen.width / 2 - ubertranslatex, 15, 100, 22), "Get off Vehicle"))
+		if (GUI.Button (new Rect (Screen.width / 2 - buttonOffset, 15, 100, 22), "Get off Vehicle"))
 		{
     	  	onDismount();
 		}

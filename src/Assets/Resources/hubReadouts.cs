@@ -31,16 +31,16 @@ public void normalAlertNow () {
 	public IEnumerator auxUpdate () {
 		yield return new WaitForSeconds(interval);
 		while (alert == "Normal") {
-			currentTexture = newImgFunc();
+			currentTexture = newTextureIndex();
 			renderer.material.mainTexture = textureArray[currentTexture];
 			yield return new WaitForSeconds(interval);
 		}
 	}
 
-public int newImgFunc() {
-	int idy = Random.Range(0,textureArray.Length);
-	while (idy == currentTexture) idy = Random.Range(0,textureArray.Length);
-	return idy;
+public int newTextureIndex() {
+	int index = Random.Range(0,textureArray.Length);
+	while (index == currentTexture) index = Random.Range(0,textureArray.Length);
+	return index;
 	}
 public void Main () {
 		StartCoroutine(auxUpdate());

@@ -78,8 +78,8 @@ public class changetree : MonoBehaviour
 	
 	public IEnumerator auxUpdate() 
 	{
-		GameObject gameOb = GameObject.FindWithTag("Player");					//Finds the object with the tag "Player"
-		if (Vector3.Distance(gameOb.transform.position, transform.position) < 34)	//If the distance is less than 34...
+		GameObject player = GameObject.FindWithTag("Player");					//Finds the object with the tag "Player"
+		if (Vector3.Distance(player.transform.position, transform.position) < 34)	//If the distance is less than 34...
 			inRange = true;														//...set the inRange variable to true
 		else																		//otherwise...
 			inRange = false;														//...set it to false

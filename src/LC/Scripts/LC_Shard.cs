@@ -21,11 +21,11 @@ public class LC_Shard : MonoBehaviour
 		
 		if(inRange && Input.GetButtonDown("Fire3"))
 		{
-			StartCoroutine(this.yay());
+			StartCoroutine(this.collectShard());
 		}
 	}
 	
-	public IEnumerator yay()
+	public IEnumerator collectShard()
 	{
 		enabled = false;
 		audio.PlayOneShot(soundNewGoal);

@@ -15,7 +15,7 @@ public class infocenterStoryStart : MonoBehaviour
 		Time.timeScale = 0.0001f;
 	}
 	
-	public void buttonz()
+	public void onContinue()
 	{
 		if(messageNumb == 2)
 		{
@@ -37,7 +37,7 @@ public class infocenterStoryStart : MonoBehaviour
 		if(GUI_Game.dialogBox("Small", message, "LEGO Island 3", "[Continue]", Skin))
 		{
 			messageNumb = messageNumb + 1;
-			buttonz();
+			onContinue();
 		}
 	}
 }
