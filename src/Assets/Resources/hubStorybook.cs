@@ -153,11 +153,11 @@ public string getMessage (int page, int story) {
 	return result;
 	}
 
-public bool allowToRead (int idx) {
+public bool allowToRead (int story) {
 	if (GUI_Game.totalProgress <= 4) return false;
 	else if (GUI_Game.totalProgress < 10) {
-		int idy = GUI_Game.totalProgress - 5;
-		if (idx <= idy) return true;
+		int lastUnlocked = GUI_Game.totalProgress - 5;
+		if (story <= lastUnlocked) return true;
 		else return false;
 		}
 	return true;

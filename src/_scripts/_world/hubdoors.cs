@@ -47,7 +47,7 @@ public class hubdoors : MonoBehaviour {
 		}
 	}
 	
-	public void changeCameras (object idx) {
+	public void changeCameras (int idx) {
 		//turn off all cameras
 		cameraArray[0].camera.enabled = false;
 		cameraArray[1].camera.enabled = false;
@@ -56,12 +56,12 @@ public class hubdoors : MonoBehaviour {
 		cameraArray[4].camera.enabled = false;
 		
 		//turn cameras back on
-		if (System.Convert.ToInt32(idx) == 0) {
+		if (idx == 0) {
 			cameraArray[0].camera.enabled = true;	//start cameras
-		}else if (System.Convert.ToInt32(idx) == 1) {
+		}else if (idx == 1) {
 			cameraArray[1].camera.enabled = true;	//bridge camera
 		}else {
-			cameraArray[System.Convert.ToInt32(idx)-1].camera.enabled = true;	//when you click on the map, the doors load the other cameras
+			cameraArray[idx-1].camera.enabled = true;	//when you click on the map, the doors load the other cameras
 		}
 	}
 	
