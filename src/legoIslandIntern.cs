@@ -32,11 +32,11 @@ public class legoIslandIntern : MonoBehaviour {
 	
 	public IEnumerator  auxUpdate ()
 		{
-		GameObject current = GameObject.FindWithTag("Player");
-		if (Vector3.Distance(current.transform.position, transform.position) < 15){
+		GameObject player = GameObject.FindWithTag("Player");
+		if (Vector3.Distance(player.transform.position, transform.position) < 15){
 			inRange = true;
 			GUI_Game.gui_tooltip = whichOneAmI; }
-		if (Vector3.Distance(current.transform.position, transform.position) > 15){
+		if (Vector3.Distance(player.transform.position, transform.position) > 15){
 			inRange = false; }
 		yield return new WaitForSeconds (0.5f);
 		SendMessage ("auxUpdate");
@@ -95,13 +95,11 @@ public class legoIslandIntern : MonoBehaviour {
 		} //end LateUpdate
 
 	public void OnGUI(){
-	bool show_gui = true;
-	if (showGui == show_gui){guiCtrl ();}
+	if (showGui){guiCtrl ();}
 	}
 	
 	public void guiCtrl(){
-	bool yep = true;
-	if (GUI_Game.dialogBox("Small", message, charaName, "[Continue]", mySkin) == yep){
+	if (GUI_Game.dialogBox("Small", message, charaName, "[Continue]", mySkin)){
 			messageNumb ++;
 			if (soundToPlay != silence){
 				GetComponent<AudioSource>().PlayOneShot(soundToPlay); }

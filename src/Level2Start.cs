@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using Boo.Lang.Runtime;
 
 [Serializable]
 public class Level2Start : MonoBehaviour
@@ -70,13 +69,12 @@ public class Level2Start : MonoBehaviour
 		}
 	}
 
-	public void cameras(object idx)
+	public void cameras(int idx)
 	{
 		this.camArray[0].camera.enabled = false;
 		this.camArray[1].camera.enabled = false;
 		this.camArray[2].camera.enabled = false;
-		GameObject[] array = this.camArray;
-		array[RuntimeServices.NormalizeArrayIndex((Array)array, RuntimeServices.UnboxInt32(idx))].camera.enabled = true;
+		this.camArray[idx].camera.enabled = true;
 	}
 
 	public void OnGUI()
@@ -93,7 +91,7 @@ public class Level2Start : MonoBehaviour
 		{
 			return;
 		}
-		this.messageNumb = checked(this.messageNumb + 1);
+		this.messageNumb = this.messageNumb + 1;
 		base.audio.PlayOneShot(this.soundButton);
 		if (this.messageNumb == 4)
 		{

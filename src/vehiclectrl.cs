@@ -22,7 +22,7 @@ private bool isLand;
 
 private bool didFill;
 private Vector3 playerPos;
-private object playerScale;
+private float playerScale;
 private float vehiPlayerScale;
 private Vector3 vehiclePos;
 private Quaternion vehicleRot;
@@ -109,7 +109,7 @@ public void fillerUp()
 
 public IEnumerator auxUpdate2()
 {
-	while (0+0 == 0)
+	while (true)
 	{
 		if (isEnabled == true)
 		{	
@@ -219,13 +219,12 @@ public void onDismount ()
 	if (vehicle == "Car")
 	{
 		Player.transform.position = transform.position;
-		float _playerOrgpos_y0 = Player.transform.position.y + 10;
-		Vector3 _trgplayerpos0 = Player.transform.position;
-		_trgplayerpos0.y = _playerOrgpos_y0;
-		Player.transform.position = _trgplayerpos0;
+		Vector3 raised = Player.transform.position;
+		raised.y += 10;
+		Player.transform.position = raised;
 		gotoOff = true;
 	}
-	Player.transform.localScale = new Vector3((float)playerScale, (float)playerScale, (float)playerScale);
+	Player.transform.localScale = new Vector3(playerScale, playerScale, playerScale);
 	mainCamera.active = true;
 	vehicleCamera.active = false;
 	vehiclePlayer.transform.localScale = Vector3.zero;
@@ -305,17 +304,17 @@ public void OnGUI ()
 	GUI.skin = Skin;
 	if (isEnabled == true)
 	{
-		int ubertranslatex = 0;
+		int buttonOffset = 0;
 		if (isLand == false)
 		{
-			ubertranslatex = 50;
+			buttonOffset = 50;
 		}
 		else
 		{
 			GUI.Box (new Rect (Screen.width / 2 - 120, 10, 240, 30), "");
 			GUI.Label(new Rect (Screen.width / 2 - 115, 15, 290, 20), "Fuel Levels: " + fuel + "%");
 		}
-		if (GUI.Button (new Rect (Screen.width / 2 - ubertranslatex, 15, 100, 22), "Get off Vehicle"))
+		if (GUI.Button (new Rect (Screen.width / 2 - buttonOffset, 15, 100, 22), "Get off Vehicle"))
 		{
     	  	onDismount();
 		}
