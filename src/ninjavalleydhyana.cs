@@ -21,8 +21,7 @@ public class ninjavalleydhyana : MonoBehaviour {
 	public GUISkin Skin;
 	
 	public void Start() {
-		GameObject obj = GameObject.FindWithTag("Player");
-		chara = obj.transform;
+		chara = GameObject.FindWithTag("Player").transform;
 	}
 		
 	public void Update() {

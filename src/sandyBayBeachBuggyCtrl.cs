@@ -70,8 +70,6 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 
 	public virtual void Update()
 	{
-		sandyBayBeachBuggyCtrl self_;
-		self_ = this;
 		//if chara is close
 		if (Vector3.Distance(chara.transform.position,this.transform.position) < 15)
 		{
@@ -99,7 +97,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		//when the main camera is back on during the game, the player left the buggy: end the game
 		else if (playingGame && mainCamera.active)
 		{
-			self_.endGame((object)1);
+			endGame((object)1);
 		}
 	}
 
@@ -238,8 +236,6 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		sandyBayBeachBuggyCtrl self_;
-		self_ = this;
 		if (showDialog)
 		{
 			//display dialog
@@ -250,7 +246,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 				//start game:
 				if (((int)clock) != 0)
 				{
-					StartCoroutine(self_.startGame());
+					StartCoroutine(startGame());
 				}
 				//play sound
 				audio.PlayOneShot(soundButton);
@@ -261,7 +257,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 			//set gui skin:
 			GUI.skin = Skin;
 			//display timer:
-			GUI.Box(new Rect((float)(Screen.width / 2 - 100),45,200,25),self_.getClock(clock).ToString());
+			GUI.Box(new Rect((float)(Screen.width / 2 - 100),45,200,25),getClock(clock).ToString());
 			//display checkpoint counter:
 			GUI.Box(new Rect((float)(Screen.width / 2 - 100),75,200,25),"Checkpoints: " + chpts);
 		}

@@ -26,8 +26,6 @@ public class sandyBayBossCannon : MonoBehaviour
 
 	public virtual void Update()
 	{
-		sandyBayBossCannon self_;
-		self_ = this;
 		//if player is close
 		if (Vector3.Distance(chara.position,transform.position) < 30)
 		{
@@ -66,7 +64,7 @@ public class sandyBayBossCannon : MonoBehaviour
 				//wait
 				usedUp = true;
 				countdown = 30;
-				StartCoroutine(self_.myCountdown());
+				StartCoroutine(myCountdown());
 				bodyColor.materials[0].color = Color.red;
 			}
 			else

@@ -37,9 +37,7 @@ public class sandyBayDrScience : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject player_obj;
-		player_obj = GameObject.FindWithTag("Player");
-		chara = player_obj.transform;
+		chara = GameObject.FindWithTag("Player").transform;
 	}
 
 	public virtual void Update()
@@ -152,8 +150,6 @@ public class sandyBayDrScience : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		sandyBayDrScience self_;
-		self_ = this;
 		if (!showGui)
 		{
 			return;
@@ -178,12 +174,12 @@ public class sandyBayDrScience : MonoBehaviour
 				//if was intro, start rest of cutscene:
 				if (((int)whenToQuit) == 8)
 				{
-					StartCoroutine(self_.events());
+					StartCoroutine(events());
 				}
 				//if was end of outro, start end of cutscbe:
 				if (((int)whenToQuit) == 6)
 				{
-					StartCoroutine(self_.byeByeBye());
+					StartCoroutine(byeByeBye());
 				}
 			}
 		}

@@ -123,8 +123,7 @@ public class adventureIslandVolcano : MonoBehaviour
         
         audio.PlayOneShot(soundSinister);
         
-        GameObject t = GameObject.Find("Terrain");
-        t.active = false;
+        GameObject.Find("Terrain").active = false;
         
         sinister.transform.position = new Vector3(1355, 17.5f, 1300);
         sinister.transform.localScale = new Vector3(4.1f, 4.1f, 4.1f);

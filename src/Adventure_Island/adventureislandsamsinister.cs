@@ -136,11 +136,9 @@ public class adventureislandsamsinister : MonoBehaviour
    }
    
    public void OnGUI() {
-      bool boxOpen = true;
-      
       GUI.skin = Skin;
       
-      if (showGui == boxOpen) {
+      if (showGui == true) {
       
          GUI.Box (new Rect (Screen.width/2-150,Screen.height/2-100, 300,200), charaName);
          GUI.Label (new Rect (Screen.width/2-140,Screen.height/2-85,280,150),message);
@@ -157,10 +155,9 @@ public class adventureislandsamsinister : MonoBehaviour
                messageNumb = 1;
             
                if (adventureIslandStart.adventureIslandProgress == 8) {
-                  Transform b = cagedDinosaur.transform;
                   bossDinosaur.gameObject.active = true;
-                  bossDinosaur.transform.position = b.position;
-                  bossDinosaur.transform.rotation = b.rotation;
+                  bossDinosaur.transform.position = cagedDinosaur.transform.position;
+                  bossDinosaur.transform.rotation = cagedDinosaur.transform.rotation;
                   bossDinosaur.transform.localScale = new Vector3(50, 50, 50);
                   Destroy(cagedDinosaur);
                   musicCtrl.changeMusic = true;

@@ -27,7 +27,6 @@ public class ninjaValleyPrisoners : MonoBehaviour {
 	//----------------------------------------------
 
 	void Update () {
-		bool STrue = true;
 		if (messageNumb == 1) {
 			charaName = "Red Greenbase";
 			message = "Uh oh!";
@@ -85,7 +84,7 @@ public class ninjaValleyPrisoners : MonoBehaviour {
 		}
 		if (messageNumb == 12) showGui = false;
 		
-		if (ninjaValleyStart.NV_progress == 3 && inRange == STrue) {
+		if (ninjaValleyStart.NV_progress == 3 && inRange == true) {
 			if (Input.GetButtonDown("Fire3")) {
 				showGui = true;
 				Time.timeScale = 0.00001f;
@@ -118,14 +117,13 @@ public class ninjaValleyPrisoners : MonoBehaviour {
 	//----------------------------------------------
 
 	void OnGUI () {
-		bool STrue = true;
 		GUI.skin = Skin;
-		if (showGui == STrue) {
+		if (showGui == true) {
 			GUI.Box(new Rect (Screen.width/2 - 130, Screen.height/2 - 100, 260, 200),charaName);
 			GUI.Label(new Rect (Screen.width/2 - 120, Screen.height/2 - 80, 240, 170),message);
 		}
 
-		if (showGui == STrue) {
+		if (showGui == true) {
 			if (GUI.Button(new Rect (Screen.width/2 - 120, Screen.height/2 + 70, 240, 20),"[Continue]")){ 
 				messageNumb += 1;
 				audio.PlayOneShot(soundButton);

@@ -23,8 +23,7 @@ public class ninjaValleyTargetPractice : MonoBehaviour {
 	//---------------------------------------------
 	
 	public void Start () {
-		GameObject Cp = GameObject.FindWithTag("Player");
-		chara = Cp.transform;
+		chara = GameObject.FindWithTag("Player").transform;
 		mainCamera = Camera.main.gameObject;
 		
 	}
@@ -97,7 +96,7 @@ public class ninjaValleyTargetPractice : MonoBehaviour {
 	
 	public void throwSpike () {
 		audio.PlayOneShot(soundThrow);
-		GameObject newSpike = (GameObject)Instantiate(spike,new Vector3(transform.position.x,transform.position.y,transform.position.z),transform.rotation);
+		GameObject newSpike = (GameObject)Instantiate(spike,transform.position,transform.rotation);
 		newSpike.rigidbody.velocity = transform.forward * 50;
 	}
 

@@ -141,8 +141,7 @@ public class castleIslandPrisoners : MonoBehaviour
 	
 	public void Main ()
 	{
-		castleIslandPrisoners b = this;
-		StartCoroutine(b.auxUpdate());
+		StartCoroutine(auxUpdate());
 	}
 	
 	public void OnGUI() 

@@ -160,7 +160,6 @@ if(dialogNumb==2)
 
 	public void Main()
 	{
-		castleIslandVladek b = this;
-		StartCoroutine(b.auxUpdate());
+		StartCoroutine(auxUpdate());
 	}
 }

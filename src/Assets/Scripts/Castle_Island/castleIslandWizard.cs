@@ -136,8 +136,7 @@ public class castleIslandWizard : MonoBehaviour
 
 	public void Main()
 	{
-		castleIslandWizard b = this;
-		StartCoroutine(b.auxUpdate());
+		StartCoroutine(auxUpdate());
 	}
 	
 }
