@@ -29,7 +29,7 @@ public class FinaleBoss : MonoBehaviour {
 		countdownTaunt = (countdownTaunt - 1);
 		if (countdown == 0)
 		{
-			yield return new WaitForSeconds((float)(5));
+			yield return new WaitForSeconds(5);
 			countdown = (45);
 			if (whichPlatform == 31)
 			{
@@ -41,7 +41,7 @@ public class FinaleBoss : MonoBehaviour {
 	}
 	
 	public void openDialog(System.Object audioToPlay) {
-		Time.timeScale = ((float)0.0000100000);
+		Time.timeScale = 0.00001f;
 		GUI_Game.dialogOpen = true;
 		if (System.Object.Equals(audioToPlay, 1))
 		{

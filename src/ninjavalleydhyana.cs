@@ -25,7 +25,7 @@ public class ninjavalleydhyana : MonoBehaviour {
 	}
 		
 	public void Update() {
-		if (Vector3.Distance(chara.position, transform.position) < (float)(15)) {
+		if (Vector3.Distance(chara.position, transform.position) < 15) {
 			if (!inRange) {
 				GUI_Game.gui_tooltip = "Dhyana";
 			}
@@ -38,7 +38,7 @@ public class ninjavalleydhyana : MonoBehaviour {
 				audio.PlayOneShot(soundDhyana);
 				showGui = true;
 				GUI_Game.dialogOpen = true;
-				Time.timeScale = ((float)0.001000000);
+				Time.timeScale = 0.001f;
 			}
 		}
 		charaName = "Dhyana";

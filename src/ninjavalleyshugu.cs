@@ -25,7 +25,7 @@ public class ninjavalleyshugu : MonoBehaviour {
 	}
 		
 	public void Update() {
-		if (Vector3.Distance(chara.position, transform.position) < (float)(15)) {
+		if (Vector3.Distance(chara.position, transform.position) < 15) {
 			if (!inRange) {
 				GUI_Game.gui_tooltip = "Shugu";
 			}
@@ -38,7 +38,7 @@ public class ninjavalleyshugu : MonoBehaviour {
 				audio.PlayOneShot(soundShugu);
 				showGui = true;
 				GUI_Game.dialogOpen = true;
-				Time.timeScale = ((float)0.001000000);
+				Time.timeScale = 0.001f;
 			}
 		}
 		charaName = "Shugu";
@@ -166,7 +166,7 @@ public class ninjavalleyshugu : MonoBehaviour {
 			audio.PlayOneShot(soundButton);
 			audio.PlayOneShot(soundToPlay);
 			if (messageNumb == whenToQuit) {
-				Time.timeScale = ((float)1);
+				Time.timeScale = 1;
 				GUI_Game.dialogOpen = false;
 				showGui = false;
 				messageNumb = (1);

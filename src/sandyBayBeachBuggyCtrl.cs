@@ -97,7 +97,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		//when the main camera is back on during the game, the player left the buggy: end the game
 		else if (playingGame && mainCamera.active)
 		{
-			endGame((object)1);
+			endGame(1);
 		}
 	}
 
@@ -112,7 +112,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		//game's over, player wins (unless he left the buggy)
 		if (playingGame)
 		{
-			endGame((object)0);
+			endGame(0);
 		}
 	}
 
@@ -200,7 +200,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		{
 			charaName = "Success!";
 			int pts;
-			pts = ((int)chpts) * 3;
+			pts = chpts * 3;
 			//add points
 			GUI_Game.points = GUI_Game.points + pts;
 			//text to add
@@ -220,12 +220,12 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		{
 			checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, i)].active = false;
 		}
-		chkpt = ((int)chkpt) + 1;
+		chkpt = chkpt + 1;
 		//play checkpoint sound
 		audio.PlayOneShot(soundYay);
-		chpts = ((int)chpts) + 1;
+		chpts = chpts + 1;
 		//reset to 1st checkpoint and update counter if its the last one
-		if (((int)chkpt) == Extensions.get_length(checkpoints))
+		if (chkpt == Extensions.get_length(checkpoints))
 		{
 			//update counter to reflect we've gotten them all:
 			chkpt = 0;
@@ -244,7 +244,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 				GUI_Game.openCloseDialog(false,true);
 				showDialog = false;
 				//start game:
-				if (((int)clock) != 0)
+				if (clock != 0)
 				{
 					StartCoroutine(startGame());
 				}
@@ -257,9 +257,9 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 			//set gui skin:
 			GUI.skin = Skin;
 			//display timer:
-			GUI.Box(new Rect((float)(Screen.width / 2 - 100),45,200,25),getClock(clock).ToString());
+			GUI.Box(new Rect(Screen.width / 2 - 100,45,200,25),getClock(clock).ToString());
 			//display checkpoint counter:
-			GUI.Box(new Rect((float)(Screen.width / 2 - 100),75,200,25),"Checkpoints: " + chpts);
+			GUI.Box(new Rect(Screen.width / 2 - 100,75,200,25),"Checkpoints: " + chpts);
 		}
 	}
 

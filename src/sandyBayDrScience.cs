@@ -70,78 +70,78 @@ public class sandyBayDrScience : MonoBehaviour
 		whenToQuit = 2;
 		soundToPlay = soundButton;
 		//if the cutscene's already played out, but the portal isn't yet activated
-		if (((int)sandyBayStart.sandyBayProgress) == 1)
+		if (sandyBayStart.sandyBayProgress == 1)
 		{
 			message = "This portal is complicated to work, but very fun!";
 		}
 		//if the cutscene is just starting, and the protagonists show up
-		if (((int)sandyBayStart.sandyBayProgress) == 2)
+		if (sandyBayStart.sandyBayProgress == 2)
 		{
 			whenToQuit = 8;
-			if (((int)messageNumb) == 1)
+			if (messageNumb == 1)
 			{
 				message = "Oh, hello! What can I do for you?";
 				soundToPlay = soundPepper;
 			}
-			if (((int)messageNumb) == 2)
+			if (messageNumb == 2)
 			{
 				charaName = "Pepper Roni";
 				soundToPlay = soundDrScience;
 				message = "Hi there! Are you Dr. Science?";
 			}
-			if (((int)messageNumb) == 3)
+			if (messageNumb == 3)
 			{
 				message = "Sure am. What can I do for you?";
 				soundToPlay = soundSky;
 			}
-			if (((int)messageNumb) == 4)
+			if (messageNumb == 4)
 			{
 				charaName = "Sky Lane";
 				soundToPlay = soundDrScience;
 				message = "You see, we're from LEGO Island, and...";
 			}
-			if (((int)messageNumb) == 5)
+			if (messageNumb == 5)
 			{
 				message = "Oh gosh, are you? I'm real sorry about what happenned there...";
 				soundToPlay = soundPepper;
 			}
-			if (((int)messageNumb) == 6)
+			if (messageNumb == 6)
 			{
 				charaName = "Pepper Roni";
 				soundToPlay = soundDrScience;
 				message = "We talked to Sparky, and he gave us this flash drive. We were hoping you could get us to Ogel Prime?";
 			}
-			if (((int)messageNumb) == 7)
+			if (messageNumb == 7)
 			{
 				message = "Can do! Just let me plug it in and activate the portal...";
 			}
 		}
 		//after the cutscene, the portal has been activated
-		if (((int)sandyBayStart.sandyBayProgress) == 3)
+		if (sandyBayStart.sandyBayProgress == 3)
 		{
 			whenToQuit = 6;
-			if (((int)messageNumb) == 1)
+			if (messageNumb == 1)
 			{
 				charaName = "Sky Lane";
 				message = "Dr. Science, what's going on?";
 				soundToPlay = soundDrScience;
 			}
-			if (((int)messageNumb) == 2)
+			if (messageNumb == 2)
 			{
 				message = "Uh oh...";
 				soundToPlay = soundPepper;
 			}
-			if (((int)messageNumb) == 3)
+			if (messageNumb == 3)
 			{
 				charaName = "Pepper Roni";
 				message = "What is it?";
 				soundToPlay = soundDrScience;
 			}
-			if (((int)messageNumb) == 4)
+			if (messageNumb == 4)
 			{
 				message = "I don't know how, but Ogel Prime is feeding us feedback! It's creating a hole in Spacetime over Sandy Bay!";
 			}
-			if (((int)messageNumb) == 5)
+			if (messageNumb == 5)
 			{
 				message = "QUICK!!! KIDS!!!! GET OUTTA HERE!!!";
 			}
@@ -157,13 +157,13 @@ public class sandyBayDrScience : MonoBehaviour
 		//tell the player what happens:
 		if (GUI_Game.dialogBox("Small",message,charaName,"[Continue]",Skin))
 		{
-			messageNumb = ((int)messageNumb) + 1;
+			messageNumb = messageNumb + 1;
 			//play click sound
 			audio.PlayOneShot(soundButton);
 			//play text sound
 			audio.PlayOneShot(soundToPlay);
 			//quit:
-			if (((int)messageNumb) == whenToQuit)
+			if (messageNumb == whenToQuit)
 			{
 				//put player in control:
 				Time.timeScale = 1;
@@ -172,12 +172,12 @@ public class sandyBayDrScience : MonoBehaviour
 				//reset text chunk:
 				messageNumb = 1;
 				//if was intro, start rest of cutscene:
-				if (((int)whenToQuit) == 8)
+				if (whenToQuit == 8)
 				{
 					StartCoroutine(events());
 				}
 				//if was end of outro, start end of cutscbe:
-				if (((int)whenToQuit) == 6)
+				if (whenToQuit == 6)
 				{
 					StartCoroutine(byeByeBye());
 				}
