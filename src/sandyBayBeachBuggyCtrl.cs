@@ -10,8 +10,8 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 {
 	public GameObject[] checkpoints;
 	// Private Stuff
-	private int chkpt;
-	private int chpts;
+	private int checkpointNumb;
+	private int checkpointsPassed;
 	private Vector3[] obspos;
 	private Quaternion[] obsrot;
 	private int clock;
@@ -37,8 +37,8 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 
 	public sandyBayBeachBuggyCtrl()
 	{
-		chkpt = 0;
-		chpts = 0;
+		checkpointNumb = 0;
+		checkpointsPassed = 0;
 		clock = 120;
 		inRange = false;
 		showDialog = false;
@@ -117,19 +117,19 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 	}
 
 	[DuckTyped()]
-	public virtual object getClock(object idx)
+	public virtual object getClock(object time)
 	{
-		object min;
-		object sec;
-		min = RuntimeServices.InvokeBinaryOperator("op_Modulus", idx, 60);
-		sec = RuntimeServices.InvokeBinaryOperator("op_Division", idx, 60);
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", min, 9)))
+		object seconds;
+		object minutes;
+		seconds = RuntimeServices.InvokeBinaryOperator("op_Modulus", time, 60);
+		minutes = RuntimeServices.InvokeBinaryOperator("op_Division", time, 60);
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", seconds, 9)))
 		{
-			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", sec, ":"), min));
+			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", minutes, ":"), seconds));
 		}
 		else
 		{
-			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", sec, ":0"), min));
+			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", minutes, ":0"), seconds));
 		}
 	}
 
@@ -150,9 +150,9 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		//activate FIRST checkpoint only
 		checkpoints[0].active = true;
 		//reset to first checkpoint
-		chkpt = 0;
+		checkpointNumb = 0;
 		//counter variable for # of checkpoints driven through
-		chpts = 0;
+		checkpointsPassed = 0;
 		//put player in buggy and turn off his speed
 		object vehicleScript = vehicle.GetComponent(typeof(vehiclectrl));
 		//call the "onMount" function
@@ -200,11 +200,11 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		{
 			charaName = "Success!";
 			int pts;
-			pts = chpts * 3;
+			pts = checkpointsPassed * 3;
 			//add points
 			GUI_Game.points = GUI_Game.points + pts;
 			//text to add
-			message = "By driving through " + chpts + " checkpoints, you have earned " + pts + " points.";
+			message = "By driving through " + checkpointsPassed + " checkpoints, you have earned " + pts + " points.";
 		}
 		else
 		{
@@ -220,18 +220,18 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		{
 			checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, i)].active = false;
 		}
-		chkpt = chkpt + 1;
+		checkpointNumb = checkpointNumb + 1;
 		//play checkpoint sound
 		audio.PlayOneShot(soundYay);
-		chpts = chpts + 1;
+		checkpointsPassed = checkpointsPassed + 1;
 		//reset to 1st checkpoint and update counter if its the last one
-		if (chkpt == Extensions.get_length(checkpoints))
+		if (checkpointNumb == Extensions.get_length(checkpoints))
 		{
 			//update counter to reflect we've gotten them all:
-			chkpt = 0;
+			checkpointNumb = 0;
 		}
 		//activate the next checkpoint:
-		checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, chkpt)].active = true;
+		checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, checkpointNumb)].active = true;
 	}
 
 	public virtual void OnGUI()
@@ -259,7 +259,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 			//display timer:
 			GUI.Box(new Rect(Screen.width / 2 - 100,45,200,25),getClock(clock).ToString());
 			//display checkpoint counter:
-			GUI.Box(new Rect(Screen.width / 2 - 100,75,200,25),"Checkpoints: " + chpts);
+			GUI.Box(new Rect(Screen.width / 2 - 100,75,200,25),"Checkpoints: " + checkpointsPassed);
 		}
 	}
 

@@ -27,16 +27,16 @@ public class sandyBayJail : MonoBehaviour
 		}
 	}
 
-	public virtual void changeColor(object t, bool tog)
+	public virtual void changeColor(object key, bool tog)
 	{
 		//turn the key red
 		if (!tog)
 		{
-			toggleArray[RuntimeServices.NormalizeArrayIndex(toggleArray, RuntimeServices.UnboxInt32(t))].renderer.material.color = Color.red;
+			toggleArray[RuntimeServices.NormalizeArrayIndex(toggleArray, RuntimeServices.UnboxInt32(key))].renderer.material.color = Color.red;
 		}
 		else
 		{
-			toggleArray[RuntimeServices.NormalizeArrayIndex(toggleArray, RuntimeServices.UnboxInt32(t))].renderer.material.color = Color.green;
+			toggleArray[RuntimeServices.NormalizeArrayIndex(toggleArray, RuntimeServices.UnboxInt32(key))].renderer.material.color = Color.green;
 		}
 	}
 

@@ -64,8 +64,8 @@ public class sandyBayShip : MonoBehaviour {
 		}
 	}
 	
-	public void leave(bool t) {
-		if (t) {
+	public void leave(bool completed) {
+		if (completed) {
 			if (GUI_Game.sandyBay==0) {
 				GUI_Game.totalProgress++;
 			}

@@ -63,9 +63,9 @@ public class ninjaValleyBoat : MonoBehaviour
         }
     }
 
-    public void leave(bool t)
+    public void leave(bool completed)
     {
-        if (t)
+        if (completed)
         {
             if (GUI_Game.ninjaValley == 0)
                 GUI_Game.totalProgress++;

@@ -45,19 +45,19 @@ public class ninjaValleyTargetPractice : MonoBehaviour {
 		}
 		
 		if (gameActive == false) return;
-		float RInput = Input.GetAxis("Horizontal");
-		float ForwardSpeed = turnSpeed * Time.deltaTime;
+		float turnInput = Input.GetAxis("Horizontal");
+		float turnStep = turnSpeed * Time.deltaTime;
 		Vector3 angles = transform.eulerAngles;
-		angles.y += RInput * ForwardSpeed;
+		angles.y += turnInput * turnStep;
 		transform.eulerAngles = angles;
 		
 		if (Input.GetButtonDown("Fire2")) throwSpike();
 	}
 	//----------------------------------------------
 	
-	public void enable (bool i) {
+	public void enable (bool start) {
 		guiType = "";
-		if (i == true) {
+		if (start == true) {
 			GUI_Game.ctrlOn = false;
 			gameActive = true;
 			timeLeft = 60;
