@@ -191,5 +191,3 @@ public class ninjavalleydhyana : MonoBehaviour {
 	public void Main() {
 	}
 } // end of ninjavalleydhyana
-
-//ninjavalleydhyanabottom

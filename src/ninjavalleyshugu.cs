@@ -183,5 +183,3 @@ public class ninjavalleyshugu : MonoBehaviour {
 	public void Main() {
 	}
 } // end of ninjavalleyshugu
-
-//ninjavalleyshugubottom

@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// show and hide trigger something
 [System.Serializable]
 public class ninjaValleyBoat : MonoBehaviour
 {

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-// show and hide trigger something
 [System.Serializable]
 public class ninjaValleyGenshin : MonoBehaviour
 {
