@@ -4,17 +4,17 @@ using System.Collections;
 [System.Serializable]
 public class FinaleBoss : MonoBehaviour {
 	public Transform chara;
-	public int whichPlatform = (1);
+	public int whichPlatform = 1;
 	public bool inRange = false;
-	public int countdown = (45);
-	public int countdownTaunt = (15);
-	public int health = (100);
+	public int countdown = 45;
+	public int countdownTaunt = 15;
+	public int health = 100;
 	
 	// gui stuff
 	public bool showGui = false;
 	public bool showDialog = true;
 	public string message = System.String.Empty;
-	public int messageNumb = (1);
+	public int messageNumb = 1;
 	public string charaName = System.String.Empty;
 	public AudioClip soundButton;
 	public AudioClip soundBricksterLaugh;
@@ -24,13 +24,13 @@ public class FinaleBoss : MonoBehaviour {
 	public IEnumerator timer() {
 		if (countdown > 0)
 		{
-			countdown = (countdown - 1);
+			countdown = countdown - 1;
 		}
-		countdownTaunt = (countdownTaunt - 1);
+		countdownTaunt = countdownTaunt - 1;
 		if (countdown == 0)
 		{
 			yield return new WaitForSeconds(5);
-			countdown = (45);
+			countdown = 45;
 			if (whichPlatform == 31)
 			{
 				SendMessage("openDialog", 1);

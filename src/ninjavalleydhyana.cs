@@ -16,7 +16,7 @@ public class ninjavalleydhyana : MonoBehaviour {
 	public AudioClip soundSky;
 	public AudioClip soundDhyana;
 	private AudioClip soundToPlay;
-	private int whenToQuit = (0);
+	private int whenToQuit = 0;
 	private Transform chara;
 	public GUISkin Skin;
 	
@@ -43,122 +43,122 @@ public class ninjavalleydhyana : MonoBehaviour {
 		}
 		charaName = "Dhyana";
 		soundToPlay = soundButton;
-		whenToQuit = (2);
-		if (ninjaValleyStart.NV_progress == (0))
+		whenToQuit = 2;
+		if (ninjaValleyStart.NV_progress == 0)
 		{
 			message = "*She simply points to Shugu*";
 		}
-		if (ninjaValleyStart.NV_progress == (1))
+		if (ninjaValleyStart.NV_progress == 1)
 		{
 			message = "Those machines are very dangerous, Jitsuro. Please defeat them soon...";
 		}
-		if (ninjaValleyStart.NV_progress == (3))
+		if (ninjaValleyStart.NV_progress == 3)
 		{
 			message = "The Samurai are holding innocent people. Save them!";
 		}
-		if (ninjaValleyStart.NV_progress == (5))
+		if (ninjaValleyStart.NV_progress == 5)
 		{
 			message = "Our numbers are scarce, and we need to find Shugu, quickly!";
 		}
-		if (ninjaValleyStart.NV_progress == (4))
+		if (ninjaValleyStart.NV_progress == 4)
 		{
-			whenToQuit = (17);
-			if (messageNumb == (1))
+			whenToQuit = 17;
+			if (messageNumb == 1)
 			{
 				message = "Did you rescue them?";
 				soundToPlay = soundPepper;
 			}
-			if (messageNumb == (2))
+			if (messageNumb == 2)
 			{
 				charaName = "Jitsuro";
 				message = "I did indeed...";
 				soundToPlay = soundGenshin;
 			}
-			if (messageNumb == (3))
+			if (messageNumb == 3)
 			{
 				charaName = "Genshin";
 				message = "Very good, but we have more pressing matters on our hands.";
 				soundToPlay = soundButton;
 			}
-			if (messageNumb == (4))
+			if (messageNumb == 4)
 			{
 				charaName = "Genshin";
 				message = "Shugu has dissapeared.";
 				soundToPlay = soundSky;
 			}
-			if (messageNumb == (5))
+			if (messageNumb == 5)
 			{
 				charaName = "Huiko";
 				message = "That's not good. Where did he go?";
 				soundToPlay = soundDhyana;
 			}
-			if (messageNumb == (6))
+			if (messageNumb == 6)
 			{
 				message = "The Brickster and the Samurai are amassing their forces at the Samurai Village. But we think that Shugu is on Ying Yang Island.";
 				soundToPlay = soundPepper;
 			}
-			if (messageNumb == (7))
+			if (messageNumb == 7)
 			{
 				charaName = "Jitsuro";
 				message = "Ying Yang Island?";
 				soundToPlay = soundGenshin;
 			}
-			if (messageNumb == (8))
+			if (messageNumb == 8)
 			{
 				charaName = "Genshin";
 				message = "It's an island in the shape of Ying Yang at the very end of the Ansui river.";
 				soundToPlay = soundPepper;
 			}
-			if (messageNumb == (9))
+			if (messageNumb == 9)
 			{
 				charaName = "Jitsuro";
 				message = "What do we need to do?";
 				soundToPlay = soundDhyana;
 			}
-			if (messageNumb == (10))
+			if (messageNumb == 10)
 			{
 				message = "Go to Ying Yang Island and find Shugu.";
 				soundToPlay = soundPepper;
 			}
-			if (messageNumb == (11))
+			if (messageNumb == 11)
 			{
 				charaName = "Jitsuro";
 				message = "Indeed.";
 			}
-			if (messageNumb == (12))
+			if (messageNumb == 12)
 			{
 				charaName = "LEGO Island 3";
 				message = "*Pepper and Sky begin to walk along.";
 				soundToPlay = soundDhyana;
 			}
-			if (messageNumb == (13))
+			if (messageNumb == 13)
 			{
 				charaName = "Dhyana";
 				message = "Huiko?";
 				soundToPlay = soundSky;
 			}
-			if (messageNumb == (14))
+			if (messageNumb == 14)
 			{
 				charaName = "Huiko";
 				message = "Yes, is there anything wrong?";
 				soundToPlay = soundGenshin;
 			}
-			if (messageNumb == (15))
+			if (messageNumb == 15)
 			{
 				charaName = "Genshin";
 				message = "We would just like to see you for one minute. *Nods to Pepper*. Go along, Jitsuro.";
 				soundToPlay = soundNewGoal;
 			}
-			if (messageNumb == (16))
+			if (messageNumb == 16)
 			{
 				charaName = "LEGO Island 3";
 				message = "NEW GOAL: Find Shugu!";
 			}
 		}
-		if (ninjaValleyStart.NV_progress == (6) && ninjaValleyStart.NV_yiyaisleEnemiesGone == (20))
+		if (ninjaValleyStart.NV_progress == 6 && ninjaValleyStart.NV_yiyaisleEnemiesGone == 20)
 		{
 			jitsuro.SetActiveRecursively(true);
-			ninjaValleyStart.NV_progress = (7);
+			ninjaValleyStart.NV_progress = 7;
 		}
 	}
 			
@@ -167,22 +167,22 @@ public class ninjavalleydhyana : MonoBehaviour {
 			return;
 		}
 		if (GUI_Game.dialogBox("Small", message, charaName, "[Continue]", Skin)) {
-			messageNumb = (messageNumb + 1);
+			messageNumb = messageNumb + 1;
 			audio.PlayOneShot(soundButton);
 			audio.PlayOneShot(soundToPlay);
 			if (messageNumb == whenToQuit) {
 				GUI_Game.openCloseDialog(false, true);
 				showGui = false;
-				messageNumb = (1);
-				if (ninjaValleyStart.NV_progress == (4))
+				messageNumb = 1;
+				if (ninjaValleyStart.NV_progress == 4)
 				{
 					GUI_Game.goal1 = "- Defeat the army at Ying Yang Island: 0/20";
 					yingYangIsland.active = true;
 					yingYangIsland.SetActiveRecursively(true);
-					ninjaValleyStart.NV_progress = (5);
-					GUI_Game.characters[(2)] = System.String.Empty;
-					GUI_Game.characters[(1)] = System.String.Empty;
-					GUI_Game.characters[(3)] = System.String.Empty;
+					ninjaValleyStart.NV_progress = 5;
+					GUI_Game.characters[2] = System.String.Empty;
+					GUI_Game.characters[1] = System.String.Empty;
+					GUI_Game.characters[3] = System.String.Empty;
 				}
 			}
 		}
