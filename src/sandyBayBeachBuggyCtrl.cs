@@ -53,18 +53,18 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		chara = GameObject.FindWithTag("Player");
 		mainCamera = Camera.main.gameObject;
 		//deactivate all checkpoints
-		for (int i = 0; i < Extensions.get_length(checkpoints); i++)
+		for (int i = 0; i < checkpoints.Length; i++)
 		{
-			checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, i)].active = false;
+			checkpoints[i].active = false;
 		}
 		//deactivate all obsticles and save their positions
-		obspos = new Vector3[Extensions.get_length(obsticles)];
-		obsrot = new Quaternion[Extensions.get_length(obsticles)];
-		for (int i = 0; i < Extensions.get_length(obsticles); i++)
+		obspos = new Vector3[obsticles.Length];
+		obsrot = new Quaternion[obsticles.Length];
+		for (int i = 0; i < obsticles.Length; i++)
 		{
-			obspos[RuntimeServices.NormalizeArrayIndex(obspos, i)] = obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].transform.position;
-			obsrot[RuntimeServices.NormalizeArrayIndex(obsrot, i)] = obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].transform.rotation;
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].active = false;
+			obspos[i] = obsticles[i].transform.position;
+			obsrot[i] = obsticles[i].transform.rotation;
+			obsticles[i].active = false;
 		}
 	}
 
@@ -136,14 +136,14 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 	public virtual IEnumerator startGame()
 	{
 		//reactivate all obsticles and reset their positions
-		for (int i = 0; i < Extensions.get_length(obsticles); i++)
+		for (int i = 0; i < obsticles.Length; i++)
 		{
 			//reactivate obsticle
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].active = true;
+			obsticles[i].active = true;
 			//reset position
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].transform.position = obspos[RuntimeServices.NormalizeArrayIndex(obspos, i)];
+			obsticles[i].transform.position = obspos[i];
 			//reset rotation
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].transform.rotation = obsrot[RuntimeServices.NormalizeArrayIndex(obsrot, i)];
+			obsticles[i].transform.rotation = obsrot[i];
 		}
 		//show timer and checkpoint counter
 		showGui = true;
@@ -180,14 +180,14 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		Time.timeScale = 0;
 		GUI_Game.dialogOpen = true;
 		//deactivate all checkpoints
-		for (int i = 0; i < Extensions.get_length(checkpoints); i++)
+		for (int i = 0; i < checkpoints.Length; i++)
 		{
-			checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, i)].active = false;
+			checkpoints[i].active = false;
 		}
 		//deactivate all obsticles
-		for (int i = 0; i < Extensions.get_length(obsticles); i++)
+		for (int i = 0; i < obsticles.Length; i++)
 		{
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].active = false;
+			obsticles[i].active = false;
 		}
 		playingGame = false;
 		showGui = false;
@@ -216,22 +216,22 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 	public virtual void onCheckpoint()
 	{
 		//deactivate current checkpoind
-		for (int i = 0; i < Extensions.get_length(checkpoints); i++)
+		for (int i = 0; i < checkpoints.Length; i++)
 		{
-			checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, i)].active = false;
+			checkpoints[i].active = false;
 		}
 		checkpointNumb = checkpointNumb + 1;
 		//play checkpoint sound
 		audio.PlayOneShot(soundYay);
 		checkpointsPassed = checkpointsPassed + 1;
 		//reset to 1st checkpoint and update counter if its the last one
-		if (checkpointNumb == Extensions.get_length(checkpoints))
+		if (checkpointNumb == checkpoints.Length)
 		{
 			//update counter to reflect we've gotten them all:
 			checkpointNumb = 0;
 		}
 		//activate the next checkpoint:
-		checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, checkpointNumb)].active = true;
+		checkpoints[checkpointNumb].active = true;
 	}
 
 	public virtual void OnGUI()
