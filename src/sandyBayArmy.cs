@@ -4,10 +4,6 @@ using UnityEngine;
 [Serializable]
 public class sandyBayArmy : MonoBehaviour
 {
-	public sandyBayArmy()
-	{
-	}
-
 	public virtual void Update()
 	{
 	}

@@ -119,10 +119,8 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 	[DuckTyped()]
 	public virtual object getClock(object time)
 	{
-		object seconds;
-		object minutes;
-		seconds = RuntimeServices.InvokeBinaryOperator("op_Modulus", time, 60);
-		minutes = RuntimeServices.InvokeBinaryOperator("op_Division", time, 60);
+		object seconds = RuntimeServices.InvokeBinaryOperator("op_Modulus", time, 60);
+		object minutes = RuntimeServices.InvokeBinaryOperator("op_Division", time, 60);
 		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", seconds, 9)))
 		{
 			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", minutes, ":"), seconds));
@@ -199,8 +197,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(idx, 0))
 		{
 			charaName = "Success!";
-			int pts;
-			pts = checkpointsPassed * 3;
+			int pts = checkpointsPassed * 3;
 			//add points
 			GUI_Game.points = GUI_Game.points + pts;
 			//text to add

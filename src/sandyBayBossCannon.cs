@@ -43,8 +43,7 @@ public class sandyBayBossCannon : MonoBehaviour
 			if (!usedUp)
 			{
 				//clone a flying pizza
-				GameObject clone;
-				clone = ((GameObject)(UnityEngine.Object.Instantiate(superPizza)));
+				GameObject clone = (GameObject)Instantiate(superPizza);
 				//move it to the cannon firing position
 				clone.transform.position = transform.position + new Vector3(0,17,15);
 				//reset its Y rotation:

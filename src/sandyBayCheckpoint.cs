@@ -10,10 +10,6 @@ public class sandyBayCheckpoint : MonoBehaviour
 	// Public Stuff
 	public AudioClip soundEnter;
 
-	public sandyBayCheckpoint()
-	{
-	}
-
 	public virtual void Start()
 	{
 		//make this the main controllers GameObject
@@ -25,8 +21,7 @@ public class sandyBayCheckpoint : MonoBehaviour
 		//play the sound
 		audio.PlayOneShot(soundEnter);
 		//tell the GameObject #Controllers I've been reached:
-		object controllerScript;
-		controllerScript = controllers.GetComponent(typeof(sandyBayBeachBuggyCtrl));
+		object controllerScript = controllers.GetComponent(typeof(sandyBayBeachBuggyCtrl));
 		UnityScript.Lang.UnityRuntimeServices.Invoke(controllerScript, "onCheckpoint", new object[]{}, typeof(MonoBehaviour));
 	}
 
