@@ -22,7 +22,7 @@ public class sandyBayCheckpoint : MonoBehaviour
 		audio.PlayOneShot(soundEnter);
 		//tell the GameObject #Controllers I've been reached:
 		object controllerScript = controllers.GetComponent(typeof(sandyBayBeachBuggyCtrl));
-		UnityScript.Lang.UnityRuntimeServices.Invoke(controllerScript, "onCheckpoint", new object[]{}, typeof(MonoBehaviour));
+		UnityRuntimeServices.Invoke(controllerScript, "onCheckpoint", new object[]{}, typeof(MonoBehaviour));
 	}
 
 	public virtual void Main()

@@ -228,9 +228,9 @@ public class sandyBayDrScience : MonoBehaviour
 		sandyBayStart.sandyBayProgress = 4;
 		yield return new WaitForSeconds(10);
 		//destroy portal
-		UnityEngine.Object.Destroy(portal);
+		Destroy(portal);
 		//destroy Dr. Science
-		UnityEngine.Object.Destroy(gameObject);
+		Destroy(gameObject);
 	}
 
 	public virtual void Main()
