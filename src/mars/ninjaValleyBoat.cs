@@ -1,6 +1,5 @@
 using UnityEngine;
 
-// show and hide trigger something
 [System.Serializable]
 public class ninjaValleyBoat : MonoBehaviour
 {
@@ -63,9 +62,9 @@ public class ninjaValleyBoat : MonoBehaviour
         }
     }
 
-    public void leave(bool t)
+    public void leave(bool completed)
     {
-        if (t)
+        if (completed)
         {
             if (GUI_Game.ninjaValley == 0)
                 GUI_Game.totalProgress++;

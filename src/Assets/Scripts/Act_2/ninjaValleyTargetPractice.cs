@@ -23,8 +23,7 @@ public class ninjaValleyTargetPractice : MonoBehaviour {
 	//---------------------------------------------
 	
 	public void Start () {
-		GameObject Cp = GameObject.FindWithTag("Player");
-		chara = Cp.transform;
+		chara = GameObject.FindWithTag("Player").transform;
 		mainCamera = Camera.main.gameObject;
 		
 	}
@@ -46,19 +45,19 @@ public class ninjaValleyTargetPractice : MonoBehaviour {
 		}
 		
 		if (gameActive == false) return;
-		float RInput = Input.GetAxis("Horizontal");
-		float ForwardSpeed = turnSpeed * Time.deltaTime;
+		float turnInput = Input.GetAxis("Horizontal");
+		float turnStep = turnSpeed * Time.deltaTime;
 		Vector3 angles = transform.eulerAngles;
-		angles.y += RInput * ForwardSpeed;
+		angles.y += turnInput * turnStep;
 		transform.eulerAngles = angles;
 		
 		if (Input.GetButtonDown("Fire2")) throwSpike();
 	}
 	//----------------------------------------------
 	
-	public void enable (bool i) {
+	public void enable (bool start) {
 		guiType = "";
-		if (i == true) {
+		if (start == true) {
 			GUI_Game.ctrlOn = false;
 			gameActive = true;
 			timeLeft = 60;
@@ -97,7 +96,7 @@ public class ninjaValleyTargetPractice : MonoBehaviour {
 	
 	public void throwSpike () {
 		audio.PlayOneShot(soundThrow);
-		GameObject newSpike = (GameObject)Instantiate(spike,new Vector3(transform.position.x,transform.position.y,transform.position.z),transform.rotation);
+		GameObject newSpike = (GameObject)Instantiate(spike,transform.position,transform.rotation);
 		newSpike.rigidbody.velocity = transform.forward * 50;
 	}
 

@@ -10,8 +10,8 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 {
 	public GameObject[] checkpoints;
 	// Private Stuff
-	private int chkpt;
-	private int chpts;
+	private int checkpointNumb;
+	private int checkpointsPassed;
 	private Vector3[] obspos;
 	private Quaternion[] obsrot;
 	private int clock;
@@ -37,8 +37,8 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 
 	public sandyBayBeachBuggyCtrl()
 	{
-		chkpt = 0;
-		chpts = 0;
+		checkpointNumb = 0;
+		checkpointsPassed = 0;
 		clock = 120;
 		inRange = false;
 		showDialog = false;
@@ -53,25 +53,23 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		chara = GameObject.FindWithTag("Player");
 		mainCamera = Camera.main.gameObject;
 		//deactivate all checkpoints
-		for (int i = 0; i < Extensions.get_length(checkpoints); i++)
+		for (int i = 0; i < checkpoints.Length; i++)
 		{
-			checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, i)].active = false;
+			checkpoints[i].active = false;
 		}
 		//deactivate all obsticles and save their positions
-		obspos = new Vector3[Extensions.get_length(obsticles)];
-		obsrot = new Quaternion[Extensions.get_length(obsticles)];
-		for (int i = 0; i < Extensions.get_length(obsticles); i++)
+		obspos = new Vector3[obsticles.Length];
+		obsrot = new Quaternion[obsticles.Length];
+		for (int i = 0; i < obsticles.Length; i++)
 		{
-			obspos[RuntimeServices.NormalizeArrayIndex(obspos, i)] = obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].transform.position;
-			obsrot[RuntimeServices.NormalizeArrayIndex(obsrot, i)] = obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].transform.rotation;
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].active = false;
+			obspos[i] = obsticles[i].transform.position;
+			obsrot[i] = obsticles[i].transform.rotation;
+			obsticles[i].active = false;
 		}
 	}
 
 	public virtual void Update()
 	{
-		sandyBayBeachBuggyCtrl self_;
-		self_ = this;
 		//if chara is close
 		if (Vector3.Distance(chara.transform.position,this.transform.position) < 15)
 		{
@@ -99,7 +97,7 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		//when the main camera is back on during the game, the player left the buggy: end the game
 		else if (playingGame && mainCamera.active)
 		{
-			self_.endGame((object)1);
+			endGame(1);
 		}
 	}
 
@@ -114,47 +112,45 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		//game's over, player wins (unless he left the buggy)
 		if (playingGame)
 		{
-			endGame((object)0);
+			endGame(0);
 		}
 	}
 
 	[DuckTyped()]
-	public virtual object getClock(object idx)
+	public virtual object getClock(object time)
 	{
-		object min;
-		object sec;
-		min = RuntimeServices.InvokeBinaryOperator("op_Modulus", idx, 60);
-		sec = RuntimeServices.InvokeBinaryOperator("op_Division", idx, 60);
-		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", min, 9)))
+		object seconds = RuntimeServices.InvokeBinaryOperator("op_Modulus", time, 60);
+		object minutes = RuntimeServices.InvokeBinaryOperator("op_Division", time, 60);
+		if (RuntimeServices.ToBool(RuntimeServices.InvokeBinaryOperator("op_GreaterThan", seconds, 9)))
 		{
-			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", sec, ":"), min));
+			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", minutes, ":"), seconds));
 		}
 		else
 		{
-			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", sec, ":0"), min));
+			return (RuntimeServices.InvokeBinaryOperator("op_Addition", RuntimeServices.InvokeBinaryOperator("op_Addition", minutes, ":0"), seconds));
 		}
 	}
 
 	public virtual IEnumerator startGame()
 	{
 		//reactivate all obsticles and reset their positions
-		for (int i = 0; i < Extensions.get_length(obsticles); i++)
+		for (int i = 0; i < obsticles.Length; i++)
 		{
 			//reactivate obsticle
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].active = true;
+			obsticles[i].active = true;
 			//reset position
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].transform.position = obspos[RuntimeServices.NormalizeArrayIndex(obspos, i)];
+			obsticles[i].transform.position = obspos[i];
 			//reset rotation
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].transform.rotation = obsrot[RuntimeServices.NormalizeArrayIndex(obsrot, i)];
+			obsticles[i].transform.rotation = obsrot[i];
 		}
 		//show timer and checkpoint counter
 		showGui = true;
 		//activate FIRST checkpoint only
 		checkpoints[0].active = true;
 		//reset to first checkpoint
-		chkpt = 0;
+		checkpointNumb = 0;
 		//counter variable for # of checkpoints driven through
-		chpts = 0;
+		checkpointsPassed = 0;
 		//put player in buggy and turn off his speed
 		object vehicleScript = vehicle.GetComponent(typeof(vehiclectrl));
 		//call the "onMount" function
@@ -182,14 +178,14 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		Time.timeScale = 0;
 		GUI_Game.dialogOpen = true;
 		//deactivate all checkpoints
-		for (int i = 0; i < Extensions.get_length(checkpoints); i++)
+		for (int i = 0; i < checkpoints.Length; i++)
 		{
-			checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, i)].active = false;
+			checkpoints[i].active = false;
 		}
 		//deactivate all obsticles
-		for (int i = 0; i < Extensions.get_length(obsticles); i++)
+		for (int i = 0; i < obsticles.Length; i++)
 		{
-			obsticles[RuntimeServices.NormalizeArrayIndex(obsticles, i)].active = false;
+			obsticles[i].active = false;
 		}
 		playingGame = false;
 		showGui = false;
@@ -201,12 +197,11 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 		if (RuntimeServices.EqualityOperator(idx, 0))
 		{
 			charaName = "Success!";
-			int pts;
-			pts = ((int)chpts) * 3;
+			int pts = checkpointsPassed * 3;
 			//add points
 			GUI_Game.points = GUI_Game.points + pts;
 			//text to add
-			message = "By driving through " + chpts + " checkpoints, you have earned " + pts + " points.";
+			message = "By driving through " + checkpointsPassed + " checkpoints, you have earned " + pts + " points.";
 		}
 		else
 		{
@@ -218,28 +213,26 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 	public virtual void onCheckpoint()
 	{
 		//deactivate current checkpoind
-		for (int i = 0; i < Extensions.get_length(checkpoints); i++)
+		for (int i = 0; i < checkpoints.Length; i++)
 		{
-			checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, i)].active = false;
+			checkpoints[i].active = false;
 		}
-		chkpt = ((int)chkpt) + 1;
+		checkpointNumb = checkpointNumb + 1;
 		//play checkpoint sound
 		audio.PlayOneShot(soundYay);
-		chpts = ((int)chpts) + 1;
+		checkpointsPassed = checkpointsPassed + 1;
 		//reset to 1st checkpoint and update counter if its the last one
-		if (((int)chkpt) == Extensions.get_length(checkpoints))
+		if (checkpointNumb == checkpoints.Length)
 		{
 			//update counter to reflect we've gotten them all:
-			chkpt = 0;
+			checkpointNumb = 0;
 		}
 		//activate the next checkpoint:
-		checkpoints[RuntimeServices.NormalizeArrayIndex(checkpoints, chkpt)].active = true;
+		checkpoints[checkpointNumb].active = true;
 	}
 
 	public virtual void OnGUI()
 	{
-		sandyBayBeachBuggyCtrl self_;
-		self_ = this;
 		if (showDialog)
 		{
 			//display dialog
@@ -248,9 +241,9 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 				GUI_Game.openCloseDialog(false,true);
 				showDialog = false;
 				//start game:
-				if (((int)clock) != 0)
+				if (clock != 0)
 				{
-					StartCoroutine(self_.startGame());
+					StartCoroutine(startGame());
 				}
 				//play sound
 				audio.PlayOneShot(soundButton);
@@ -261,9 +254,9 @@ public class sandyBayBeachBuggyCtrl : MonoBehaviour
 			//set gui skin:
 			GUI.skin = Skin;
 			//display timer:
-			GUI.Box(new Rect((float)(Screen.width / 2 - 100),45,200,25),self_.getClock(clock).ToString());
+			GUI.Box(new Rect(Screen.width / 2 - 100,45,200,25),getClock(clock).ToString());
 			//display checkpoint counter:
-			GUI.Box(new Rect((float)(Screen.width / 2 - 100),75,200,25),"Checkpoints: " + chpts);
+			GUI.Box(new Rect(Screen.width / 2 - 100,75,200,25),"Checkpoints: " + checkpointsPassed);
 		}
 	}
 

@@ -26,8 +26,6 @@ public class sandyBayBossCannon : MonoBehaviour
 
 	public virtual void Update()
 	{
-		sandyBayBossCannon self_;
-		self_ = this;
 		//if player is close
 		if (Vector3.Distance(chara.position,transform.position) < 30)
 		{
@@ -45,8 +43,7 @@ public class sandyBayBossCannon : MonoBehaviour
 			if (!usedUp)
 			{
 				//clone a flying pizza
-				GameObject clone;
-				clone = ((GameObject)(UnityEngine.Object.Instantiate(superPizza)));
+				GameObject clone = (GameObject)Instantiate(superPizza);
 				//move it to the cannon firing position
 				clone.transform.position = transform.position + new Vector3(0,17,15);
 				//reset its Y rotation:
@@ -66,7 +63,7 @@ public class sandyBayBossCannon : MonoBehaviour
 				//wait
 				usedUp = true;
 				countdown = 30;
-				StartCoroutine(self_.myCountdown());
+				StartCoroutine(myCountdown());
 				bodyColor.materials[0].color = Color.red;
 			}
 			else
