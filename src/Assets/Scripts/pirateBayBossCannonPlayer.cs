@@ -45,13 +45,13 @@ public UnityEngine.GUIStyle redBox;
 	
 	public void  Start()
 	{
-		chara = ((UnityEngine.GameObject)(UnityEngine.GameObject.FindWithTag("Player")));
-		mainCamera = ((UnityEngine.Component)UnityEngine.Camera.main).gameObject;
+		chara = UnityEngine.GameObject.FindWithTag("Player");
+		mainCamera = UnityEngine.Camera.main.gameObject;
 	}
 	
 	public void  Update()
 	{
-		if (UnityEngine.Vector3.Distance(chara.transform.position, ((UnityEngine.Component)this).transform.position) < 25)
+		if (UnityEngine.Vector3.Distance(chara.transform.position, transform.position) < 25)
 		{
 			if (!inRange)
 				GUI_Game.gui_tooltip = "Cannon";
@@ -63,7 +63,7 @@ public UnityEngine.GUIStyle redBox;
 		}
 		if (inRange && UnityEngine.Input.GetButtonDown("Fire3") && GUI_Game.openCloseDialog(false, true) && !isMounted && !isDead)
 		{
-			this.onMount();
+			onMount();
 		}
 		else
 		{
@@ -73,18 +73,18 @@ public UnityEngine.GUIStyle redBox;
 			}
 			if (UnityEngine.Input.GetButtonDown("Fire3"))
 			{
-				this.onDismount();
+				onDismount();
 			}
 			if (UnityEngine.Input.GetKeyDown("space"))
 			{
-				this.StartCoroutine(this.fire());
+				StartCoroutine(fire());
 			}
 		}
 	}
 	
 	public void  onMount()
 	{
-		((UnityEngine.Component)this).gameObject.name = "Player Cannon";
+		gameObject.name = "Player Cannon";
 		chara.transform.localScale = UnityEngine.Vector3.zero;
 		mainCamera.active = false;
 		myCamera.active = true;
@@ -92,12 +92,12 @@ public UnityEngine.GUIStyle redBox;
 		isMounted = true;
 		GUI_Game.ctrlOn = false;
 		GUI_Game.showGui = false;
-		((UnityEngine.Component)((UnityEngine.Component)this)).audio.PlayOneShot(soundMount);
+		audio.PlayOneShot(soundMount);
 	}
 	
 	public void  onDismount()
 	{
-		((UnityEngine.Component)this).gameObject.name = "Cannon";
+		gameObject.name = "Cannon";
 		chara.transform.localScale = new UnityEngine.Vector3(4.1F, 4.1F, 4.1F);
 		mainCamera.active = true;
 		myCamera.active = false;
@@ -111,33 +111,26 @@ public UnityEngine.GUIStyle redBox;
 	{
 		if (!canFire)
 		{
-			((UnityEngine.Component)((UnityEngine.Component)this)).audio.PlayOneShot(soundNo);
+			audio.PlayOneShot(soundNo);
 		}
 		else
 		{
 			canFire = false;
-			UnityEngine.Vector3 gunFront = ((UnityEngine.Component)this).transform.TransformDirection(new UnityEngine.Vector3(0.0F, 2.0F, 5.0F));
-			UnityEngine.Object cb;
-			cb = UnityEngine.Object.Instantiate(cannonball, ((UnityEngine.Component)this).transform.position + gunFront, ((UnityEngine.Component)this).transform.rotation);
-			UnityEngine.Vector3 dir;
-			dir = (float)150*((UnityEngine.Component)this).transform.forward;
-			UnityEngine.Rigidbody ballBody = ((UnityEngine.Rigidbody)(Boo.Lang.Runtime.RuntimeServices.GetProperty(cb, "rigidbody")));
-			ballBody.velocity = dir;
-			string n;
-			n = "Cannonball Player";
-			UnityEngine.GameObject ballObject = ((UnityEngine.GameObject)(Boo.Lang.Runtime.RuntimeServices.GetProperty(cb, "gameObject")));
-			ballObject.name = n;
+			UnityEngine.Vector3 gunFront = transform.TransformDirection(new UnityEngine.Vector3(0.0F, 2.0F, 5.0F));
+			UnityEngine.GameObject ball = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(cannonball, transform.position + gunFront, transform.rotation);
+			ball.rigidbody.velocity = 150*transform.forward;
+			ball.name = "Cannonball Player";
 			stringBox = "Reloading...";
-			((UnityEngine.Component)((UnityEngine.Component)this)).audio.PlayOneShot(soundFire);
+			audio.PlayOneShot(soundFire);
 			yield return new UnityEngine.WaitForSeconds(3);
 			if (stringBox != "Ouch!")
 			{
-				((UnityEngine.Component)((UnityEngine.Component)this)).audio.PlayOneShot(soundBing);
+				audio.PlayOneShot(soundBing);
 				canFire = true;
 				stringBox = "Ready to fire!";
 			}
 			yield return new UnityEngine.WaitForSeconds(20);
-			UnityEngine.Object.Destroy(((UnityEngine.Object)(Boo.Lang.Runtime.RuntimeServices.Coerce(cb, typeof(UnityEngine.Object)))));
+			UnityEngine.Object.Destroy(ball);
 		}
 	}
 	
@@ -147,12 +140,11 @@ public UnityEngine.GUIStyle redBox;
 		{
 			return;
 		}
-		float mouseX;
-		mouseX = UnityEngine.Input.GetAxisRaw("Horizontal");
-		UnityEngine.Vector3 rotation = new UnityEngine.Vector3(0.0F, mouseX, 0.0F);
+		float turn = UnityEngine.Input.GetAxisRaw("Horizontal");
+		UnityEngine.Vector3 rotation = new UnityEngine.Vector3(0.0F, turn, 0.0F);
 		rotation *= UnityEngine.Time.deltaTime;
-		rotation *= (float)7;
-		((UnityEngine.Component)this).transform.Rotate(rotation);
+		rotation *= 7;
+		transform.Rotate(rotation);
 	}
 	
 	public System.Collections.IEnumerator  wasHit()
@@ -161,28 +153,28 @@ public UnityEngine.GUIStyle redBox;
 		if (health > 0)
 		{
 			canBeHit = false;
-			((UnityEngine.Component)((UnityEngine.Component)this)).audio.PlayOneShot(soundHit);
+			audio.PlayOneShot(soundHit);
 			stringBox = "Ouch!";
 			canFire = false;
 			yield return new UnityEngine.WaitForSeconds(2);
 			canBeHit = true;
 			yield return new UnityEngine.WaitForSeconds(3);
-			((UnityEngine.Component)((UnityEngine.Component)this)).audio.PlayOneShot(soundBing);
+			audio.PlayOneShot(soundBing);
 			canFire = true;
 			stringBox = "Ready to fire!";
 		}
 		else
 		{
 			isDead = true;
-			this.onDismount();
+			onDismount();
 		}
 	}
 	
 	public void  OnCollisionEnter( UnityEngine.Collision col )
 	{
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(Boo.Lang.Runtime.RuntimeServices.GetProperty(((UnityEngine.Object)(col.gameObject)), "name"), "Cannonball Enemy") && canBeHit && isMounted)
+		if (col.gameObject.name == "Cannonball Enemy" && canBeHit && isMounted)
 		{
-			this.StartCoroutine(this.wasHit());
+			StartCoroutine(wasHit());
 		}
 	}
 	
@@ -192,7 +184,7 @@ public UnityEngine.GUIStyle redBox;
 		{
 			return;
 		}
-		UnityEngine.GUI.Box(new UnityEngine.Rect((float)((UnityEngine.Screen.width/2)-75), (float)(10), (float)(150), (float)(22)), stringBox, redBox);
+		UnityEngine.GUI.Box(new UnityEngine.Rect(UnityEngine.Screen.width/2-75, 10, 150, 22), stringBox, redBox);
 	}
 	
 	public void  Main()

@@ -36,14 +36,12 @@ public UnityEngine.GUISkin Skin;
 	
 	public void  Start()
 	{
-		UnityEngine.GameObject gameObj;
-		gameObj = ((UnityEngine.GameObject)(UnityEngine.GameObject.FindWithTag("Player")));
-		chara = gameObj.transform;
+		chara = UnityEngine.GameObject.FindWithTag("Player").transform;
 	}
 	
 	public void  Update()
 	{
-		if (UnityEngine.Vector3.Distance(((UnityEngine.Component)(chara)).transform.position, ((UnityEngine.Component)this).transform.position) < 15)
+		if (UnityEngine.Vector3.Distance(chara.position, transform.position) < 15)
 		{
 			if (!inRange)
 				GUI_Game.gui_tooltip = "Helm";
@@ -53,17 +51,15 @@ public UnityEngine.GUISkin Skin;
 		{
 			inRange = false;
 		}
-		if (inRange && !atWar && pirateBayBossCtrl.enemyCannons > 0 && UnityEngine.Input.GetButtonDown("Fire3") && GUI_Game.openCloseDialog(true, true))
+		if (inRange && !atWar && enemyCannons > 0 && UnityEngine.Input.GetButtonDown("Fire3") && GUI_Game.openCloseDialog(true, true))
 		{
-			((UnityEngine.Component)this).audio.PlayOneShot(soundNewGoal);
+			audio.PlayOneShot(soundNewGoal);
 			atWar = true;
 			showGui = true;
-			for (int i = 0; i < UnityScript.Lang.Extensions.get_length(((System.Array)(enemyCannonsArray))); i++)
+			for (int i = 0; i < enemyCannonsArray.Length; i++)
 			{
-				UnityEngine.GameObject gun;
-				gun = enemyCannonsArray[Boo.Lang.Runtime.RuntimeServices.NormalizeArrayIndex(((System.Array)(enemyCannonsArray)), i)];
-				object cannonCtrl = gun.GetComponent(typeof(pirateBayBossCannonEmen));
-				UnityScript.Lang.UnityRuntimeServices.Invoke(cannonCtrl, "awaken", new object[] {  }, typeof(UnityEngine.MonoBehaviour));
+				UnityEngine.GameObject gun = enemyCannonsArray[i];
+				gun.GetComponent<pirateBayBossCannonEmen>().awaken();
 			}
 		}
 		if (messageNumb == 1)
@@ -86,9 +82,9 @@ public UnityEngine.GUISkin Skin;
 		bossObject.SetActiveRecursively(true);
 		while (atWar)
 		{
-			if (pirateBayBossCtrl.enemyCannons == 0)
+			if (enemyCannons == 0)
 			{
-				yield return this.StartCoroutine(this.destroyEnemy());
+				yield return StartCoroutine(destroyEnemy());
 			}
 			yield return null;
 		}
@@ -103,15 +99,15 @@ public UnityEngine.GUISkin Skin;
 		if (GUI_Game.dialogBox("Small", message, "LEGO Island 3", "[Continue]", Skin))
 		{
 			messageNumb = messageNumb + 1;
-			((UnityEngine.Component)this).audio.PlayOneShot(soundButton);
+			audio.PlayOneShot(soundButton);
 			if (messageNumb == 4)
 			{
 				GUI_Game.openCloseDialog(false, true);
 				showGui = false;
 				messageNumb = 1;
 				atWar = true;
-				this.StartCoroutine(this.awaken());
-				this.StartCoroutine(this.timer());
+				StartCoroutine(awaken());
+				StartCoroutine(timer());
 			}
 		}
 	}
@@ -127,11 +123,11 @@ public UnityEngine.GUISkin Skin;
 	
 	public System.Collections.IEnumerator  destroyEnemy()
 	{
-		((UnityEngine.Component)this).audio.PlayOneShot(soundBoom);
+		audio.PlayOneShot(soundBoom);
 		enemyShip.animation.Play();
 		yield return new UnityEngine.WaitForSeconds(7);
-		((UnityEngine.Component)this).audio.PlayOneShot(soundNewGoal);
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(side, "Pirate"))
+		audio.PlayOneShot(soundNewGoal);
+		if (side == "Pirate")
 		{
 			GUI_Game.goal1 = "- Talk to Captain Redbeard!";
 		}

@@ -32,14 +32,12 @@ public UnityEngine.GUISkin Skin;
 	
 	public void  Start()
 	{
-		UnityEngine.GameObject gameObj;
-		gameObj = ((UnityEngine.GameObject)(UnityEngine.GameObject.FindWithTag("Player")));
-		chara = gameObj.transform;
+		chara = UnityEngine.GameObject.FindWithTag("Player").transform;
 	}
 	
 	public void  Update()
 	{
-		if (UnityEngine.Vector3.Distance(((UnityEngine.Component)(chara)).transform.position, ((UnityEngine.Component)this).transform.position) < 17)
+		if (UnityEngine.Vector3.Distance(chara.position, transform.position) < 17)
 		{
 			if (!inRange)
 				GUI_Game.gui_tooltip = "Admiral Broadside";
@@ -52,12 +50,12 @@ public UnityEngine.GUISkin Skin;
 		if (inRange && UnityEngine.Input.GetButtonDown("Fire3") && GUI_Game.openCloseDialog(true, true))
 		{
 			showGui = true;
-			((UnityEngine.Component)this).audio.PlayOneShot(soundBroadside);
+			audio.PlayOneShot(soundBroadside);
 		}
 		whenToQuit = 2;
 		charaName = "Admiral Broadside";
 		soundToPlay = soundButton;
-		if (Boo.Lang.Runtime.RuntimeServices.EqualityOperator(pirateBayStart.side, "Navy"))
+		if (pirateBayStart.side == "Navy")
 		{
 			if (pirateBayStart.pirateBayProgress == 2)
 			{
@@ -385,45 +383,45 @@ public UnityEngine.GUISkin Skin;
 		if (GUI_Game.dialogBox("Small", message, charaName, "[Continue]", Skin))
 		{
 			messageNumb = messageNumb + 1;
-			((UnityEngine.Component)this).audio.PlayOneShot(soundToPlay);
-			((UnityEngine.Component)this).audio.PlayOneShot(soundButton);
+			audio.PlayOneShot(soundToPlay);
+			audio.PlayOneShot(soundButton);
 			if (messageNumb == whenToQuit)
 			{
 				UnityEngine.Time.timeScale = 1.0F;
 				showGui = false;
 				GUI_Game.dialogOpen = false;
-				if (pirateBayStart.pirateBayProgress == 1 && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(pirateBayStart.side, "Navy"))
+				if (pirateBayStart.pirateBayProgress == 1 && pirateBayStart.side == "Navy")
 				{
 					GUI_Game.goal1 = "- Defeat the BricksterBots: " + pirateBayStart.bricksterBotsDefeated + "/10";
 					pirateBayStart.pirateBayProgress = 2;
 					GUI_Game.points = GUI_Game.points + 50;
 				}
-				if (pirateBayStart.pirateBayProgress == 3 && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(pirateBayStart.side, "Navy"))
+				if (pirateBayStart.pirateBayProgress == 3 && pirateBayStart.side == "Navy")
 				{
 					GUI_Game.goal1 = "- Talk to Captain Redbeard!";
 					pirateBayStart.pirateBayProgress = 4;
 					GUI_Game.points = GUI_Game.points + 50;
 				}
-				if (pirateBayStart.pirateBayProgress == 5 && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(pirateBayStart.side, "Navy"))
+				if (pirateBayStart.pirateBayProgress == 5 && pirateBayStart.side == "Navy")
 				{
 					GUI_Game.goal1 = "- Talk to King Kahuka!";
 					pirateBayStart.pirateBayProgress = 6;
 					GUI_Game.points = GUI_Game.points + 50;
 				}
-				if (pirateBayStart.pirateBayProgress == 4 && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(pirateBayStart.side, "Pirate"))
+				if (pirateBayStart.pirateBayProgress == 4 && pirateBayStart.side == "Pirate")
 				{
 					GUI_Game.goal1 = "- Report the good news to Captain Redbeard!";
 					pirateBayStart.pirateBayProgress = 5;
 					GUI_Game.points = GUI_Game.points + 50;
 				}
-				if (pirateBayStart.pirateBayProgress == 9 && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(pirateBayStart.side, "Navy"))
+				if (pirateBayStart.pirateBayProgress == 9 && pirateBayStart.side == "Navy")
 				{
 					GUI_Game.goal1 = "- Defeat the Brickster\'s Armada!";
 					pirateBayStart.pirateBayProgress = 10;
 					GUI_Game.points = GUI_Game.points + 50;
 					bossObject.SetActiveRecursively(true);
 				}
-				if (pirateBayStart.pirateBayProgress == 11 && Boo.Lang.Runtime.RuntimeServices.EqualityOperator(pirateBayStart.side, "Navy"))
+				if (pirateBayStart.pirateBayProgress == 11 && pirateBayStart.side == "Navy")
 				{
 					GUI_Game.goal1 = "- Board the SS LEGO Island.";
 					pirateBayStart.pirateBayProgress = 12;
