@@ -73,9 +73,7 @@ public class xalaxCar : MonoBehaviour {
 			yield return new WaitForSeconds(0.3f);
 		}
 	}
-	[Boo.Lang.DuckTyped()]
-	public object findTimer(object idx) {
-		int t = Convert.ToInt32(idx);
+	public string findTimer(int t) {
 		int sec = t%60;
 		int min = t/60;
 		if(sec>9) return min+":"+sec; else return min+":0"+sec;
@@ -116,19 +114,19 @@ public class xalaxCar : MonoBehaviour {
 			yellowBrick(multiplier);
 		}
 	}
-	public IEnumerator greenBrick(object speedz, object soundz, object secs) {
+	public IEnumerator greenBrick(float speedFactor, int level, float secs) {
 		powerup = string.Empty;
 		multiplier = 0;
-		speed *= Convert.ToSingle(speedz);
-		audio.PlayOneShot(greenSounds[Convert.ToInt32(soundz)]);
+		speed *= speedFactor;
+		audio.PlayOneShot(greenSounds[level]);
 		//show the animation
-		greenAdds[Convert.ToInt32(soundz)].active=true;
+		greenAdds[level].active=true;
 		//yield default time
-		yield return new WaitForSeconds(Convert.ToSingle(secs));
+		yield return new WaitForSeconds(secs);
 		//recovery
-		greenAdds[Convert.ToInt32(soundz)].active=false;
+		greenAdds[level].active=false;
 		//re-return the firepower back
-		speed /= Convert.ToSingle(speedz);
+		speed /= speedFactor;
 	}
 	public IEnumerator greenFour() {
 		powerup = string.Empty;
@@ -148,30 +146,30 @@ public class xalaxCar : MonoBehaviour {
 		yield return new WaitForSeconds(3);
 		canMove = true;
 	}
-	public IEnumerator blueBrick(object secs, object soundz, Color clr) {
+	public IEnumerator blueBrick(float secs, int level, Color color) {
 		powerup = string.Empty;
 		multiplier = 0;
 		shield.active=true;
-		shield.renderer.material.color = clr;
-		audio.PlayOneShot(blueSounds[Convert.ToInt32(soundz)]);
+		shield.renderer.material.color = color;
+		audio.PlayOneShot(blueSounds[level]);
 		shieldOn = true;
-		yield return new WaitForSeconds(Convert.ToSingle(secs));
+		yield return new WaitForSeconds(secs);
 		shield.active=false;
 		shieldOn = false;
 	}
-	public void redBrick(object proj, object velo) {
+	public void redBrick(int level, float velocity) {
 		powerup = string.Empty;
 		multiplier = 0;
-		audio.PlayOneShot(redSounds[Convert.ToInt32(proj)]);
+		audio.PlayOneShot(redSounds[level]);
 		Vector3 vec = new Vector3(0,2,4);
-		GameObject lol = (GameObject)Instantiate(projectiles[Convert.ToInt32(proj)],transform.position+transform.TransformDirection(vec),transform.rotation);
-		lol.rigidbody.velocity = transform.forward*Convert.ToSingle(velo);
+		GameObject projectile = (GameObject)Instantiate(projectiles[level],transform.position+transform.TransformDirection(vec),transform.rotation);
+		projectile.rigidbody.velocity = transform.forward*velocity;
 	}
-	public void yellowBrick(object trap) {
+	public void yellowBrick(int level) {
 		powerup = string.Empty;
 		multiplier = 0;
-		audio.PlayOneShot(yellowSounds[Convert.ToInt32(trap)]);
-		Instantiate(traps[Convert.ToInt32(trap)],transform.position,transform.rotation);
+		audio.PlayOneShot(yellowSounds[level]);
+		Instantiate(traps[level],transform.position,transform.rotation);
 	}
 	public void OnCollisionEnter(Collision col) {
 		if(col.gameObject.name=="Red Brick") pickup("Red");
