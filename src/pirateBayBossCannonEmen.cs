@@ -69,10 +69,8 @@ public class pirateBayBossCannonEmen : MonoBehaviour
 			if(Random.Range(1, 10) == 4)
 			{
 				GameObject shoot = Instantiate(cannonball, transform.position, transform.rotation) as GameObject;
-				Vector3 force;
-				force = 150 * transform.forward;
-				shoot.rigidbody.velocity = force;
-				shoot.gameObject.name = "Cannonball Enemy";
+				shoot.rigidbody.velocity = 150 * transform.forward;
+				shoot.name = "Cannonball Enemy";
 				audio.PlayOneShot(soundFire);
 			}
 			

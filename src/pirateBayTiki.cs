@@ -22,15 +22,11 @@ public class pirateBayTiki : MonoBehaviour
 
 	public virtual void Start()
 	{
-		GameObject player_obj;
-		player_obj = GameObject.FindWithTag("Player");
-		chara = player_obj.transform;
+		chara = GameObject.FindWithTag("Player").transform;
 	}
 
 	public virtual void Update()
 	{
-		pirateBayTiki self_;
-		self_ = this;
 		//if player is close
 		if (Vector3.Distance(transform.position,chara.position) < 15)
 		{
@@ -56,7 +52,7 @@ public class pirateBayTiki : MonoBehaviour
 			else
 			{
 				isFinding = true;
-				StartCoroutine(self_.find());
+				StartCoroutine(find());
 			}
 		}
 	}
