@@ -278,7 +278,7 @@ public class bfliAirplane : UnityEngine.MonoBehaviour
 			}
 			UnityEngine.Vector3 pos = new UnityEngine.Vector3 ((5 * random), 0, 15);
 			UnityEngine.Quaternion rot = UnityEngine.Quaternion.LookRotation (transform.TransformDirection (-UnityEngine.Vector3.up));
-			UnityEngine.Object pee = UnityEngine.Object.Instantiate (missile, transform.position + pos, rot);
+			UnityEngine.Object.Instantiate (missile, transform.position + pos, rot);
 			yield return null;
 		}
 		else
@@ -290,19 +290,19 @@ public class bfliAirplane : UnityEngine.MonoBehaviour
 
 	public void laserHit ()
 	{
-		UnityEngine.RaycastHit laserHit;
-		bfliStarfighters c = null;
+		UnityEngine.RaycastHit hit;
+		bfliStarfighters fighter = null;
 
-		if (UnityEngine.Physics.Raycast (transform.position, transform.TransformDirection (-UnityEngine.Vector3.up), out laserHit, 1000))
+		if (UnityEngine.Physics.Raycast (transform.position, transform.TransformDirection (-UnityEngine.Vector3.up), out hit, 1000))
 		{
-			UnityEngine.Debug.DrawLine (transform.position, laserHit.point, UnityEngine.Color.blue);
+			UnityEngine.Debug.DrawLine (transform.position, hit.point, UnityEngine.Color.blue);
 
-			UnityEngine.GameObject g = laserHit.collider.gameObject;
-			c = g.GetComponent<bfliStarfighters> ();
+			UnityEngine.GameObject target = hit.collider.gameObject;
+			fighter = target.GetComponent<bfliStarfighters> ();
 
 			if (!canFireLasers)
 			{
-				if (g.tag == "Enemy Fighter" && !c.amIDead)
+				if (target.tag == "Enemy Fighter" && !fighter.amIDead)
 				{
 					laserLock = "Lasers Locked! Fire!";
 					canFireLasers = true;
@@ -310,15 +310,15 @@ public class bfliAirplane : UnityEngine.MonoBehaviour
 						audio.PlayOneShot (audioArray [2]);
 					StartCoroutine (lockSound ());
 				}
-				if (g.tag != "Enemy Fighter")
+				if (target.tag != "Enemy Fighter")
 					laserLock = string.Empty;
 			}
 		}
 
 		if (trigger == true && isEnabled && UnityEngine.Input.GetMouseButton (0))
 		{
-			if (canFireLasers && c != null)
-				c.damage (false);
+			if (canFireLasers && fighter != null)
+				fighter.damage (false);
 		}
 	}
 

@@ -33,8 +33,8 @@ public class bfliInfomaniac : UnityEngine.MonoBehaviour
 	public void Update ()
 	{
 		// Select character.
-		float count = UnityEngine.Vector3.Distance (chara.position, transform.position);
-		if (count < 15)
+		float distance = UnityEngine.Vector3.Distance (chara.position, transform.position);
+		if (distance < 15)
 		{
 			if (!inRange)
 				GUI_Game.gui_tooltip = "Infomaniac";

@@ -167,10 +167,10 @@ else
 return false;
 }
 
-public void damage(bool idx)
+public void damage(bool byMissile)
 {
 
-if (idx)
+if (byMissile)
 {
 var dmg=Random.Range(5,10);
 health-=dmg;
