@@ -115,10 +115,10 @@ public class marsCityPolice : MonoBehaviour {
 	
 	public System.Collections.IEnumerator bookHim() {
 		var cam = Camera.main.gameObject;
-		var smthfollow = (Behaviour)cam.GetComponent(typeof(legoIslandCam));
-		var mouseOrbit = (Behaviour)cam.GetComponent(typeof(SmoothFollow));
-		smthfollow.enabled = false;
-		mouseOrbit.enabled = false;
+		var islandCam = cam.GetComponent<legoIslandCam>();
+		var smoothFollow = cam.GetComponent<SmoothFollow>();
+		islandCam.enabled = false;
+		smoothFollow.enabled = false;
 		cam.transform.position = camPoint.position;
 		yield return null;
 		yield return null;

@@ -77,7 +77,7 @@ public class marsCityThingy : MonoBehaviour {
 	
 	public void closeDialog() {
 		for(int i = 0; i < policepeople.Length; i++) {
-			var copCode = (marsCityPolice)policepeople[i].GetComponent(typeof(marsCityPolice));
+			var copCode = policepeople[i].GetComponent<marsCityPolice>();
 			copCode.StartCoroutine(copCode.activate());
 		}
 		showGui = false;
