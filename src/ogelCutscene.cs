@@ -11,7 +11,7 @@ public class ogelCutscene : MonoBehaviour {
 	
 	public IEnumerator Start() {
 		musicCtrl.changeMusic = true;
-		musicCtrl.music_numb = (1);
+		musicCtrl.music_numb = 1;
 		mainCamera.camera.enabled = false;
 		cutsceneCamera1.camera.enabled = true;
 		cutsceneCamera2.camera.enabled = false;
@@ -20,19 +20,19 @@ public class ogelCutscene : MonoBehaviour {
 		GUI_Game.showGui = false;
 		GUI_Game.dialogOpen = true;
 		GUI_Game.canMove = false;
-		yield return new WaitForSeconds((float)(10));
+		yield return new WaitForSeconds(10);
 		mainCamera.camera.enabled = false;
 		cutsceneCamera1.camera.enabled = false;
 		cutsceneCamera2.camera.enabled = true;
 		cutsceneCamera3.camera.enabled = false;
-		yield return new WaitForSeconds((float)(15));
+		yield return new WaitForSeconds(15);
 		mainCamera.camera.enabled = false;
 		cutsceneCamera1.camera.enabled = false;
 		cutsceneCamera2.camera.enabled = false;
 		cutsceneCamera3.camera.enabled = true;
-		yield return new WaitForSeconds((float)(15));
+		yield return new WaitForSeconds(15);
 		musicCtrl.changeMusic = true;
-		musicCtrl.music_numb = (2);
+		musicCtrl.music_numb = 2;
 		mainCamera.camera.enabled = false;
 		cutsceneCamera3.camera.enabled = false;
 		camera4.camera.enabled = true;
@@ -44,5 +44,3 @@ public class ogelCutscene : MonoBehaviour {
 	public void Main() {
 	}
 } // end of ogelCutscene
-
-//ogelCutscenebottom

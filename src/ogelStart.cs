@@ -375,10 +375,9 @@ public class ogelStart : MonoBehaviour
 	
 	public void OnGUI()
 	{
-		bool ORLY = true;
 		GUI.skin = Skin;
 		
-		if(showGui == ORLY)
+		if(showGui)
 		{
 			GUI.Box(new Rect(Screen.width / 2 - 150, Screen.height / 2 - 100, 300, 200), charaName);
 			

@@ -54,7 +54,7 @@ public class trapDoor : MonoBehaviour
 		animation.Play("hubDoorOpen");
 		audio.PlayOneShot(soundDoorOpen);
 		yield return new WaitForSeconds(3);
-		this.audio.PlayOneShot(this.soundBrickster);
+		audio.PlayOneShot(soundBrickster);
 		Time.timeScale = 0.001f;
 		GUI_Game.dialogOpen = true;
 		showGui = true;
