@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 
-// show and hide trigger something
 [System.Serializable]
 public class marsWillRobinson : MonoBehaviour
 {
@@ -227,7 +226,7 @@ public class marsWillRobinson : MonoBehaviour
 		}
 	}
 	
-	// hide dialog scripting
+	// Dialog
 	public void  OnGUI ()
 	{
 		if (!showGui)
