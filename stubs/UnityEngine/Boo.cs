@@ -1,5 +1,5 @@
 // Stand-in for Unity's script runtime (Boo.Lang and UnityScript.Lang), the late-bound helpers that
-// decompiled UnityScript calls; written from those calls, not Boo's or Unity's code. It works by
+// the scripts call; written from those calls, not Boo's or Unity's code. It works by
 // reflection on the real objects.
 using System;
 using System.Reflection;
